@@ -1,0 +1,9 @@
+namespace Lib
+{
+    /// <summary>
+    /// Has no members.
+    /// </summary>
+    public class Enums
+    { 
+    }
+}

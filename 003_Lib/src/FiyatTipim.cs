@@ -1,0 +1,18 @@
+using Dapper;
+using Dapper.Contrib;
+using Lib.Extensions;
+using System.Data.SqlClient;
+using System.Net.Http;
+using System.Net.Http.Headers;
+using System.Web;
+using System.Windows.Forms;
+namespace Lib
+{
+    /// <summary>
+    /// Price type name.
+    /// </summary>
+    public class FiyatTipim : Entity
+    {
+        public string FiyatTipi { get; set; }
+    }
+}
