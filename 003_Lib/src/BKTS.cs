@@ -1,6 +1,4 @@
 using Dapper;
-using DevExpress.Printing;
-using DevExpress.XtraEditors.ViewInfo;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using System;

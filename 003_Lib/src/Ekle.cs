@@ -1,5 +1,4 @@
 using Dapper;
-using Lib.Properties;
 using System;
 using System.Data;
 using System.Data.SqlClient;

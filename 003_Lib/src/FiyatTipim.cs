@@ -1,6 +1,4 @@
 using Dapper;
-using Dapper.Contrib;
-using Lib.Extensions;
 using System.Data.SqlClient;
 using System.Net.Http;
 using System.Net.Http.Headers;

@@ -76,7 +76,7 @@ namespace Lib
             }
             return "N'" + eng + "'";
         }
-        public static string Trh(DateTime val, bool saatli)
+        public static string Trh(DateTime val, bool saatli = true)
         {
             // Dates more than 50 years before today, including DateTime.MinValue, are written as
             // SQL NULL.

@@ -1,4 +1,3 @@
-using DalvoLinLib.ApiModels;
 using Newtonsoft.Json;
 using RestSharp;
 using System;

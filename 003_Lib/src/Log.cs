@@ -286,7 +286,7 @@ namespace Lib
         /// failure lands in the text log instead of the database. The user defaults to 0 when no
         /// one is logged in.
         /// </summary>
-        public static bool Yzdb(SqlConnection con, Exception exc, string form, string islem, string detay)
+        public static bool Yzdb(SqlConnection con, Exception exc, string form, string islem, string detay = "")
         {
             try
             {
@@ -357,7 +357,7 @@ namespace Lib
                return false;
             }
         }
-        public static bool YazMobil(SqlConnection con, Exception exc,string detay, string form, string islem, string firmaAdi, string subeAdi, int firmaId, int subeId)
+        public static bool YazMobil(SqlConnection con, Exception exc,string detay, string form, string islem, string firmaAdi = "", string subeAdi = "", int firmaId = 0, int subeId = 0)
         {
             try
             {
@@ -387,7 +387,7 @@ namespace Lib
         /// The same as the overload above but for events without an exception, so Exc is stored as
         /// an empty string.
         /// </summary>
-        public static bool YazMobil(SqlConnection con, string detay, string form, string islem, string firmaAdi, string subeAdi, int firmaId, int subeId)
+        public static bool YazMobil(SqlConnection con, string detay, string form, string islem, string firmaAdi = "", string subeAdi = "", int firmaId = 0, int subeId = 0)
         {
             try
             {

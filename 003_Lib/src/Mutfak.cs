@@ -244,7 +244,7 @@ namespace Lib
                                                         r.TarihSimdi = DateTime.Now;
                                                     }
 
-                                                    rprMutfakOzel rprX2 = new rprMutfakOzel(iptal, groupMutfak.FirstOrDefault());
+                                                    rprMutfak rprX2 = new rprMutfak(iptal, groupMutfak.FirstOrDefault());
 
                                                     // The handler is given the whole fisDetay list, not
                                                     // just this printer's group. So each finished print

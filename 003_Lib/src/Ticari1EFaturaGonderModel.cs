@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Dapper.Contrib;
 using Dapper;
 
 namespace Lib

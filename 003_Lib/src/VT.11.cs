@@ -669,7 +669,7 @@ namespace Lib
             }
         }
 
-        public static List<frCari> ListCari(SqlConnection con, int cTip, int apTip, bool bakiyeli)
+        public static List<frCari> ListCari(SqlConnection con, int cTip, int apTip = 1, bool bakiyeli = true)
         {
             try
             {

@@ -1,5 +1,4 @@
 using Dapper;
-using DevExpress.XtraPrinting.HtmlExport.Native;
 using System;
 using System.Collections.Generic;
 using System.Data;

@@ -286,7 +286,7 @@ namespace Lib
         /// ignored.
         /// </summary>
         public static bool SayimGir(SqlConnection con, DateTime tarih, decimal eskiMik, decimal mik, int urunId,
-                                                 bool sil, int subeId, int sayimDepoId)
+                                                 bool sil, int subeId, int sayimDepoId = 0)
         {
             try
             {

@@ -1,6 +1,5 @@
 using Dapper;
 using DevExpress.XtraEditors;
-using DevExpress.XtraPrinting.Native;
 using System;
 using System.Collections.Generic;
 using System.Data.SqlClient;

@@ -1,4 +1,3 @@
-using CSharpApplication14;
 using Dapper;
 using Newtonsoft.Json;
 using System;
@@ -40,7 +39,7 @@ namespace Lib
         /// result is also stored in Genel.MusteriEkraniList. On any exception it logs and returns
         /// an empty list.
         /// </summary>
-        public static List<frFis> SatisBilgi(SqlConnection con, int fisNo, int cariId, int subeId, bool grupla)
+        public static List<frFis> SatisBilgi(SqlConnection con, int fisNo, int cariId, int subeId, bool grupla = false)
         {
             try
             {

@@ -9,7 +9,7 @@ using System.Globalization;
 
 namespace Lib
 {
-    public class VT
+    public partial class VT
     {
         #region Print
         /// <summary>

@@ -148,7 +148,7 @@ namespace Lib
             }
         }
 
-        public static List<StokModel> ListStokSay(SqlConnection con, DateTime trh, int umTip, int subeId, int urunId, int minSeviye)
+        public static List<StokModel> ListStokSay(SqlConnection con, DateTime trh, int umTip, int subeId, int urunId, int minSeviye = 0)
         {
             try
             {

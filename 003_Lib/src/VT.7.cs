@@ -6,7 +6,7 @@ using System.Linq;
 
 namespace Lib
 {
-    public class VT
+    public partial class VT
     {
         public static List<frSevkiyat> ListSevkiyatForFatura(SqlConnection con, DateTime bas, DateTime bit, int plasiyerId, int cariId, bool irsaliyeli)
         {

@@ -10,6 +10,8 @@ namespace Lib
 {
     public partial class VT
     {
+        public enum SalonTipi { Masa = 1, Paket = 2, Beklet = 3 }
+
         /// <summary>
         /// Distinct receipt numbers that are approved but not yet printed in the kitchen. An empty
         /// list means either nothing is pending or the query failed, since errors are logged and

@@ -1,4 +1,3 @@
-using Dapper.Contrib;
 using Dapper;
 
 namespace Lib

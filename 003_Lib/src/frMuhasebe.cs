@@ -1,5 +1,4 @@
 using System;
-using Dapper.Contrib;
 using Dapper;
 
 namespace Lib

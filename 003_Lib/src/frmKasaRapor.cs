@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Dapper.Contrib;
 using Dapper;
 
 namespace Lib

@@ -8,7 +8,7 @@ using DevExpress.Utils;
 using DevExpress.XtraPrinting;
 using DevExpress.XtraReports.UI;
 
-namespace DalvoLin {
+namespace Lib {
     /// <summary>
     /// Kitchen slip bound to MutfakFisModel. RollPaper makes the page grow with the item list
     /// instead of breaking into fixed-height pages.

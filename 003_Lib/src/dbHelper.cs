@@ -1,6 +1,6 @@
 using System.Data.SqlClient;
 
-namespace IxdaTia
+namespace Lib
 {
     /// <summary>
     /// Builds SQL Server connections from the registry values SQLData, SQLServer, SQLUser and
@@ -87,6 +87,15 @@ namespace IxdaTia
             if (conbuilder.DataSource == "") conbuilder.DataSource = @".\SQL2008R2";
 
             return conbuilder.ToString();
+        }
+
+        /// <summary>
+        /// The connection the mobile log (frMobilLog) is written through; the log table lives in
+        /// the same database as the rest.
+        /// </summary>
+        public SqlConnection conLog()
+        {
+            return con();
         }
     }
 }

@@ -1,7 +1,7 @@
 using System.Drawing;
 using System.Windows.Forms;
 
-namespace IxdaTia
+namespace Lib
 {
     public class Devex
     {

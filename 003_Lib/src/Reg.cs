@@ -2,7 +2,7 @@ using System;
 
 using Microsoft.Win32;
 
-namespace IxdaTia {
+namespace Lib {
     public class Reg {
 
         /// <summary>

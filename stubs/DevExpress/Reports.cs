@@ -1,0 +1,694 @@
+// Stand-in for DevExpress.XtraReports.UI (reports, bands, report controls, ReportPrintTool), which is not
+// served. A report keeps its bands and controls, binds them to DataSource row by row, lays the bands out
+// on pages (or one roll) and draws the pages for the preview window and through System.Drawing.Printing.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Data;
+using System.Drawing;
+using System.Drawing.Drawing2D;
+using System.Drawing.Printing;
+using System.Linq;
+using System.Windows.Forms;
+using DevExpress.Utils;
+using DevExpress.XtraPrinting;
+using DevExpress.XtraPrinting.BarCode;
+
+namespace DevExpress.XtraPrinting.BarCode
+{
+    public class BarCodeGeneratorBase { }
+
+    /// <summary>EAN-13: 12 digits (the 13th, the check digit, is computed) drawn as 95 modules.</summary>
+    public class EAN13Generator : BarCodeGeneratorBase
+    {
+        static readonly string[] L = { "0001101", "0011001", "0010011", "0111101", "0100011", "0110001", "0101111", "0111011", "0110111", "0001011" };
+        static readonly string[] Parity = { "LLLLLL", "LLGLGG", "LLGGLG", "LLGGGL", "LGLLGG", "LGGLLG", "LGGGLL", "LGLGLG", "LGLGGL", "LGGLGL" };
+
+        internal static string Digits(string text)
+        {
+            var d = new string((text ?? "").Where(char.IsDigit).ToArray());
+            d = d.Length >= 12 ? d.Substring(0, 12) : d.PadLeft(12, '0');
+            int sum = 0;
+            for (int i = 0; i < 12; i++) sum += (d[i] - '0') * (i % 2 == 0 ? 1 : 3);
+            return d + (char)('0' + (10 - sum % 10) % 10);
+        }
+
+        internal static string Modules(string digits13)
+        {
+            var s = new System.Text.StringBuilder("101");
+            string p = Parity[digits13[0] - '0'];
+            for (int i = 1; i <= 6; i++)
+            {
+                string code = L[digits13[i] - '0'];
+                if (p[i - 1] == 'G') code = new string(code.Select(c => c == '0' ? '1' : '0').Reverse().ToArray());
+                s.Append(code);
+            }
+            s.Append("01010");
+            for (int i = 7; i <= 12; i++) s.Append(new string(L[digits13[i] - '0'].Select(c => c == '0' ? '1' : '0').ToArray()));
+            return s.Append("101").ToString();
+        }
+    }
+}
+
+namespace DevExpress.XtraPrinting
+{
+    public class PrintingSystem
+    {
+        public event EventHandler StartPrint;
+        public event EventHandler EndPrint;
+        internal void OnStartPrint() => StartPrint?.Invoke(this, EventArgs.Empty);
+        internal void OnEndPrint() => EndPrint?.Invoke(this, EventArgs.Empty);
+    }
+}
+
+namespace DevExpress.DataAccess.ObjectBinding
+{
+    /// <summary>Holds an object, a list, or (at design time) only a type, which gives no rows.</summary>
+    public class ObjectDataSource : Component, ISupportInitialize
+    {
+        public ObjectDataSource() { }
+        public ObjectDataSource(IContainer container) { container?.Add(this); }
+        public object DataSource { get; set; }
+        public string Name { get; set; }
+        public void BeginInit() { }
+        public void EndInit() { }
+    }
+}
+
+namespace DevExpress.XtraReports.UI
+{
+    public enum ReportUnit { HundredthsOfAnInch, TenthsOfAMillimeter, Pixels }
+    public enum LineDirection { Horizontal, Vertical, Slant, BackSlant }
+
+    public class XRBinding
+    {
+        public XRBinding(string propertyName, object dataSource, string dataMember) : this(propertyName, dataSource, dataMember, null) { }
+        public XRBinding(string propertyName, object dataSource, string dataMember, string formatString)
+        { PropertyName = propertyName; DataSource = dataSource; DataMember = dataMember; FormatString = formatString; }
+        public string PropertyName { get; }
+        public object DataSource { get; }
+        public string DataMember { get; }
+        public string FormatString { get; set; }
+    }
+
+    public class XRBindingCollection : List<XRBinding>
+    {
+        public void AddRange(XRBinding[] items) => base.AddRange(items);
+        public XRBinding this[string propertyName] => this.FirstOrDefault(b => b.PropertyName == propertyName);
+    }
+
+    public class StylePriority
+    {
+        public bool UseFont { get; set; } = true;
+        public bool UseForeColor { get; set; } = true;
+        public bool UseBackColor { get; set; } = true;
+        public bool UseTextAlignment { get; set; } = true;
+        public bool UsePadding { get; set; } = true;
+        public bool UseBorders { get; set; } = true;
+        public bool UseBorderColor { get; set; } = true;
+        public bool UseBorderWidth { get; set; } = true;
+    }
+
+    public class XRControlStyle : Component
+    {
+        public string Name { get; set; }
+        public Color BackColor { get; set; }
+        public Color ForeColor { get; set; }
+        public Color BorderColor { get; set; }
+        public float BorderWidth { get; set; }
+        public BorderSide Borders { get; set; }
+        public Font Font { get; set; }
+        public PaddingInfo Padding { get; set; }
+        public TextAlignment TextAlignment { get; set; }
+    }
+
+    public class XRControlStyleSheet : List<XRControlStyle> { public void AddRange(XRControlStyle[] s) => base.AddRange(s); }
+
+    public class Formatting
+    {
+        public Color BackColor { get; set; }
+        public Color ForeColor { get; set; }
+        public Font Font { get; set; }
+        public DefaultBoolean Visible { get; set; } = DefaultBoolean.Default;
+    }
+
+    /// <summary>Applies Formatting to its controls for the rows that meet Condition, e.g. "[Aciklama] == ''".</summary>
+    public class FormattingRule : Component
+    {
+        public string Name { get; set; }
+        public string Condition { get; set; }
+        public object DataSource { get; set; }
+        public string DataMember { get; set; }
+        public Formatting Formatting { get; } = new Formatting();
+
+        internal bool Holds(object row)
+        {
+            var m = System.Text.RegularExpressions.Regex.Match(Condition ?? "", @"^\s*\[([^\]]+)\]\s*(==|=|!=|<>|>=|<=|>|<)\s*(.+?)\s*$");
+            if (!m.Success) return false;
+            object v = ReportData.Value(row, m.Groups[1].Value);
+            string lit = m.Groups[3].Value, op = m.Groups[2].Value;
+            int cmp;
+            if (lit.StartsWith("'")) cmp = string.Compare(Convert.ToString(v) ?? "", lit.Trim('\''), StringComparison.CurrentCulture);
+            else if (lit.Equals("true", StringComparison.OrdinalIgnoreCase) || lit.Equals("false", StringComparison.OrdinalIgnoreCase)) cmp = Convert.ToBoolean(v ?? false).CompareTo(bool.Parse(lit));
+            else cmp = Convert.ToDecimal(v ?? 0m).CompareTo(decimal.Parse(lit, System.Globalization.CultureInfo.InvariantCulture));
+            switch (op)
+            {
+                case "==": case "=": return cmp == 0;
+                case "!=": case "<>": return cmp != 0;
+                case ">": return cmp > 0;
+                case "<": return cmp < 0;
+                case ">=": return cmp >= 0;
+                default: return cmp <= 0;
+            }
+        }
+    }
+
+    public class FormattingRuleCollection : List<FormattingRule> { public void AddRange(FormattingRule[] r) => base.AddRange(r); }
+
+    public class XRControlCollection : List<XRControl>
+    {
+        readonly XRControl owner;
+        internal XRControlCollection(XRControl owner) { this.owner = owner; }
+        public new void Add(XRControl c) { c.Parent = owner; base.Add(c); }
+        public void AddRange(XRControl[] items) { foreach (var c in items) Add(c); }
+    }
+
+    /// <summary>A report element: geometry in its Dpi units, look, data bindings and child controls.</summary>
+    public class XRControl : Component
+    {
+        Font font; Color fore = Color.Empty, back = Color.Empty; TextAlignment? align; PaddingInfo? padding;
+        public XRControl() { DataBindings = new XRBindingCollection(); Controls = new XRControlCollection(this); }
+        public string Name { get; set; }
+        public virtual string Text { get; set; } = "";
+        public bool Visible { get; set; } = true;
+        public float Dpi { get; set; } = 100f;
+        public PointFloat LocationFloat { get; set; }
+        public SizeF SizeF { get; set; }
+        public float WidthF { get => SizeF.Width; set => SizeF = new SizeF(value, SizeF.Height); }
+        public virtual float HeightF { get => SizeF.Height; set => SizeF = new SizeF(SizeF.Width, value); }
+        public XRControl Parent { get; internal set; }
+        public XRControlCollection Controls { get; }
+        public XRBindingCollection DataBindings { get; }
+        public FormattingRuleCollection FormattingRules { get; } = new FormattingRuleCollection();
+        public StylePriority StylePriority { get; } = new StylePriority();
+        public string StyleName { get; set; }
+        public bool Multiline { get; set; }
+        public bool WordWrap { get; set; } = true;
+        public bool CanGrow { get; set; } = true;
+        public bool CanShrink { get; set; }
+        public BorderSide Borders { get; set; }
+        public Color BorderColor { get; set; } = Color.Black;
+        public float BorderWidth { get; set; } = 1f;
+        public Font Font { get => font ?? Parent?.Font ?? new Font("Times New Roman", 9.75f); set => font = value; }
+        public Color ForeColor { get => !fore.IsEmpty ? fore : Parent?.ForeColor ?? Color.Black; set => fore = value; }
+        public Color BackColor { get => !back.IsEmpty ? back : Color.Transparent; set => back = value; }
+        public TextAlignment TextAlignment { get => align ?? Parent?.TextAlignment ?? TextAlignment.TopLeft; set => align = value; }
+        public PaddingInfo Padding { get => padding ?? new PaddingInfo(0, 0, 0, 0, Dpi); set => padding = value; }
+        public XtraReport RootReport { get { XRControl c = this; while (c.Parent != null) c = c.Parent; return c as XtraReport; } }
+
+        public XRControl FindControl(string name, bool ignoreCase)
+        {
+            foreach (var c in Controls)
+            {
+                if (string.Equals(c.Name, name, ignoreCase ? StringComparison.OrdinalIgnoreCase : StringComparison.Ordinal)) return c;
+                var f = c.FindControl(name, ignoreCase);
+                if (f != null) return f;
+            }
+            return null;
+        }
+
+        internal float ToInch100(float v) => v * 100f / Dpi;
+
+        /// <summary>Sets bound properties from the row; applies formatting rules; returns whether it shows.</summary>
+        internal bool Bind(object row)
+        {
+            foreach (var b in DataBindings)
+            {
+                object v = ReportData.Value(row, b.DataMember);
+                if (b.PropertyName == "Text") Text = ReportData.Format(v, b.FormatString);
+                else if (b.PropertyName == "Visible") Visible = Convert.ToBoolean(v ?? false);
+                else GetType().GetProperty(b.PropertyName)?.SetValue(this, v);
+            }
+            bool visible = Visible;
+            foreach (var r in FormattingRules)
+                if (r.Holds(row))
+                {
+                    if (r.Formatting.Visible != DefaultBoolean.Default) visible = r.Formatting.Visible == DefaultBoolean.True;
+                    if (!r.Formatting.ForeColor.IsEmpty) ForeColor = r.Formatting.ForeColor;
+                    if (r.Formatting.Font != null) Font = r.Formatting.Font;
+                }
+            return visible;
+        }
+
+        /// <summary>Height (1/100 inch) the control needs to show its content, at least its own.</summary>
+        internal virtual float Measure(Graphics g) => ToInch100(HeightF);
+
+        /// <summary>Queues the drawing of this control and its children at r (1/100 inch), with the values it has now.</summary>
+        internal virtual void Render(List<Action<Graphics>> ops, RectangleF r, object row)
+        {
+            Color back = BackColor; BorderSide borders = Borders; Color bc = BorderColor; float bw = BorderWidth;
+            ops.Add(g =>
+            {
+                if (back.A > 0) using (var br = new SolidBrush(back)) g.FillRectangle(br, r);
+                if (borders == BorderSide.None) return;
+                using (var p = new Pen(bc, bw))
+                {
+                    if ((borders & BorderSide.Left) != 0) g.DrawLine(p, r.Left, r.Top, r.Left, r.Bottom);
+                    if ((borders & BorderSide.Top) != 0) g.DrawLine(p, r.Left, r.Top, r.Right, r.Top);
+                    if ((borders & BorderSide.Right) != 0) g.DrawLine(p, r.Right, r.Top, r.Right, r.Bottom);
+                    if ((borders & BorderSide.Bottom) != 0) g.DrawLine(p, r.Left, r.Bottom, r.Right, r.Bottom);
+                }
+            });
+            ReportLayout.RenderChildren(this, ops, r.X, r.Y, row, null);
+        }
+
+        internal static StringFormat Format(TextAlignment a, bool wrap)
+        {
+            var f = new StringFormat();
+            string s = a.ToString();
+            f.Alignment = s.EndsWith("Center") ? StringAlignment.Center : s.EndsWith("Right") ? StringAlignment.Far : StringAlignment.Near;
+            f.LineAlignment = s.StartsWith("Middle") ? StringAlignment.Center : s.StartsWith("Bottom") ? StringAlignment.Far : StringAlignment.Near;
+            if (!wrap) f.FormatFlags |= StringFormatFlags.NoWrap;
+            f.Trimming = StringTrimming.None;
+            return f;
+        }
+    }
+
+    public class XRLabel : XRControl
+    {
+        RectangleF TextRect(RectangleF r)
+        {
+            var p = Padding; float k = 100f / (p.Dpi > 0 ? p.Dpi : Dpi);
+            return new RectangleF(r.X + p.Left * k, r.Y + p.Top * k, Math.Max(1, r.Width - (p.Left + p.Right) * k), Math.Max(1, r.Height - (p.Top + p.Bottom) * k));
+        }
+
+        internal override float Measure(Graphics g)
+        {
+            float h = ToInch100(HeightF);
+            if (!CanGrow || !(WordWrap || Multiline) || string.IsNullOrEmpty(Text)) return h;
+            var tr = TextRect(new RectangleF(0, 0, ToInch100(WidthF), h));
+            using (var f = Format(TextAlignment, true))
+            {
+                float need = g.MeasureString(Text, Font, new SizeF(tr.Width, 100000f), f).Height + (h - tr.Height);
+                return Math.Max(h, need);
+            }
+        }
+
+        internal override void Render(List<Action<Graphics>> ops, RectangleF r, object row)
+        {
+            base.Render(ops, r, row);
+            string text = Text; Font font = Font; Color fore = ForeColor; var a = TextAlignment; bool wrap = WordWrap || Multiline;
+            var tr = TextRect(r);
+            if (!string.IsNullOrEmpty(text))
+                ops.Add(g => { using (var b = new SolidBrush(fore)) using (var f = Format(a, wrap)) g.DrawString(text, font, b, tr, f); });
+        }
+    }
+
+    public class XRLine : XRControl
+    {
+        public DashStyle LineStyle { get; set; } = DashStyle.Solid;
+        public int LineWidth { get; set; } = 1;
+        public LineDirection LineDirection { get; set; }
+        internal override void Render(List<Action<Graphics>> ops, RectangleF r, object row)
+        {
+            Color c = ForeColor; var style = LineStyle; float w = LineWidth * 100f / 96f; var dir = LineDirection;
+            ops.Add(g =>
+            {
+                using (var p = new Pen(c, w) { DashStyle = style })
+                {
+                    if (dir == LineDirection.Vertical) g.DrawLine(p, r.X + r.Width / 2, r.Top, r.X + r.Width / 2, r.Bottom);
+                    else g.DrawLine(p, r.Left, r.Y + r.Height / 2, r.Right, r.Y + r.Height / 2);
+                }
+            });
+        }
+    }
+
+    public class XRPictureBox : XRControl
+    {
+        public Image Image { get; set; }
+        public string ImageUrl { get; set; }
+        public ImageSizeMode Sizing { get; set; }
+        internal override void Render(List<Action<Graphics>> ops, RectangleF r, object row)
+        {
+            base.Render(ops, r, row);
+            Image img = Image;
+            if (img == null && !string.IsNullOrEmpty(ImageUrl) && System.IO.File.Exists(ImageUrl)) img = Image.FromFile(ImageUrl);
+            if (img == null) return;
+            var mode = Sizing;
+            ops.Add(g =>
+            {
+                if (mode == ImageSizeMode.StretchImage) { g.DrawImage(img, r); return; }
+                float iw = img.Width * 100f / img.HorizontalResolution, ih = img.Height * 100f / img.VerticalResolution;
+                if (mode == ImageSizeMode.ZoomImage || mode == ImageSizeMode.Squeeze && (iw > r.Width || ih > r.Height))
+                {
+                    float k = Math.Min(r.Width / iw, r.Height / ih); iw *= k; ih *= k;
+                    g.DrawImage(img, r.X + (r.Width - iw) / 2, r.Y + (r.Height - ih) / 2, iw, ih);
+                }
+                else if (mode == ImageSizeMode.CenterImage) g.DrawImage(img, r.X + (r.Width - iw) / 2, r.Y + (r.Height - ih) / 2, iw, ih);
+                else { var s = g.Save(); g.SetClip(r); g.DrawImage(img, r.X, r.Y, iw, ih); g.Restore(s); }
+            });
+        }
+    }
+
+    public class XRBarCode : XRControl
+    {
+        public BarCodeGeneratorBase Symbology { get; set; } = new EAN13Generator();
+        public bool AutoModule { get; set; }
+        public float Module { get; set; } = 2f;
+        public bool ShowText { get; set; } = true;
+        internal override void Render(List<Action<Graphics>> ops, RectangleF r, object row)
+        {
+            base.Render(ops, r, row);
+            var p = Padding; float k = 100f / (p.Dpi > 0 ? p.Dpi : Dpi);
+            var area = new RectangleF(r.X + p.Left * k, r.Y + p.Top * k, r.Width - (p.Left + p.Right) * k, r.Height - (p.Top + p.Bottom) * k);
+            string digits = EAN13Generator.Digits(Text), bars = EAN13Generator.Modules(digits);
+            float m = AutoModule ? area.Width / bars.Length : ToInch100(Module);
+            Font font = Font; Color fore = ForeColor; bool showText = ShowText;
+            ops.Add(g =>
+            {
+                float textH = showText ? font.GetHeight(g) : 0, barH = Math.Max(1, area.Height - textH);
+                float x0 = area.X + Math.Max(0, (area.Width - m * bars.Length) / 2);
+                using (var b = new SolidBrush(fore))
+                {
+                    for (int i = 0; i < bars.Length; i++)
+                        if (bars[i] == '1') g.FillRectangle(b, x0 + i * m, area.Y, m, barH);
+                    if (showText)
+                        using (var f = Format(TextAlignment.TopCenter, false))
+                            g.DrawString(digits, font, b, new RectangleF(area.X, area.Y + barH, area.Width, textH + 1), f);
+                }
+            });
+        }
+    }
+
+    public class XRPageInfo : XRLabel { }
+
+    /// <summary>A horizontal strip of the report; bands keep their controls in their own Dpi units.</summary>
+    public class Band : XRControl
+    {
+        public override float HeightF { get; set; }
+        public SubBandCollection SubBands { get; }
+        public bool KeepTogether { get; set; }
+        public Band() { SubBands = new SubBandCollection(this); }
+    }
+
+    public class SubBandCollection : List<SubBand>
+    {
+        readonly Band owner;
+        internal SubBandCollection(Band owner) { this.owner = owner; }
+        public new void Add(SubBand b) { b.Parent = owner; base.Add(b); }
+        public void AddRange(SubBand[] items) { foreach (var b in items) Add(b); }
+    }
+
+    public class SubBand : Band { }
+    public class DetailBand : Band { }
+    public class TopMarginBand : Band { }
+    public class BottomMarginBand : Band { }
+    public class ReportHeaderBand : Band { }
+    public class ReportFooterBand : Band { }
+    public class PageHeaderBand : Band { }
+    public class PageFooterBand : Band { }
+    public class GroupHeaderBand : Band { }
+    public class GroupFooterBand : Band { }
+
+    public class BandCollection : List<Band>
+    {
+        readonly XRControl owner;
+        internal BandCollection(XRControl owner) { this.owner = owner; }
+        public new void Add(Band b) { b.Parent = owner; base.Add(b); }
+        public void AddRange(Band[] items) { foreach (var b in items) Add(b); }
+        public T Get<T>() where T : Band => this.OfType<T>().FirstOrDefault();
+    }
+
+    /// <summary>A report or a detail report: bands printed for each row of its data.</summary>
+    public class XtraReportBase : Band
+    {
+        public XtraReportBase() { Bands = new BandCollection(this); }
+        public BandCollection Bands { get; }
+        public object DataSource { get; set; }
+        public string DataMember { get; set; } = "";
+    }
+
+    public class DetailReportBand : XtraReportBase
+    {
+        public int Level { get; set; }
+    }
+
+    public class XtraReport : XtraReportBase, ISupportInitialize
+    {
+        ReportUnit unit;
+        public XtraReport() { Dpi = 100f; }
+        public new Font Font { get => base.Font; set => base.Font = value; }
+        public ReportUnit ReportUnit { get => unit; set { unit = value; Dpi = value == ReportUnit.TenthsOfAMillimeter ? 254f : value == ReportUnit.Pixels ? 96f : 100f; } }
+        public Margins Margins { get; set; } = new Margins(100, 100, 100, 100);
+        public int PageWidth { get; set; } = 850;
+        public int PageHeight { get; set; } = 1100;
+        public PaperKind PaperKind { get; set; } = PaperKind.Letter;
+        public string PaperName { get; set; }
+        public bool Landscape { get; set; }
+        public bool RollPaper { get; set; }
+        public string PrinterName { get; set; } = "";
+        public bool ShowPreviewMarginLines { get; set; } = true;
+        public bool ShowPrintMarginsWarning { get; set; } = true;
+        public bool ShowPrintStatusDialog { get; set; } = true;
+        public string Version { get; set; }
+        public XRControlStyleSheet StyleSheet { get; } = new XRControlStyleSheet();
+        public FormattingRuleCollection FormattingRuleSheet { get; } = new FormattingRuleCollection();
+        public ComponentCollection ComponentStorage { get; } = new ComponentCollection();
+        public PrintingSystem PrintingSystem { get; } = new PrintingSystem();
+        public void BeginInit() { }
+        public void EndInit() { }
+
+        /// <summary>A layout file is the designer's own format, which this stand-in does not read: the report stays as it is.</summary>
+        public void LoadLayout(string fileName) { }
+
+        public new XRControl FindControl(string name, bool ignoreCase)
+        {
+            foreach (var b in Bands)
+            {
+                if (string.Equals(b.Name, name, ignoreCase ? StringComparison.OrdinalIgnoreCase : StringComparison.Ordinal)) return b;
+                var f = b is XtraReportBase d ? FindIn(d, name, ignoreCase) : b.FindControl(name, ignoreCase) ?? b.SubBands.Select(s => s.FindControl(name, ignoreCase)).FirstOrDefault(x => x != null);
+                if (f != null) return f;
+            }
+            return null;
+        }
+
+        static XRControl FindIn(XtraReportBase d, string name, bool ic) => d.Bands.Select(b => b.FindControl(name, ic)).FirstOrDefault(x => x != null);
+
+        /// <summary>Lays the report out with its present data: each page is a size (1/100 inch) and its drawing steps.</summary>
+        public List<ReportPage> CreatePages() => new ReportLayout(this).Run();
+
+        public void CreateDocument() { }
+    }
+
+    public class ComponentCollection : List<IComponent> { public void AddRange(IComponent[] c) => base.AddRange(c); }
+
+    public class ReportPage
+    {
+        public SizeF Size;
+        public readonly List<Action<Graphics>> Ops = new List<Action<Graphics>>();
+        public void Draw(Graphics g) { var s = g.Save(); g.PageUnit = GraphicsUnit.Inch; g.PageScale = 0.01f; foreach (var op in Ops) op(g); g.Restore(s); }
+    }
+
+    static class ReportData
+    {
+        public static IEnumerable<object> Rows(object source, string member)
+        {
+            if (source is DataAccess.ObjectBinding.ObjectDataSource ods) source = ods.DataSource is Type ? new object[0] : ods.DataSource;
+            if (source is BindingSource bs) source = bs.List;
+            if (source is DataSet ds) source = ds.Tables.Count == 0 ? null : !string.IsNullOrEmpty(member) && ds.Tables.Contains(member) ? ds.Tables[member] : ds.Tables[0];
+            else if (!string.IsNullOrEmpty(member) && source != null && !(source is IEnumerable)) source = Value(source, member);
+            if (source is DataTable dt) source = dt.DefaultView;
+            if (source is IListSource ls) source = ls.GetList();
+            if (source == null) return new object[0];
+            if (source is string || !(source is IEnumerable e)) return new[] { source };
+            return e.Cast<object>().ToList();
+        }
+
+        public static object Value(object row, string path) => Data.Values.Get(row, path);
+
+        public static string Format(object v, string format)
+        {
+            if (v == null) return "";
+            if (string.IsNullOrEmpty(format)) return Convert.ToString(v);
+            return format.Contains("{0") ? string.Format(format, v) : v is IFormattable f ? f.ToString(format, null) : v.ToString();
+        }
+    }
+
+    /// <summary>Places the bands of a report on pages: margins, headers, detail rows with sub-bands and detail reports, footers.</summary>
+    class ReportLayout
+    {
+        readonly XtraReport rep;
+        readonly List<ReportPage> pages = new List<ReportPage>();
+        readonly Graphics measure = Graphics.FromImage(new Bitmap(1, 1));
+        ReportPage page; float y, pageW, pageH, top, bottom, left, limit;
+        object firstRow;
+
+        public ReportLayout(XtraReport r)
+        {
+            rep = r; measure.PageUnit = GraphicsUnit.Inch; measure.PageScale = 0.01f;
+            pageW = r.ToInch100(r.PageWidth); pageH = r.ToInch100(r.PageHeight);
+            if (r.Landscape) { var t = pageW; pageW = pageH; pageH = t; }
+            top = r.ToInch100(r.Margins.Top); bottom = r.ToInch100(r.Margins.Bottom); left = r.ToInch100(r.Margins.Left);
+        }
+
+        public List<ReportPage> Run()
+        {
+            var rows = ReportData.Rows(rep.DataSource, rep.DataMember).ToList();
+            firstRow = rows.FirstOrDefault();
+            var footer = rep.Bands.Get<PageFooterBand>();
+            limit = rep.RollPaper ? float.MaxValue : pageH - bottom - (footer != null && footer.Visible ? footer.ToInch100(footer.HeightF) : 0);
+            NewPage();
+            RunReport(rep, rows);
+            EndPage();
+            return pages;
+        }
+
+        void RunReport(XtraReportBase r, List<object> rows)
+        {
+            var first = rows.FirstOrDefault();
+            Put(r.Bands.Get<ReportHeaderBand>(), first);
+            foreach (var gh in r.Bands.OfType<GroupHeaderBand>()) Put(gh, first);
+            var detail = r.Bands.Get<DetailBand>();
+            foreach (var row in (r is XtraReport && rows.Count == 0 && detail != null ? new List<object> { null } : rows))
+            {
+                Put(detail, row);
+                foreach (var d in r.Bands.OfType<DetailReportBand>().OrderBy(d => d.Level))
+                {
+                    if (!d.Visible) continue;
+                    var sub = d.DataSource != null ? ReportData.Rows(d.DataSource, d.DataMember).ToList() : ReportData.Rows(ReportData.Value(row, d.DataMember), null).ToList();
+                    RunReport(d, sub);
+                }
+            }
+            foreach (var gf in r.Bands.OfType<GroupFooterBand>()) Put(gf, rows.LastOrDefault());
+            Put(r.Bands.Get<ReportFooterBand>(), rows.LastOrDefault());
+        }
+
+        void Put(Band b, object row)
+        {
+            if (b == null || !b.Bind(row)) return;
+            float h = b.ToInch100(b.HeightF);
+            float grow = b.Controls.Where(c => c.Bind(row)).Select(c => c.ToInch100(c.LocationFloat.Y) + c.Measure(measure)).DefaultIfEmpty(0).Max();
+            h = Math.Max(h, grow);
+            if (y + h > limit && y > top + 0.5f) { EndPage(); NewPage(); }
+            RenderChildren(b, page.Ops, left, y, row, measure);
+            y += h;
+            foreach (var s in b.SubBands) Put(s, row);
+        }
+
+        /// <summary>Renders the visible children of c at (x, y); those below a grown control move down with it.</summary>
+        internal static void RenderChildren(XRControl c, List<Action<Graphics>> ops, float x, float y, object row, Graphics measure)
+        {
+            var shifts = new List<(float bottom, float delta)>();
+            foreach (var ch in c.Controls.OrderBy(k => k.LocationFloat.Y))
+            {
+                if (!ch.Bind(row)) continue;
+                float cy = ch.ToInch100(ch.LocationFloat.Y), ch0 = ch.ToInch100(ch.HeightF);
+                float shift = shifts.Where(s => cy >= s.bottom - 0.5f).Select(s => s.delta).DefaultIfEmpty(0).Max();
+                float h = measure != null ? ch.Measure(measure) : ch0;
+                if (h > ch0) shifts.Add((cy + ch0, h - ch0 + shift));
+                ch.Render(ops, new RectangleF(x + ch.ToInch100(ch.LocationFloat.X), y + cy + shift, ch.ToInch100(ch.WidthF), h), row);
+            }
+        }
+
+        void NewPage()
+        {
+            page = new ReportPage { Size = new SizeF(pageW, pageH) };
+            pages.Add(page);
+            var tm = rep.Bands.Get<TopMarginBand>();
+            if (tm != null && tm.Bind(firstRow)) RenderChildren(tm, page.Ops, left, 0, firstRow, measure);
+            y = top;
+            var ph = rep.Bands.Get<PageHeaderBand>();
+            if (ph != null && ph.Bind(firstRow)) { RenderChildren(ph, page.Ops, left, y, firstRow, measure); y += ph.ToInch100(ph.HeightF); }
+        }
+
+        void EndPage()
+        {
+            var pf = rep.Bands.Get<PageFooterBand>();
+            float fh = pf != null && pf.Bind(firstRow) ? pf.ToInch100(pf.HeightF) : 0;
+            float fy = rep.RollPaper ? y : pageH - bottom - fh;
+            if (fh > 0) RenderChildren(pf, page.Ops, left, fy, firstRow, measure);
+            if (rep.RollPaper) page.Size = new SizeF(pageW, fy + fh + bottom);
+            var bm = rep.Bands.Get<BottomMarginBand>();
+            if (bm != null && bm.Bind(firstRow)) RenderChildren(bm, page.Ops, left, page.Size.Height - bottom, firstRow, measure);
+        }
+    }
+
+    /// <summary>Shows a report's pages in a preview window and prints them to PrinterSettings.PrinterName.</summary>
+    public class ReportPrintTool : IDisposable
+    {
+        readonly XtraReport report;
+        public ReportPrintTool(XtraReport report)
+        {
+            this.report = report;
+            if (!string.IsNullOrEmpty(report.PrinterName)) PrinterSettings.PrinterName = report.PrinterName;
+        }
+        public PrinterSettings PrinterSettings { get; } = new PrinterSettings();
+        public PrintingSystem PrintingSystem => report.PrintingSystem;
+        public XtraReport Report => report;
+
+        public void Print() => Print(PrinterSettings.PrinterName);
+
+        public void Print(string printerName)
+        {
+            var pages = report.CreatePages();
+            int i = 0;
+            using (var doc = new PrintDocument())
+            {
+                if (!string.IsNullOrEmpty(printerName)) doc.PrinterSettings.PrinterName = printerName;
+                doc.PrinterSettings.Copies = PrinterSettings.Copies;
+                doc.DocumentName = report.Name ?? report.GetType().Name;
+                doc.PrintController = new StandardPrintController();
+                doc.QueryPageSettings += (s, e) =>
+                {
+                    var sz = pages[Math.Min(i, pages.Count - 1)].Size;
+                    e.PageSettings.PaperSize = new PaperSize(report.PaperName ?? "Custom", (int)Math.Ceiling(sz.Width), (int)Math.Ceiling(sz.Height));
+                    e.PageSettings.Margins = new Margins(0, 0, 0, 0);
+                    e.PageSettings.Landscape = false;
+                };
+                doc.PrintPage += (s, e) =>
+                {
+                    if (pages.Count > 0) pages[i].Draw(e.Graphics);
+                    i++;
+                    e.HasMorePages = i < pages.Count;
+                };
+                report.PrintingSystem.OnStartPrint();
+                doc.Print();
+            }
+            report.PrintingSystem.OnEndPrint();
+        }
+
+        public void ShowPreview() => PreviewForm().Show();
+        public DialogResult ShowPreviewDialog() { using (var f = PreviewForm()) return f.ShowDialog(); }
+
+        Form PreviewForm()
+        {
+            var pages = report.CreatePages();
+            var f = new Form { Text = report.Name ?? report.GetType().Name, Width = 900, Height = 700, StartPosition = FormStartPosition.CenterScreen };
+            var panel = new FlowLayoutPanel { Dock = DockStyle.Fill, AutoScroll = true, FlowDirection = FlowDirection.TopDown, WrapContents = false, BackColor = Color.Gray };
+            foreach (var p in pages)
+            {
+                var bmp = new Bitmap(Math.Max(1, (int)(p.Size.Width * 0.96f)), Math.Max(1, (int)(p.Size.Height * 0.96f)));
+                bmp.SetResolution(96, 96);
+                using (var g = Graphics.FromImage(bmp)) { g.Clear(Color.White); g.TextRenderingHint = System.Drawing.Text.TextRenderingHint.AntiAlias; p.Draw(g); }
+                panel.Controls.Add(new PictureBox { Image = bmp, SizeMode = PictureBoxSizeMode.AutoSize, Margin = new Padding(10) });
+            }
+            var bar = new ToolStrip();
+            bar.Items.Add("Yazdır", null, (s, e) => { using (var d = new PrintDialog { PrinterSettings = PrinterSettings, UseEXDialog = true }) if (d.ShowDialog(f) == DialogResult.OK) Print(); });
+            bar.Items.Add("Kapat", null, (s, e) => f.Close());
+            f.Controls.Add(panel);
+            f.Controls.Add(bar);
+            return f;
+        }
+
+        public void Dispose() { }
+    }
+
+    public static class XtraReportExtensions
+    {
+        public static void Print(this XtraReport report) { using (var t = new ReportPrintTool(report)) t.Print(); }
+        public static void Print(this XtraReport report, string printerName) { using (var t = new ReportPrintTool(report)) t.Print(printerName); }
+        public static void ShowPreview(this XtraReport report) => new ReportPrintTool(report).ShowPreview();
+        public static DialogResult ShowPreviewDialog(this XtraReport report) { using (var t = new ReportPrintTool(report)) return t.ShowPreviewDialog(); }
+    }
+}
