@@ -2,7 +2,6 @@ using System;
 using System.Data.SqlClient;
 using System.Windows.Forms;
 using Lib;
-using InposExt.Net;
 using System.IO.Compression;
 using Dapper;
 using DevExpress.XtraSplashScreen;

@@ -10,7 +10,6 @@ using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraLayout.Utils;
-using Excel = Microsoft.Office.Interop.Excel;
 using DevExpress.XtraBars;
 
 namespace DalvoLin

@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using System.Globalization;
 using System.Threading;
 using System.Net.NetworkInformation;
-using iTuner;
 using System.Data.SqlClient;
 using DalvoLin.DbRepository;
 using DalvoLin.ApiModels;

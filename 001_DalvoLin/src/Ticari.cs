@@ -1,5 +1,4 @@
 using Dapper;
-using Hugin;
 using Lib;
 using Spire.Pdf;
 using System;

@@ -1,6 +1,4 @@
 using Dapper;
-using DevExpress.XtraPrinting.Native;
-using DevExpress.XtraReports.Native;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

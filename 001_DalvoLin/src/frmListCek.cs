@@ -2,11 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
-using Hugin.POS.Printer;
-using Hugin.POS.Exceptions;
-using Hugin.POS.POSPrinters;
-using Hugin.POS.Helper;
-using Excel = Microsoft.Office.Interop.Excel;
 using System.Reflection;
 
 namespace DalvoLin

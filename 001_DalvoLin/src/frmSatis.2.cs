@@ -11,12 +11,8 @@ using DevExpress.XtraEditors;
 using System.Management;
 using Printing = System.Drawing;
 using System.Drawing.Drawing2D;
-using Hugin.POS.CompactPrinter.FP300;
 using DevExpress.XtraGrid.Columns;
-using DevExpress.XtraGrid.Views.Layout;
 using DevExpress.XtraGrid;
-using DevExpress.XtraTab;
-using DevExpress.XtraScheduler.Localization;
 using DevExpress.XtraBars;
 using DevExpress.XtraEditors.Repository;
 

@@ -1,7 +1,6 @@
 using DevExpress.Utils;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
-using DevExpress.XtraEditors.ViewInfo;
 using System;
 using System.Collections.Generic;
 using System.Data;

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using Lib;
 using DevExpress.XtraEditors;
 using System.Drawing;
-using Excel = Microsoft.Office.Interop.Excel;
 using System.IO.Compression;
 using System.Reflection;
 using System.Media;

@@ -6,7 +6,6 @@ using DevExpress.XtraBars;
 using System.Media;
 using System.Drawing;
 using System.Reflection;
-using VeldeTor;
 using DevExpress.XtraReports.UI;
 using Lib;
 using DalvoLin;

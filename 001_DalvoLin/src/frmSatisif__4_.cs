@@ -5,12 +5,10 @@ using System.Resources;
 using System.Management;
 using DevExpress.XtraEditors;
 using Lib;
-using Inposext;
 using System.Web.Services;
 using DevExpress.Utils;
 using Excel;
 using DevExpress.XtraEditors.Controls;
-using Hugin.POS.CompactPrinter;
 using System.Diagnostics.Eventing.Reader;
 using DevExpress.XtraReports.UI;
 

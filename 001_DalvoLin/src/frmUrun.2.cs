@@ -1,7 +1,4 @@
 using DevExpress.XtraGrid.Columns;
-using DevExpress.XtraGrid.Views.Layout;
-using Hugin.POS.CompactPrinter.FP300;
-using InposExt.Net;
 using Lib;
 using System;
 using System.Data;

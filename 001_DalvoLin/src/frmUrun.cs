@@ -4,7 +4,6 @@ using System.Linq;
 using System.Windows.Forms;
 using System.Data;
 using System.Reflection;
-using Excel = Microsoft.Office.Interop.Excel;
 using DalvoLin.Classes;
 
 namespace DalvoLin

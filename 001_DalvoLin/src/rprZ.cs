@@ -3,9 +3,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Linq;
 using DevExpress.XtraReports.UI;
-using DevExpress.Pdf;
 using Spire.Pdf;
-using Spire.Pdf.Graphics;
 using System.Drawing.Printing;
 using System.Globalization;
 

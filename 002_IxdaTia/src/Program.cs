@@ -1,4 +1,5 @@
 using System;
+using Lib;
 using System.Threading;
 using System.Windows.Forms;
 

@@ -220,6 +220,9 @@ namespace Lib
         public static bool Pavo { get; set; }
         public static bool PavoCloud { get; set; }
         public static bool PavoKapaliBasla { get; set; }
+        public static string PavoIpNumarasi { get; set; }
+        public static string PavoSeriNo { get; set; }
+        public static bool OtomatikYedek { get; set; }
         public static bool Maxijett { get; set; }
         public static bool MaxijettTest { get; set; }
         public static bool OtoCekmece { get; set; }

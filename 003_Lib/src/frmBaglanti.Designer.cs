@@ -1,4 +1,4 @@
-namespace DalvoLin
+namespace Lib
 {
     partial class frmBaglanti
     {

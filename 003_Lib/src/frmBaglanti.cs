@@ -8,14 +8,13 @@ using System.IO;
 using System.Text.RegularExpressions;
 using System.Threading;
 using System.Windows.Forms;
-using DalvoLin;
 using Lib;
 using DevExpress.XtraEditors;
 using DevExpress.XtraBars;
 
 #endregion
 
-namespace DalvoLin
+namespace Lib
 {
     public partial class frmBaglanti : Form
     {
