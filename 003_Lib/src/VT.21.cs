@@ -80,10 +80,11 @@ namespace Lib
         /// <summary>
         /// Writes the branch's frListCari row of one account from dbo.getCariBakiye, the balance the
         /// trg_ListCari_* triggers keep when they are on: a positive balance is a debit (BorcBakiye),
-        /// a negative one a credit (AlacakBakiye).
+        /// a negative one a credit (AlacakBakiye). Retail sales (no account) have no row.
         /// </summary>
         public static bool CariListYenileTek(SqlConnection con, int cariId)
         {
+            if (cariId <= 0) return false;
             try
             {
                 var p = new { CariId = cariId, SubeId = Ayar.SubeId, SubeKod = Ayar.Subem == null ? "" : Ayar.Subem.Kod ?? "", Bas = Tarih.Ezel(), Bit = new DateTime(9999, 12, 31) };

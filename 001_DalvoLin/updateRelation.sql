@@ -1,0 +1,1 @@
+-- No foreign keys: VT.Sifirla empties the tables with TRUNCATE TABLE, which a referenced table refuses.

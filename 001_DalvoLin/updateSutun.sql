@@ -1,0 +1,1 @@
+-- script.sql makes every column the programs use; no column is added after it yet.

@@ -1,0 +1,1 @@
+-- script.sql makes every table the programs use; no table is added after it yet.
