@@ -16,7 +16,6 @@ namespace DevExpress.XtraBars
     [Flags] public enum BarCanDockStyle { None = 0, Floating = 1, Left = 2, Top = 4, Right = 8, Bottom = 16, Standalone = 32, All = 63 }
     public enum BarLinkUserDefines { None = 0, Caption = 1, PaintStyle = 2, Width = 4 }
     public enum BarItemPaintStyle { Standard, Caption, CaptionInMenu, CaptionGlyph }
-    public enum BarItemVisibility { Always, Never, OnlyInCustomizing, OnlyInRuntime }
 
     public class ItemClickEventArgs : EventArgs
     {
@@ -44,18 +43,16 @@ namespace DevExpress.XtraBars
     /// <summary>A command of the bars; each link of it on a bar is a tool strip item kept in step with it.</summary>
     public class BarItem : Component
     {
-        string caption = ""; bool enabled = true; Image glyph; BarItemVisibility visibility;
+        string caption = ""; bool enabled = true; Image glyph;
         internal readonly List<ToolStripItem> Links = new List<ToolStripItem>();
         public BarManager Manager { get; internal set; }
         public string Name { get; set; }
         public int Id { get; set; }
         public object Tag { get; set; }
-        public string Hint { get; set; }
         public string Caption { get => caption; set { caption = value ?? ""; Sync(); } }
         public bool Enabled { get => enabled; set { enabled = value; Sync(); } }
         public Image Glyph { get => glyph; set { glyph = value; Sync(); } }
         public Image LargeGlyph { get; set; }
-        public BarItemVisibility Visibility { get => visibility; set { visibility = value; Sync(); } }
         public BarItemPaintStyle PaintStyle { get; set; }
         public event ItemClickEventHandler ItemClick;
         public void PerformClick() { if (enabled) ItemClick?.Invoke((object)Manager ?? this, new ItemClickEventArgs(this, null)); }
@@ -66,7 +63,6 @@ namespace DevExpress.XtraBars
             {
                 if (!(t is ToolStripControlHost)) t.Text = caption;
                 t.Enabled = enabled;
-                t.Visible = visibility == BarItemVisibility.Always || visibility == BarItemVisibility.OnlyInRuntime;
                 if (!(t is ToolStripControlHost) && !(t is ToolStripLabel)) t.Image = ImageFor(t);
             }
         }
@@ -76,7 +72,6 @@ namespace DevExpress.XtraBars
         internal ToolStripItem CreateLink(BarItemPaintStyle style)
         {
             var t = Create(style);
-            t.ToolTipText = Hint;
             Links.Add(t);
             Sync();
             if (!(t is ToolStripControlHost) && !(t is ToolStripLabel))
@@ -108,11 +103,6 @@ namespace DevExpress.XtraBars
             b.ImageScaling = ToolStripItemImageScaling.None;
             return b;
         }
-    }
-
-    public class BarStaticItem : BarItem
-    {
-        internal override ToolStripItem Create(BarItemPaintStyle style) => new ToolStripLabel(Caption);
     }
 
     public class BarSubItem : BarItem
@@ -190,7 +180,6 @@ namespace DevExpress.XtraBars
         public bool UseWholeRow { get; set; }
         public bool AllowQuickCustomization { get; set; } = true;
         public bool DrawDragBorder { get; set; } = true;
-        public bool DrawSizeGrip { get; set; }
     }
 
     public class Bar
@@ -229,7 +218,6 @@ namespace DevExpress.XtraBars
     public class BarDockControl : Panel
     {
         public BarDockControl() { AutoSize = true; AutoSizeMode = AutoSizeMode.GrowAndShrink; }
-        public BarManager Manager { get; set; }
     }
 
     public class BarDockControls : List<BarDockControl> { }
@@ -294,8 +282,6 @@ namespace DevExpress.XtraBars.Navigation
         public TabPane() { Pages = new NavigationPages(this); }
         public NavigationPages Pages { get; }
         public NavigationPageBase SelectedPage { get => SelectedTab as NavigationPageBase; set { if (value != null && TabPages.Contains(value)) SelectedTab = value; } }
-        public int SelectedPageIndex { get => Pages.IndexOf(SelectedPage); set { if (value >= 0 && value < Pages.Count) SelectedPage = Pages[value]; } }
-        public Size RegularSize { get; set; }
         internal void Arrange()
         {
             var sel = SelectedTab;
@@ -319,7 +305,6 @@ namespace DevExpress.XtraBars.Ribbon
         public RadialMenu() { }
         public RadialMenu(IContainer container) { container?.Add(this); }
         public BarManager Manager { get; set; }
-        public void AddItem(BarItem item) => items.Add(item);
         public void AddItems(BarItem[] items) => this.items.AddRange(items);
         public void ShowPopup(Point screenPoint)
         {

@@ -29,8 +29,6 @@ namespace DevExpress.XtraEditors
         public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel();
     }
 
-    public class XtraUserControl : UserControl { }
-
     public class SimpleButton : Button
     {
         public SimpleButton()
@@ -86,10 +84,9 @@ namespace DevExpress.XtraEditors
     public class SeparatorControl : Control
     {
         public SeparatorControl() { Height = 20; SetStyle(ControlStyles.SupportsTransparentBackColor, true); }
-        public Color LineColor { get; set; } = Color.Silver;
         protected override void OnPaint(PaintEventArgs e)
         {
-            using (var p = new Pen(LineColor)) e.Graphics.DrawLine(p, Padding.Left, Height / 2, Width - Padding.Right, Height / 2);
+            using (var p = new Pen(Color.Silver)) e.Graphics.DrawLine(p, Padding.Left, Height / 2, Width - Padding.Right, Height / 2);
         }
     }
 
@@ -165,24 +162,11 @@ namespace DevExpress.XtraEditors
             ReadOnly = Properties.ReadOnly;
             CharacterCasing = Properties.CharacterCasing;
             if (Properties.MaxLength > 0) MaxLength = Properties.MaxLength;
-            if (Properties.PasswordChar != '\0') PasswordChar = Properties.PasswordChar;
             Properties.Appearance.ApplyTo(this);
             if (Properties.Appearance.Options.UseTextOptions)
                 TextAlign = Properties.Appearance.TextOptions.HAlignment == HorzAlignment.Far ? HorizontalAlignment.Right : Properties.Appearance.TextOptions.HAlignment == HorzAlignment.Center ? HorizontalAlignment.Center : HorizontalAlignment.Left;
             BorderStyle = Properties.BorderStyle == BorderStyles.NoBorder ? System.Windows.Forms.BorderStyle.None : System.Windows.Forms.BorderStyle.Fixed3D;
         }
-    }
-
-    public class ButtonEdit : TextEdit
-    {
-        public ButtonEdit() : this(new RepositoryItemButtonEdit()) { }
-        internal ButtonEdit(RepositoryItemButtonEdit p) : base(p) { }
-        public new RepositoryItemButtonEdit Properties => (RepositoryItemButtonEdit)base.Properties;
-    }
-
-    public class MemoEdit : TextEdit
-    {
-        public MemoEdit() { Multiline = true; ScrollBars = ScrollBars.Vertical; }
     }
 
     /// <summary>A drop-down list of Properties.DataSource rows showing DisplayMember, whose EditValue is the ValueMember.</summary>
@@ -205,10 +189,6 @@ namespace DevExpress.XtraEditors
             get => value;
             set { this.value = value; Select(value); EditValueChanged?.Invoke(this, EventArgs.Empty); }
         }
-        /// <summary>The row of the data source that the edit value stands for.</summary>
-        public object GetSelectedDataRow() => SelectedIndex >= 0 ? Items[SelectedIndex] : null;
-        public object GetColumnValue(string fieldName) => Data.Values.Get(GetSelectedDataRow(), fieldName);
-
         void ApplyProperties()
         {
             setting = true;
@@ -311,7 +291,7 @@ namespace DevExpress.XtraEditors
         void Apply()
         {
             Minimum = Properties.MinValue; Maximum = Properties.MaxValue > Properties.MinValue ? Properties.MaxValue : decimal.MaxValue;
-            DecimalPlaces = Properties.IsFloatValue ? 2 : 0; ReadOnly = Properties.ReadOnly;
+            ReadOnly = Properties.ReadOnly;
         }
     }
 
@@ -376,7 +356,7 @@ namespace DevExpress.XtraEditors
                 for (int i = 0; i < Properties.Items.Count; i++)
                 {
                     int k = i;
-                    var rb = new RadioButton { Text = Properties.Items[i].Description, Checked = i == selected, AutoSize = Properties.ItemsLayout == RadioGroupItemsLayout.Flow, Enabled = Properties.Items[i].Enabled && !Properties.ReadOnly };
+                    var rb = new RadioButton { Text = Properties.Items[i].Description, Checked = i == selected, Enabled = Properties.Items[i].Enabled && !Properties.ReadOnly };
                     rb.CheckedChanged += (s, e) => { if (!building && rb.Checked) SelectedIndex = k; };
                     Controls.Add(rb);
                 }
@@ -392,25 +372,11 @@ namespace DevExpress.XtraEditors
             if (Properties.ItemsLayout == RadioGroupItemsLayout.Flow)
             {
                 int x = 3;
-                foreach (Control c in Controls) { c.Location = new Point(x, (Height - c.Height) / 2); x += c.Width + 6; }
+                foreach (Control c in Controls) { var p = c.GetPreferredSize(Size.Empty); c.Bounds = new Rectangle(x, (Height - p.Height) / 2, p.Width, p.Height); x += p.Width + 6; }
                 return;
             }
             int rows = (n + cols - 1) / cols, w = Math.Max(1, (Width - 4) / cols), h = Math.Max(1, (Height - 4) / rows);
             for (int i = 0; i < n; i++) Controls[i].Bounds = new Rectangle(2 + i % cols * w, 2 + i / cols * h, w, h);
         }
     }
-
-    public class ComboBoxEdit : ComboBox, IEditValue
-    {
-        public ComboBoxEdit() : this(new RepositoryItemComboBox()) { }
-        internal ComboBoxEdit(RepositoryItemComboBox p) { Properties = p; Properties.Changed += (s, e) => Fill(); Properties.Items.Changed += (s, e) => Fill(); Fill(); }
-        public RepositoryItemComboBox Properties { get; }
-        public event EventHandler EditValueChanged;
-        public object EditValue { get => SelectedItem ?? Text; set { int i = Items.IndexOf(value); if (i >= 0) SelectedIndex = i; else Text = Convert.ToString(value); } }
-        protected override void OnTextChanged(EventArgs e) { base.OnTextChanged(e); EditValueChanged?.Invoke(this, EventArgs.Empty); }
-        void Fill() { Items.Clear(); Items.AddRange(Properties.Items.ToArray()); DropDownStyle = Properties.TextEditStyle == TextEditStyles.DisableTextEditor ? ComboBoxStyle.DropDownList : ComboBoxStyle.DropDown; }
-    }
-
-    public class PanelControl : Panel { }
-    public class GroupControl : GroupBox { }
 }

@@ -49,9 +49,8 @@ namespace DevExpress.XtraGrid
     {
         internal readonly DataGridView Grid = new DataGridView();
         internal readonly Panel Footer = new Panel { Dock = DockStyle.Bottom, Height = 22, Visible = false };
-        BaseView mainView; object dataSource; string dataMember = "";
-        public const int InvalidRowHandle = int.MinValue;
-        public const int NewItemRowHandle = int.MinValue + 1;
+        BaseView mainView; object dataSource;
+        internal const int InvalidRowHandle = int.MinValue;
 
         public GridControl()
         {
@@ -86,26 +85,21 @@ namespace DevExpress.XtraGrid
         public ViewCollection ViewCollection { get; } = new ViewCollection();
         public RepositoryItemCollection RepositoryItems { get; } = new RepositoryItemCollection();
         public object MenuManager { get; set; }
-        public bool UseEmbeddedNavigator { get; set; }
 
         public object DataSource
         {
             get => dataSource;
             set { dataSource = value; Bind(); }
         }
-        public string DataMember { get => dataMember; set { dataMember = value ?? ""; Bind(); } }
 
         void Bind()
         {
             mainView?.BeforeBind();
-            Grid.DataMember = "";
-            Grid.DataSource = dataSource is DataSet ds && ds.Tables.Count > 0 && dataMember == "" ? ds.Tables[0] : dataSource;
-            if (dataMember != "") Grid.DataMember = dataMember;
+            Grid.DataSource = dataSource is DataSet ds && ds.Tables.Count > 0 ? ds.Tables[0] : dataSource;
             mainView?.AfterBind();
         }
 
         public override void Refresh() { (Grid.DataSource is BindingSource bs ? (CurrencyManager)bs.CurrencyManager : BindingContext != null && Grid.DataSource != null ? (CurrencyManager)BindingContext[Grid.DataSource, Grid.DataMember] : null)?.Refresh(); base.Refresh(); }
-        public void RefreshDataSource() => Refresh();
 
         protected override void OnContextMenuStripChanged(EventArgs e) { base.OnContextMenuStripChanged(e); Grid.ContextMenuStrip = ContextMenuStrip; }
         public new bool Focus() => Grid.Focus();
@@ -124,8 +118,6 @@ namespace DevExpress.XtraGrid.Columns
         public bool ReadOnly { get => readOnly; set { readOnly = value; Changed?.Invoke(this, EventArgs.Empty); } }
         public bool AllowFocus { get => allowFocus; set { allowFocus = value; Changed?.Invoke(this, EventArgs.Empty); } }
         public DefaultBoolean AllowMerge { get; set; }
-        public bool AllowSort { get; set; } = true;
-        public bool FixedWidth { get; set; }
     }
 
     /// <summary>One grid column: the field it shows, its caption, place, format and in-place editor.</summary>
@@ -161,15 +153,11 @@ namespace DevExpress.XtraGrid.Columns
         void OnEditChanged(object s, EventArgs e) => OnChanged();
         public FormatInfo DisplayFormat { get; } = new FormatInfo();
         public AppearanceObject AppearanceCell { get; } = new AppearanceObject();
-        public AppearanceObject AppearanceHeader { get; } = new AppearanceObject();
         public OptionsColumn OptionsColumn { get; } = new OptionsColumn();
         public XtraGrid.GridColumnSummaryItemCollection Summary { get; } = new XtraGrid.GridColumnSummaryItemCollection();
-        public XtraGrid.GridColumnSummaryItem SummaryItem => Summary.OfType<XtraGrid.GridColumnSummaryItem>().FirstOrDefault();
         public UnboundColumnType UnboundType { get; set; }
         public object Tag { get; set; }
         public ColumnView View { get; internal set; }
-        public int AbsoluteIndex => View?.Columns.IndexOf(this) ?? -1;
-        public void BestFit() { if (View?.Column(this) is DataGridViewColumn c) c.Width = c.GetPreferredWidth(DataGridViewAutoSizeColumnMode.AllCells, true); }
     }
 
     public class GridColumnCollection : List<GridColumn>
@@ -177,11 +165,7 @@ namespace DevExpress.XtraGrid.Columns
         readonly ColumnView view;
         internal GridColumnCollection(ColumnView view) { this.view = view; }
         public GridColumn this[string fieldName] => this.FirstOrDefault(c => c.FieldName == fieldName) ?? this.FirstOrDefault(c => c.Name == fieldName);
-        public GridColumn ColumnByFieldName(string fieldName) => this.FirstOrDefault(c => c.FieldName == fieldName);
-        public GridColumn ColumnByName(string name) => this.FirstOrDefault(c => c.Name == name);
         public new void Add(GridColumn c) { Hook(c); base.Add(c); view.ColumnsChanged(); }
-        public GridColumn AddField(string fieldName) { var c = new GridColumn { FieldName = fieldName }; Add(c); return c; }
-        public GridColumn AddVisible(string fieldName, string caption = null) { var c = new GridColumn { FieldName = fieldName, Caption = caption, Visible = true }; Add(c); return c; }
         public void AddRange(GridColumn[] cols) { foreach (var c in cols) { Hook(c); base.Add(c); } view.ColumnsChanged(); }
         public new void Clear() { base.Clear(); view.ColumnsChanged(); }
         void Hook(GridColumn c) { c.View = view; c.Changed += (s, e) => view.ColumnsChanged(); }
@@ -199,14 +183,6 @@ namespace DevExpress.XtraGrid.Views.Base
     }
     public delegate void CellValueChangedEventHandler(object sender, CellValueChangedEventArgs e);
 
-    public class FocusedRowChangedEventArgs : EventArgs
-    {
-        public FocusedRowChangedEventArgs(int prev, int focused) { PrevFocusedRowHandle = prev; FocusedRowHandle = focused; }
-        public int PrevFocusedRowHandle { get; }
-        public int FocusedRowHandle { get; }
-    }
-    public delegate void FocusedRowChangedEventHandler(object sender, FocusedRowChangedEventArgs e);
-
     public abstract class BaseView : Component, ISupportInitialize
     {
         public string Name { get; set; }
@@ -221,7 +197,7 @@ namespace DevExpress.XtraGrid.Views.Base
     /// <summary>A view of rows and columns over the grid's DataGridView. Row handles are the DataGridView's row indexes.</summary>
     public abstract class ColumnView : BaseView
     {
-        bool attached, building, hideEditor; int lastCount = -1, lastFocus = GridControl.InvalidRowHandle;
+        bool attached, building, hideEditor; int lastCount = -1;
         protected ColumnView() { Columns = new GridColumnCollection(this); }
         public GridColumnCollection Columns { get; }
         internal DataGridView Grid => GridControl?.Grid;
@@ -233,7 +209,6 @@ namespace DevExpress.XtraGrid.Views.Base
         public event EventHandler Click;
         public event KeyEventHandler KeyDown;
         public event EventHandler RowCountChanged;
-        public event FocusedRowChangedEventHandler FocusedRowChanged;
 
         internal override void Attach()
         {
@@ -253,7 +228,6 @@ namespace DevExpress.XtraGrid.Views.Base
                 g.RowsAdded += (s, e) => CountChanged();
                 g.RowsRemoved += (s, e) => CountChanged();
                 g.DataBindingComplete += (s, e) => { CountChanged(); GridControl.Footer.Invalidate(); };
-                g.CurrentCellChanged += (s, e) => { int f = FocusedRowHandle; if (f != lastFocus) { int p = lastFocus; lastFocus = f; FocusedRowChanged?.Invoke(this, new FocusedRowChangedEventArgs(p, f)); } };
             }
             ColumnsChanged();
         }
@@ -277,7 +251,7 @@ namespace DevExpress.XtraGrid.Views.Base
         }
 
         /// <summary>Creates a visible column for each field of the data source.</summary>
-        public void PopulateColumns()
+        internal void PopulateColumns()
         {
             var g = Grid; if (g == null) return;
             PropertyDescriptorCollection props = null;
@@ -330,7 +304,6 @@ namespace DevExpress.XtraGrid.Views.Base
                     dc.HeaderText = c.Caption;
                     dc.Width = c.Width;
                     dc.ReadOnly = !Editable || !c.OptionsColumn.AllowEdit || c.OptionsColumn.ReadOnly;
-                    if (!c.OptionsColumn.AllowSort) dc.SortMode = DataGridViewColumnSortMode.NotSortable;
                     if (c.AppearanceCell.Options.UseBackColor) dc.DefaultCellStyle.BackColor = c.AppearanceCell.BackColor;
                     if (c.AppearanceCell.Options.UseForeColor) dc.DefaultCellStyle.ForeColor = c.AppearanceCell.ForeColor;
                     if (c.AppearanceCell.Options.UseFont) dc.DefaultCellStyle.Font = c.AppearanceCell.Font;
@@ -345,7 +318,7 @@ namespace DevExpress.XtraGrid.Views.Base
 
         Type FieldType(string field)
         {
-            var l = Values.List(GridControl?.DataSource, GridControl?.DataMember);
+            var l = Values.List(GridControl?.DataSource);
             if (l is ITypedList tl) return tl.GetItemProperties(null)[field]?.PropertyType;
             return l.Count > 0 ? TypeDescriptor.GetProperties(l[0])[field]?.PropertyType : null;
         }
@@ -391,7 +364,6 @@ namespace DevExpress.XtraGrid.Views.Base
         }
 
         public int RowCount => Grid?.Rows.Count ?? 0;
-        public int DataRowCount => RowCount;
 
         public int FocusedRowHandle
         {
@@ -416,15 +388,9 @@ namespace DevExpress.XtraGrid.Views.Base
         public bool IsLastRow => FocusedRowHandle == RowCount - 1;
         public void MoveNext() { if (FocusedRowHandle < RowCount - 1) FocusedRowHandle++; }
         public void MovePrev() { if (FocusedRowHandle > 0) FocusedRowHandle--; }
-        public void MoveFirst() => FocusedRowHandle = 0;
-        public void MoveLast() => FocusedRowHandle = RowCount - 1;
-        public bool IsValidRowHandle(int rowHandle) => rowHandle >= 0 && rowHandle < RowCount;
+        internal bool IsValidRowHandle(int rowHandle) => rowHandle >= 0 && rowHandle < RowCount;
 
         /// <summary>The data row (list item, DataRowView) shown at a row handle.</summary>
-        public object GetRow(int rowHandle) => IsValidRowHandle(rowHandle) ? Grid.Rows[rowHandle].DataBoundItem : null;
-        public object GetFocusedRow() => GetRow(FocusedRowHandle);
-        public DataRow GetDataRow(int rowHandle) => (GetRow(rowHandle) as DataRowView)?.Row;
-        public DataRow GetFocusedDataRow() => GetDataRow(FocusedRowHandle);
 
         public object GetRowCellValue(int rowHandle, string fieldName)
         {
@@ -447,7 +413,6 @@ namespace DevExpress.XtraGrid.Views.Base
             return column == null ? "" : column.DisplayFormat.Format(v);
         }
         public string GetRowCellDisplayText(int rowHandle, string fieldName) => GetRowCellDisplayText(rowHandle, Columns[fieldName] ?? new GridColumn { FieldName = fieldName });
-        public string GetFocusedRowCellDisplayText(GridColumn column) => GetRowCellDisplayText(FocusedRowHandle, column);
 
         /// <summary>Writes the value into the data row, shows it and raises CellValueChanged.</summary>
         public void SetRowCellValue(int rowHandle, GridColumn column, object value)
@@ -461,7 +426,6 @@ namespace DevExpress.XtraGrid.Views.Base
             CellValueChanged?.Invoke(this, new CellValueChangedEventArgs(rowHandle, column, value));
         }
         public void SetRowCellValue(int rowHandle, string fieldName, object value) => SetRowCellValue(rowHandle, Columns[fieldName] ?? new GridColumn { FieldName = fieldName }, value);
-        public void SetFocusedRowCellValue(GridColumn column, object value) => SetRowCellValue(FocusedRowHandle, column, value);
 
         /// <summary>Removes the row from the data source.</summary>
         public void DeleteRow(int rowHandle)
@@ -475,18 +439,10 @@ namespace DevExpress.XtraGrid.Views.Base
             CountChanged();
         }
         public void DeleteSelectedRows() { foreach (var h in GetSelectedRows().OrderByDescending(h => h)) DeleteRow(h); }
-        public int[] GetSelectedRows() => Grid == null ? new int[0] : Grid.SelectedRows.Cast<DataGridViewRow>().Select(r => r.Index).Concat(Grid.SelectedCells.Cast<DataGridViewCell>().Select(c => c.RowIndex)).Distinct().OrderBy(i => i).ToArray();
+        internal int[] GetSelectedRows() => Grid == null ? new int[0] : Grid.SelectedRows.Cast<DataGridViewRow>().Select(r => r.Index).Concat(Grid.SelectedCells.Cast<DataGridViewCell>().Select(c => c.RowIndex)).Distinct().OrderBy(i => i).ToArray();
         public void SelectAll() { if (Grid != null) { Grid.MultiSelect = true; Grid.SelectAll(); } }
-        public void ClearSelection() => Grid?.ClearSelection();
-        public void SelectRow(int rowHandle) { if (IsValidRowHandle(rowHandle)) Grid.Rows[rowHandle].Selected = true; }
 
         public void HideEditor() { hideEditor = true; Grid?.CancelEdit(); Grid?.EndEdit(); }
-        public void ShowEditor() => Grid?.BeginEdit(true);
-        public bool PostEditor() => Grid?.EndEdit() ?? true;
-        public void CloseEditor() => Grid?.EndEdit();
-        public bool UpdateCurrentRow() { Grid?.EndEdit(); return true; }
-        public void RefreshData() => GridControl?.Refresh();
-        public void RefreshRow(int rowHandle) { if (IsValidRowHandle(rowHandle)) Grid.InvalidateRow(rowHandle); }
         public void BestFitColumns()
         {
             if (Grid == null) return;
@@ -524,32 +480,22 @@ namespace DevExpress.XtraGrid.Views.Grid
     public class GridViewAppearances
     {
         internal event EventHandler Changed;
-        public GridViewAppearances() { foreach (var a in new[] { Row, FocusedRow, FocusedCell, SelectedRow, HeaderPanel, FooterPanel, EvenRow, OddRow }) a.Changed += (s, e) => Changed?.Invoke(this, e); }
+        public GridViewAppearances() { foreach (var a in new[] { Row, FocusedRow, FocusedCell, SelectedRow }) a.Changed += (s, e) => Changed?.Invoke(this, e); }
         public AppearanceObject Row { get; } = new AppearanceObject();
         public AppearanceObject FocusedRow { get; } = new AppearanceObject();
         public AppearanceObject FocusedCell { get; } = new AppearanceObject();
         public AppearanceObject SelectedRow { get; } = new AppearanceObject();
-        public AppearanceObject HeaderPanel { get; } = new AppearanceObject();
-        public AppearanceObject FooterPanel { get; } = new AppearanceObject();
-        public AppearanceObject EvenRow { get; } = new AppearanceObject();
-        public AppearanceObject OddRow { get; } = new AppearanceObject();
     }
 
     public class GridOptionsView
     {
         internal event EventHandler Changed;
-        bool footer, indicator = true, autoWidth = true, filterRow;
+        bool footer, filterRow;
         void C() => Changed?.Invoke(this, EventArgs.Empty);
         public bool ShowFooter { get => footer; set { footer = value; C(); } }
         public bool ShowGroupPanel { get; set; } = true;
-        public bool ShowIndicator { get => indicator; set { indicator = value; C(); } }
-        public bool ColumnAutoWidth { get => autoWidth; set { autoWidth = value; C(); } }
         public bool ShowAutoFilterRow { get => filterRow; set { filterRow = value; C(); } }
         public bool AllowCellMerge { get; set; }
-        public bool RowAutoHeight { get; set; }
-        public bool EnableAppearanceEvenRow { get; set; }
-        public bool EnableAppearanceOddRow { get; set; }
-        public bool ShowColumnHeaders { get; set; } = true;
     }
 
     public class GridOptionsBehavior
@@ -558,14 +504,12 @@ namespace DevExpress.XtraGrid.Views.Grid
         bool editable = true, readOnly;
         public bool Editable { get => editable; set { editable = value; Changed?.Invoke(this, EventArgs.Empty); } }
         public bool ReadOnly { get => readOnly; set { readOnly = value; Changed?.Invoke(this, EventArgs.Empty); } }
-        public bool AutoPopulateColumns { get; set; } = true;
     }
 
     public class GridOptionsSelection
     {
         internal event EventHandler Changed;
-        bool multi, focusedRow = true, focusedCell = true;
-        public bool MultiSelect { get => multi; set { multi = value; Changed?.Invoke(this, EventArgs.Empty); } }
+        bool focusedRow = true, focusedCell = true;
         public bool EnableAppearanceFocusedRow { get => focusedRow; set { focusedRow = value; Changed?.Invoke(this, EventArgs.Empty); } }
         public bool EnableAppearanceFocusedCell { get => focusedCell; set { focusedCell = value; Changed?.Invoke(this, EventArgs.Empty); } }
     }
@@ -573,9 +517,6 @@ namespace DevExpress.XtraGrid.Views.Grid
     public class GridOptionsCustomization
     {
         public bool AllowGroup { get; set; } = true;
-        public bool AllowFilter { get; set; } = true;
-        public bool AllowSort { get; set; } = true;
-        public bool AllowColumnMoving { get; set; } = true;
     }
 
     /// <summary>The grid view: rows and columns with appearances, options, a summary footer and a filter row.</summary>
@@ -596,13 +537,22 @@ namespace DevExpress.XtraGrid.Views.Grid
         public GridOptionsSelection OptionsSelection { get; } = new GridOptionsSelection();
         public GridOptionsCustomization OptionsCustomization { get; } = new GridOptionsCustomization();
         public event RowCellStyleEventHandler RowCellStyle;
+        public event RowCellClickEventHandler RowCellClick;
+
+        internal override void Attach()
+        {
+            bool first = Grid != null && !hooked;
+            base.Attach();
+            if (!first) return;
+            hooked = true;
+            Grid.CellMouseClick += (s, e) => { if (e.RowIndex >= 0 && e.ColumnIndex >= 0) RowCellClick?.Invoke(this, new RowCellClickEventArgs(e, e.RowIndex, ColumnOf(Grid.Columns[e.ColumnIndex]))); };
+        }
+        bool hooked;
         protected override bool Editable => OptionsBehavior.Editable && !OptionsBehavior.ReadOnly;
 
         internal override void ApplyView(DataGridView g)
         {
-            g.MultiSelect = OptionsSelection.MultiSelect;
-            g.RowHeadersVisible = OptionsView.ShowIndicator;
-            g.AutoSizeColumnsMode = OptionsView.ColumnAutoWidth ? DataGridViewAutoSizeColumnsMode.Fill : DataGridViewAutoSizeColumnsMode.None;
+            g.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill;
             g.ReadOnly = !Editable;
             g.EditMode = DataGridViewEditMode.EditOnKeystrokeOrF2;
             var row = Appearance.Row; var st = g.DefaultCellStyle;
@@ -612,7 +562,6 @@ namespace DevExpress.XtraGrid.Views.Grid
             var sel = OptionsSelection.EnableAppearanceFocusedRow ? (Appearance.FocusedRow.Options.UseBackColor ? Appearance.FocusedRow : Appearance.SelectedRow) : row;
             st.SelectionBackColor = sel.Options.UseBackColor ? sel.BackColor : OptionsSelection.EnableAppearanceFocusedRow ? SystemColors.Highlight : st.BackColor;
             st.SelectionForeColor = sel.Options.UseForeColor ? sel.ForeColor : OptionsSelection.EnableAppearanceFocusedRow ? SystemColors.HighlightText : st.ForeColor;
-            if (Appearance.HeaderPanel.Options.UseFont && Appearance.HeaderPanel.Font != null) g.ColumnHeadersDefaultCellStyle.Font = Appearance.HeaderPanel.Font;
             GridControl.Footer.Visible = OptionsView.ShowFooter;
             SetFilterRow(OptionsView.ShowAutoFilterRow);
         }
@@ -713,5 +662,28 @@ namespace DevExpress.XtraGrid.Views.Grid
                 r.Visible = filters.All(f => !g.Columns.Contains(f.Key) || (Convert.ToString(g[f.Key, r.Index].FormattedValue) ?? "").IndexOf(f.Value, StringComparison.CurrentCultureIgnoreCase) >= 0);
             GridControl.Footer.Invalidate();
         }
+    }
+}
+
+namespace DevExpress.XtraGrid.Views.BandedGrid
+{
+    public class BandedGridColumn : GridColumn { }
+
+    public class GridBandColumnCollection : List<BandedGridColumn> { public void AddRange(BandedGridColumn[] c) => base.AddRange(c); }
+
+    /// <summary>A caption over a set of columns; the stand-in keeps bands but shows their columns as plain columns.</summary>
+    public class GridBand : Component
+    {
+        public string Name { get; set; }
+        public string Caption { get; set; }
+        public int VisibleIndex { get; set; }
+        public GridBandColumnCollection Columns { get; } = new GridBandColumnCollection();
+    }
+
+    public class GridBandCollection : List<GridBand> { public void AddRange(GridBand[] b) => base.AddRange(b); }
+
+    public class BandedGridView : GridView
+    {
+        public GridBandCollection Bands { get; } = new GridBandCollection();
     }
 }

@@ -17,31 +17,24 @@ namespace DevExpress.XtraLayout.Utils
         public Padding(int all) : this(all, all, all, all) { }
         public Padding(int left, int right, int top, int bottom) { Left = left; Right = right; Top = top; Bottom = bottom; }
     }
-
-    public enum LayoutVisibility { Always, Never, OnlyInCustomization, OnlyInRuntime }
 }
 
 namespace DevExpress.XtraLayout
 {
-    public abstract class BaseLayoutItem : Component
+    public abstract class BaseLayoutItem : Component, ISupportInitialize
     {
+        public void BeginInit() { }
+        public void EndInit() { }
         public string Name { get; set; }
         public string Text { get; set; } = "";
         public bool TextVisible { get; set; } = true;
         public Point Location { get; set; }
         public Size Size { get; set; }
         public Utils.Padding Padding { get; set; } = new Utils.Padding(2);
-        public Utils.LayoutVisibility Visibility { get; set; }
         public AppearanceObject AppearanceItemCaption { get; } = new AppearanceObject();
-        internal bool Shown => Visibility == Utils.LayoutVisibility.Always || Visibility == Utils.LayoutVisibility.OnlyInRuntime;
 
         /// <summary>Places the item in r; captions to draw are added to captions.</summary>
         internal abstract void Arrange(Rectangle r, List<(string text, Rectangle r, AppearanceObject a)> captions);
-    }
-
-    public class EmptySpaceItem : BaseLayoutItem
-    {
-        internal override void Arrange(Rectangle r, List<(string, Rectangle, AppearanceObject)> captions) { }
     }
 
     public class LayoutControlItem : BaseLayoutItem
@@ -49,13 +42,11 @@ namespace DevExpress.XtraLayout
         public Control Control { get; set; }
         public Locations TextLocation { get; set; }
         public Size TextSize { get; set; }
-        public int TextToControlDistance { get; set; } = 3;
+        const int TextToControlDistance = 3;
 
         internal override void Arrange(Rectangle r, List<(string, Rectangle, AppearanceObject)> captions)
         {
             if (Control == null) return;
-            Control.Visible = Shown;
-            if (!Shown) return;
             var c = new Rectangle(r.X + Padding.Left, r.Y + Padding.Top, r.Width - Padding.Left - Padding.Right, r.Height - Padding.Top - Padding.Bottom);
             if (TextVisible && !string.IsNullOrEmpty(Text))
             {
@@ -84,11 +75,9 @@ namespace DevExpress.XtraLayout
         public LayoutItems Items { get; } = new LayoutItems();
         public bool GroupBordersVisible { get; set; } = true;
         public DefaultBoolean EnableIndentsWithoutBorders { get; set; }
-        public LayoutControlItem AddItem(string text, Control control) { var i = new LayoutControlItem { Text = text, Control = control, Size = new Size(Size.Width, 24), Location = new Point(0, Items.Sum(x => x.Size.Height)) }; Items.Add(i); return i; }
 
         internal override void Arrange(Rectangle r, List<(string, Rectangle, AppearanceObject)> captions)
         {
-            if (!Shown) { foreach (var c in Items.OfType<LayoutControlItem>()) if (c.Control != null) c.Control.Visible = false; return; }
             int top = 0;
             if (GroupBordersVisible && TextVisible && !string.IsNullOrEmpty(Text)) { captions.Add((Text, new Rectangle(r.X + 4, r.Y, r.Width - 8, 18), AppearanceItemCaption)); top = 18; }
             var inner = new Rectangle(r.X + Padding.Left, r.Y + top + Padding.Top, r.Width - Padding.Left - Padding.Right, r.Height - top - Padding.Top - Padding.Bottom);
@@ -114,7 +103,6 @@ namespace DevExpress.XtraLayout
         public LayoutControl() { DoubleBuffered = true; }
         public LayoutControlGroup Root { get => root; set { root = value; PerformLayout(); } }
         public OptionsCustomizationForm OptionsCustomizationForm { get; } = new OptionsCustomizationForm();
-        public bool AllowCustomizationMenu { get; set; }
         public void BeginInit() { initializing = true; }
         public void EndInit() { initializing = false; PerformLayout(); }
 
@@ -131,7 +119,7 @@ namespace DevExpress.XtraLayout
         {
             base.OnPaint(e);
             foreach (var (text, r, a) in captions)
-                TextRenderer.DrawText(e.Graphics, text, a.Options.UseFont && a.Font != null ? a.Font : Font, r, a.Options.UseForeColor ? a.ForeColor : ForeColor, TextFormatFlags.Left | TextFormatFlags.VerticalCenter | TextFormatFlags.EndEllipsis);
+                TextRenderer.DrawText(e.Graphics, text, a.Options.UseFont && a.Font != null ? a.Font : Font, r, a.Options.UseForeColor ? a.ForeColor : ForeColor, TextFormatFlags.Left | TextFormatFlags.VerticalCenter | TextFormatFlags.SingleLine | TextFormatFlags.NoClipping);
         }
     }
 }

@@ -55,9 +55,7 @@ namespace DevExpress.XtraPrinting
 {
     public class PrintingSystem
     {
-        public event EventHandler StartPrint;
         public event EventHandler EndPrint;
-        internal void OnStartPrint() => StartPrint?.Invoke(this, EventArgs.Empty);
         internal void OnEndPrint() => EndPrint?.Invoke(this, EventArgs.Empty);
     }
 }
@@ -79,7 +77,6 @@ namespace DevExpress.DataAccess.ObjectBinding
 namespace DevExpress.XtraReports.UI
 {
     public enum ReportUnit { HundredthsOfAnInch, TenthsOfAMillimeter, Pixels }
-    public enum LineDirection { Horizontal, Vertical, Slant, BackSlant }
 
     public class XRBinding
     {
@@ -104,10 +101,6 @@ namespace DevExpress.XtraReports.UI
         public bool UseForeColor { get; set; } = true;
         public bool UseBackColor { get; set; } = true;
         public bool UseTextAlignment { get; set; } = true;
-        public bool UsePadding { get; set; } = true;
-        public bool UseBorders { get; set; } = true;
-        public bool UseBorderColor { get; set; } = true;
-        public bool UseBorderWidth { get; set; } = true;
     }
 
     public class XRControlStyle : Component
@@ -185,18 +178,16 @@ namespace DevExpress.XtraReports.UI
         public float Dpi { get; set; } = 100f;
         public PointFloat LocationFloat { get; set; }
         public SizeF SizeF { get; set; }
-        public float WidthF { get => SizeF.Width; set => SizeF = new SizeF(value, SizeF.Height); }
+        internal float WidthF => SizeF.Width;
         public virtual float HeightF { get => SizeF.Height; set => SizeF = new SizeF(SizeF.Width, value); }
         public XRControl Parent { get; internal set; }
         public XRControlCollection Controls { get; }
         public XRBindingCollection DataBindings { get; }
         public FormattingRuleCollection FormattingRules { get; } = new FormattingRuleCollection();
         public StylePriority StylePriority { get; } = new StylePriority();
-        public string StyleName { get; set; }
         public bool Multiline { get; set; }
         public bool WordWrap { get; set; } = true;
         public bool CanGrow { get; set; } = true;
-        public bool CanShrink { get; set; }
         public BorderSide Borders { get; set; }
         public Color BorderColor { get; set; } = Color.Black;
         public float BorderWidth { get; set; } = 1f;
@@ -205,7 +196,6 @@ namespace DevExpress.XtraReports.UI
         public Color BackColor { get => !back.IsEmpty ? back : Color.Transparent; set => back = value; }
         public TextAlignment TextAlignment { get => align ?? Parent?.TextAlignment ?? TextAlignment.TopLeft; set => align = value; }
         public PaddingInfo Padding { get => padding ?? new PaddingInfo(0, 0, 0, 0, Dpi); set => padding = value; }
-        public XtraReport RootReport { get { XRControl c = this; while (c.Parent != null) c = c.Parent; return c as XtraReport; } }
 
         public XRControl FindControl(string name, bool ignoreCase)
         {
@@ -245,34 +235,80 @@ namespace DevExpress.XtraReports.UI
         internal virtual float Measure(Graphics g) => ToInch100(HeightF);
 
         /// <summary>Queues the drawing of this control and its children at r (1/100 inch), with the values it has now.</summary>
-        internal virtual void Render(List<Action<Graphics>> ops, RectangleF r, object row)
+        internal virtual void Render(List<Action<Graphics, float>> ops, RectangleF r, object row)
         {
             Color back = BackColor; BorderSide borders = Borders; Color bc = BorderColor; float bw = BorderWidth;
-            ops.Add(g =>
+            ops.Add((g, k) =>
             {
-                if (back.A > 0) using (var br = new SolidBrush(back)) g.FillRectangle(br, r);
+                var q = S(r, k);
+                if (back.A > 0) using (var br = new SolidBrush(back)) g.FillRectangle(br, q);
                 if (borders == BorderSide.None) return;
-                using (var p = new Pen(bc, bw))
+                using (var p = new Pen(bc, bw * k))
                 {
-                    if ((borders & BorderSide.Left) != 0) g.DrawLine(p, r.Left, r.Top, r.Left, r.Bottom);
-                    if ((borders & BorderSide.Top) != 0) g.DrawLine(p, r.Left, r.Top, r.Right, r.Top);
-                    if ((borders & BorderSide.Right) != 0) g.DrawLine(p, r.Right, r.Top, r.Right, r.Bottom);
-                    if ((borders & BorderSide.Bottom) != 0) g.DrawLine(p, r.Left, r.Bottom, r.Right, r.Bottom);
+                    if ((borders & BorderSide.Left) != 0) g.DrawLine(p, q.Left, q.Top, q.Left, q.Bottom);
+                    if ((borders & BorderSide.Top) != 0) g.DrawLine(p, q.Left, q.Top, q.Right, q.Top);
+                    if ((borders & BorderSide.Right) != 0) g.DrawLine(p, q.Right, q.Top, q.Right, q.Bottom);
+                    if ((borders & BorderSide.Bottom) != 0) g.DrawLine(p, q.Left, q.Bottom, q.Right, q.Bottom);
                 }
             });
             ReportLayout.RenderChildren(this, ops, r.X, r.Y, row, null);
         }
 
-        internal static StringFormat Format(TextAlignment a, bool wrap)
+        /// <summary>A rectangle in 1/100 inch scaled to device units (k per 1/100 inch).</summary>
+        internal static RectangleF S(RectangleF r, float k) => new RectangleF(r.X * k, r.Y * k, r.Width * k, r.Height * k);
+
+        internal static float Width(string s, Font font) => ReportLayout.Measure.MeasureString(s, font, PointF.Empty, StringFormat.GenericTypographic).Width;
+        internal static float LineHeight(Font font) => font.GetHeight(ReportLayout.Measure);
+
+        /// <summary>The lines text shows in a width (1/100 inch): split at line breaks and, when wrapping, between words.</summary>
+        internal static List<string> Lines(string text, Font font, float width, bool wrap)
         {
-            var f = new StringFormat();
-            string s = a.ToString();
-            f.Alignment = s.EndsWith("Center") ? StringAlignment.Center : s.EndsWith("Right") ? StringAlignment.Far : StringAlignment.Near;
-            f.LineAlignment = s.StartsWith("Middle") ? StringAlignment.Center : s.StartsWith("Bottom") ? StringAlignment.Far : StringAlignment.Near;
-            if (!wrap) f.FormatFlags |= StringFormatFlags.NoWrap;
-            f.Trimming = StringTrimming.None;
-            return f;
+            var lines = new List<string>();
+            foreach (var para in (text ?? "").Replace("\r\n", "\n").Split('\n'))
+            {
+                if (!wrap) { lines.Add(para); continue; }
+                var line = "";
+                foreach (var w in para.Split(' '))
+                {
+                    var t = line.Length == 0 ? w : line + " " + w;
+                    if (line.Length > 0 && Width(t, font) > width) { lines.Add(line); line = w; } else line = t;
+                }
+                lines.Add(line);
+            }
+            return lines;
         }
+
+        /// <summary>Draws the lines in r (1/100 inch) aligned as a, each from a point (text drawn into a layout rectangle
+        /// does not reach Mono's printer surface). Lines below r and characters well beyond its width are left out.</summary>
+        internal static void DrawText(Graphics g, float k, List<string> lines, Font font, Color color, RectangleF r, TextAlignment a)
+        {
+            float lh = LineHeight(font);
+            string s = a.ToString();
+            int n = Math.Max(1, Math.Min(lines.Count, (int)Math.Floor(r.Height / lh + 0.05f)));
+            float y = s.StartsWith("Middle") ? r.Y + (r.Height - n * lh) / 2 : s.StartsWith("Bottom") ? r.Bottom - n * lh : r.Y;
+            using (var b = new SolidBrush(color))
+                for (int i = 0; i < n; i++)
+                {
+                    string line = lines[i];
+                    while (line.Length > 1 && Width(line, font) > r.Width * 1.1f) line = s.EndsWith("Right") ? line.Substring(1) : line.Substring(0, line.Length - 1);
+                    float w = Width(line, font);
+                    float x = s.EndsWith("Center") ? r.X + (r.Width - w) / 2 : s.EndsWith("Right") ? r.Right - w : r.X;
+                    DrawAt(g, line, font, b, x * k, (y + i * lh) * k);
+                }
+        }
+
+        /// <summary>Draws a line of text at a device point through a translation: Mono's printer surface misplaces a text origin given directly.</summary>
+        internal static void DrawAt(Graphics g, string s, Font font, Brush b, float x, float y)
+        {
+            var t = g.Transform;
+            g.TranslateTransform(x, y);
+            if (TextScale == 0f || TextScale == 1f) g.DrawString(s, font, b, 0, 0, StringFormat.GenericTypographic);
+            else using (var f = new Font(font.FontFamily, font.SizeInPoints * TextScale, font.Style, GraphicsUnit.Point)) g.DrawString(s, f, b, 0, 0, StringFormat.GenericTypographic);
+            g.Transform = t;
+        }
+
+        /// <summary>Font size factor while drawing (0 or 1: none): Mono's printer surface draws text 96/72 too large, so printing there sets 0.75.</summary>
+        [ThreadStatic] internal static float TextScale;
     }
 
     public class XRLabel : XRControl
@@ -283,25 +319,29 @@ namespace DevExpress.XtraReports.UI
             return new RectangleF(r.X + p.Left * k, r.Y + p.Top * k, Math.Max(1, r.Width - (p.Left + p.Right) * k), Math.Max(1, r.Height - (p.Top + p.Bottom) * k));
         }
 
+        /// <summary>Whether the text wraps: a line up to a tenth wider than the room stays whole, as font metrics here differ a little from the designer's.</summary>
+        bool Wraps(float width)
+        {
+            if (!(WordWrap || Multiline) || string.IsNullOrEmpty(Text)) return false;
+            return Text.Contains("\n") || Width(Text, Font) > width * 1.1f;
+        }
+
         internal override float Measure(Graphics g)
         {
             float h = ToInch100(HeightF);
-            if (!CanGrow || !(WordWrap || Multiline) || string.IsNullOrEmpty(Text)) return h;
             var tr = TextRect(new RectangleF(0, 0, ToInch100(WidthF), h));
-            using (var f = Format(TextAlignment, true))
-            {
-                float need = g.MeasureString(Text, Font, new SizeF(tr.Width, 100000f), f).Height + (h - tr.Height);
-                return Math.Max(h, need);
-            }
+            if (!CanGrow || !Wraps(tr.Width)) return h;
+            return Math.Max(h, Lines(Text, Font, tr.Width, true).Count * LineHeight(Font) + (h - tr.Height));
         }
 
-        internal override void Render(List<Action<Graphics>> ops, RectangleF r, object row)
+        internal override void Render(List<Action<Graphics, float>> ops, RectangleF r, object row)
         {
             base.Render(ops, r, row);
-            string text = Text; Font font = Font; Color fore = ForeColor; var a = TextAlignment; bool wrap = WordWrap || Multiline;
             var tr = TextRect(r);
-            if (!string.IsNullOrEmpty(text))
-                ops.Add(g => { using (var b = new SolidBrush(fore)) using (var f = Format(a, wrap)) g.DrawString(text, font, b, tr, f); });
+            Font font = Font; Color fore = ForeColor; var a = TextAlignment;
+            if (string.IsNullOrEmpty(Text)) return;
+            var lines = Lines(Text, font, tr.Width, Wraps(tr.Width));
+            ops.Add((g, k) => DrawText(g, k, lines, font, fore, tr, a));
         }
     }
 
@@ -309,17 +349,13 @@ namespace DevExpress.XtraReports.UI
     {
         public DashStyle LineStyle { get; set; } = DashStyle.Solid;
         public int LineWidth { get; set; } = 1;
-        public LineDirection LineDirection { get; set; }
-        internal override void Render(List<Action<Graphics>> ops, RectangleF r, object row)
+        internal override void Render(List<Action<Graphics, float>> ops, RectangleF r, object row)
         {
-            Color c = ForeColor; var style = LineStyle; float w = LineWidth * 100f / 96f; var dir = LineDirection;
-            ops.Add(g =>
+            Color c = ForeColor; var style = LineStyle; float w = LineWidth * 100f / 96f;
+            ops.Add((g, k) =>
             {
-                using (var p = new Pen(c, w) { DashStyle = style })
-                {
-                    if (dir == LineDirection.Vertical) g.DrawLine(p, r.X + r.Width / 2, r.Top, r.X + r.Width / 2, r.Bottom);
-                    else g.DrawLine(p, r.Left, r.Y + r.Height / 2, r.Right, r.Y + r.Height / 2);
-                }
+                var q = S(r, k);
+                using (var p = new Pen(c, w * k) { DashStyle = style }) g.DrawLine(p, q.Left, q.Y + q.Height / 2, q.Right, q.Y + q.Height / 2);
             });
         }
     }
@@ -327,26 +363,25 @@ namespace DevExpress.XtraReports.UI
     public class XRPictureBox : XRControl
     {
         public Image Image { get; set; }
-        public string ImageUrl { get; set; }
         public ImageSizeMode Sizing { get; set; }
-        internal override void Render(List<Action<Graphics>> ops, RectangleF r, object row)
+        internal override void Render(List<Action<Graphics, float>> ops, RectangleF r, object row)
         {
             base.Render(ops, r, row);
             Image img = Image;
-            if (img == null && !string.IsNullOrEmpty(ImageUrl) && System.IO.File.Exists(ImageUrl)) img = Image.FromFile(ImageUrl);
             if (img == null) return;
             var mode = Sizing;
-            ops.Add(g =>
+            ops.Add((g, k) =>
             {
-                if (mode == ImageSizeMode.StretchImage) { g.DrawImage(img, r); return; }
-                float iw = img.Width * 100f / img.HorizontalResolution, ih = img.Height * 100f / img.VerticalResolution;
-                if (mode == ImageSizeMode.ZoomImage || mode == ImageSizeMode.Squeeze && (iw > r.Width || ih > r.Height))
+                var q = S(r, k);
+                if (mode == ImageSizeMode.StretchImage) { g.DrawImage(img, q); return; }
+                float iw = img.Width * 100f * k / img.HorizontalResolution, ih = img.Height * 100f * k / img.VerticalResolution;
+                if (mode == ImageSizeMode.ZoomImage || mode == ImageSizeMode.Squeeze && (iw > q.Width || ih > q.Height))
                 {
-                    float k = Math.Min(r.Width / iw, r.Height / ih); iw *= k; ih *= k;
-                    g.DrawImage(img, r.X + (r.Width - iw) / 2, r.Y + (r.Height - ih) / 2, iw, ih);
+                    float z = Math.Min(q.Width / iw, q.Height / ih); iw *= z; ih *= z;
+                    g.DrawImage(img, q.X + (q.Width - iw) / 2, q.Y + (q.Height - ih) / 2, iw, ih);
                 }
-                else if (mode == ImageSizeMode.CenterImage) g.DrawImage(img, r.X + (r.Width - iw) / 2, r.Y + (r.Height - ih) / 2, iw, ih);
-                else { var s = g.Save(); g.SetClip(r); g.DrawImage(img, r.X, r.Y, iw, ih); g.Restore(s); }
+                else if (mode == ImageSizeMode.CenterImage) g.DrawImage(img, q.X + (q.Width - iw) / 2, q.Y + (q.Height - ih) / 2, iw, ih);
+                else g.DrawImage(img, q, new RectangleF(0, 0, Math.Min(img.Width, q.Width * img.Width / iw), Math.Min(img.Height, q.Height * img.Height / ih)), GraphicsUnit.Pixel);
             });
         }
     }
@@ -356,39 +391,35 @@ namespace DevExpress.XtraReports.UI
         public BarCodeGeneratorBase Symbology { get; set; } = new EAN13Generator();
         public bool AutoModule { get; set; }
         public float Module { get; set; } = 2f;
-        public bool ShowText { get; set; } = true;
-        internal override void Render(List<Action<Graphics>> ops, RectangleF r, object row)
+        internal override void Render(List<Action<Graphics, float>> ops, RectangleF r, object row)
         {
             base.Render(ops, r, row);
-            var p = Padding; float k = 100f / (p.Dpi > 0 ? p.Dpi : Dpi);
-            var area = new RectangleF(r.X + p.Left * k, r.Y + p.Top * k, r.Width - (p.Left + p.Right) * k, r.Height - (p.Top + p.Bottom) * k);
+            var p = Padding; float u = 100f / (p.Dpi > 0 ? p.Dpi : Dpi);
+            var area = new RectangleF(r.X + p.Left * u, r.Y + p.Top * u, r.Width - (p.Left + p.Right) * u, r.Height - (p.Top + p.Bottom) * u);
             string digits = EAN13Generator.Digits(Text), bars = EAN13Generator.Modules(digits);
             float m = AutoModule ? area.Width / bars.Length : ToInch100(Module);
-            Font font = Font; Color fore = ForeColor; bool showText = ShowText;
-            ops.Add(g =>
+            Font font = Font; Color fore = ForeColor;
+            ops.Add((g, k) =>
             {
-                float textH = showText ? font.GetHeight(g) : 0, barH = Math.Max(1, area.Height - textH);
-                float x0 = area.X + Math.Max(0, (area.Width - m * bars.Length) / 2);
+                var q = S(area, k); float mk = m * k;
+                float textH = LineHeight(font) * k, barH = Math.Max(1, q.Height - textH);
+                float x0 = q.X + Math.Max(0, (q.Width - mk * bars.Length) / 2);
                 using (var b = new SolidBrush(fore))
                 {
                     for (int i = 0; i < bars.Length; i++)
-                        if (bars[i] == '1') g.FillRectangle(b, x0 + i * m, area.Y, m, barH);
-                    if (showText)
-                        using (var f = Format(TextAlignment.TopCenter, false))
-                            g.DrawString(digits, font, b, new RectangleF(area.X, area.Y + barH, area.Width, textH + 1), f);
+                        if (bars[i] == '1') g.FillRectangle(b, x0 + i * mk, q.Y, mk, barH);
+                    float w = Width(digits, font) * k;
+                    DrawAt(g, digits, font, b, q.X + (q.Width - w) / 2, q.Y + barH);
                 }
             });
         }
     }
-
-    public class XRPageInfo : XRLabel { }
 
     /// <summary>A horizontal strip of the report; bands keep their controls in their own Dpi units.</summary>
     public class Band : XRControl
     {
         public override float HeightF { get; set; }
         public SubBandCollection SubBands { get; }
-        public bool KeepTogether { get; set; }
         public Band() { SubBands = new SubBandCollection(this); }
     }
 
@@ -406,10 +437,8 @@ namespace DevExpress.XtraReports.UI
     public class BottomMarginBand : Band { }
     public class ReportHeaderBand : Band { }
     public class ReportFooterBand : Band { }
-    public class PageHeaderBand : Band { }
     public class PageFooterBand : Band { }
     public class GroupHeaderBand : Band { }
-    public class GroupFooterBand : Band { }
 
     public class BandCollection : List<Band>
     {
@@ -445,7 +474,6 @@ namespace DevExpress.XtraReports.UI
         public int PageHeight { get; set; } = 1100;
         public PaperKind PaperKind { get; set; } = PaperKind.Letter;
         public string PaperName { get; set; }
-        public bool Landscape { get; set; }
         public bool RollPaper { get; set; }
         public string PrinterName { get; set; } = "";
         public bool ShowPreviewMarginLines { get; set; } = true;
@@ -476,18 +504,22 @@ namespace DevExpress.XtraReports.UI
         static XRControl FindIn(XtraReportBase d, string name, bool ic) => d.Bands.Select(b => b.FindControl(name, ic)).FirstOrDefault(x => x != null);
 
         /// <summary>Lays the report out with its present data: each page is a size (1/100 inch) and its drawing steps.</summary>
-        public List<ReportPage> CreatePages() => new ReportLayout(this).Run();
-
-        public void CreateDocument() { }
+        internal List<ReportPage> CreatePages() => new ReportLayout(this).Run();
     }
 
     public class ComponentCollection : List<IComponent> { public void AddRange(IComponent[] c) => base.AddRange(c); }
 
-    public class ReportPage
+    class ReportPage
     {
         public SizeF Size;
-        public readonly List<Action<Graphics>> Ops = new List<Action<Graphics>>();
-        public void Draw(Graphics g) { var s = g.Save(); g.PageUnit = GraphicsUnit.Inch; g.PageScale = 0.01f; foreach (var op in Ops) op(g); g.Restore(s); }
+        public readonly List<Action<Graphics, float>> Ops = new List<Action<Graphics, float>>();
+        /// <summary>Draws the page; k is device units per 1/100 inch (1 for a printer's Display unit).</summary>
+        public void Draw(Graphics g, float k, float textScale = 1f)
+        {
+            XRControl.TextScale = textScale;
+            try { foreach (var op in Ops) op(g, k); }
+            finally { XRControl.TextScale = 1f; }
+        }
     }
 
     static class ReportData
@@ -520,17 +552,21 @@ namespace DevExpress.XtraReports.UI
     {
         readonly XtraReport rep;
         readonly List<ReportPage> pages = new List<ReportPage>();
-        readonly Graphics measure = Graphics.FromImage(new Bitmap(1, 1));
+        readonly Graphics measure = Measure;
+        [ThreadStatic] static Graphics measurer;
+        internal static Graphics Measure => measurer ?? (measurer = Measurer());
         ReportPage page; float y, pageW, pageH, top, bottom, left, limit;
         object firstRow;
 
         public ReportLayout(XtraReport r)
         {
-            rep = r; measure.PageUnit = GraphicsUnit.Inch; measure.PageScale = 0.01f;
+            rep = r;
             pageW = r.ToInch100(r.PageWidth); pageH = r.ToInch100(r.PageHeight);
-            if (r.Landscape) { var t = pageW; pageW = pageH; pageH = t; }
             top = r.ToInch100(r.Margins.Top); bottom = r.ToInch100(r.Margins.Bottom); left = r.ToInch100(r.Margins.Left);
         }
+
+        /// <summary>A graphics whose pixels are 1/100 inch, for measuring text.</summary>
+        static Graphics Measurer() { var b = new Bitmap(1, 1); b.SetResolution(100, 100); return Graphics.FromImage(b); }
 
         public List<ReportPage> Run()
         {
@@ -560,7 +596,6 @@ namespace DevExpress.XtraReports.UI
                     RunReport(d, sub);
                 }
             }
-            foreach (var gf in r.Bands.OfType<GroupFooterBand>()) Put(gf, rows.LastOrDefault());
             Put(r.Bands.Get<ReportFooterBand>(), rows.LastOrDefault());
         }
 
@@ -577,7 +612,7 @@ namespace DevExpress.XtraReports.UI
         }
 
         /// <summary>Renders the visible children of c at (x, y); those below a grown control move down with it.</summary>
-        internal static void RenderChildren(XRControl c, List<Action<Graphics>> ops, float x, float y, object row, Graphics measure)
+        internal static void RenderChildren(XRControl c, List<Action<Graphics, float>> ops, float x, float y, object row, Graphics measure)
         {
             var shifts = new List<(float bottom, float delta)>();
             foreach (var ch in c.Controls.OrderBy(k => k.LocationFloat.Y))
@@ -598,8 +633,6 @@ namespace DevExpress.XtraReports.UI
             var tm = rep.Bands.Get<TopMarginBand>();
             if (tm != null && tm.Bind(firstRow)) RenderChildren(tm, page.Ops, left, 0, firstRow, measure);
             y = top;
-            var ph = rep.Bands.Get<PageHeaderBand>();
-            if (ph != null && ph.Bind(firstRow)) { RenderChildren(ph, page.Ops, left, y, firstRow, measure); y += ph.ToInch100(ph.HeightF); }
         }
 
         void EndPage()
@@ -639,20 +672,21 @@ namespace DevExpress.XtraReports.UI
                 doc.PrinterSettings.Copies = PrinterSettings.Copies;
                 doc.DocumentName = report.Name ?? report.GetType().Name;
                 doc.PrintController = new StandardPrintController();
-                doc.QueryPageSettings += (s, e) =>
+                Action<PageSettings> size = ps =>
                 {
-                    var sz = pages[Math.Min(i, pages.Count - 1)].Size;
-                    e.PageSettings.PaperSize = new PaperSize(report.PaperName ?? "Custom", (int)Math.Ceiling(sz.Width), (int)Math.Ceiling(sz.Height));
-                    e.PageSettings.Margins = new Margins(0, 0, 0, 0);
-                    e.PageSettings.Landscape = false;
+                    var sz = pages.Count == 0 ? new SizeF(850, 1100) : pages[Math.Min(i, pages.Count - 1)].Size;
+                    ps.PaperSize = new PaperSize(report.PaperName ?? "Custom", (int)Math.Ceiling(sz.Width), (int)Math.Ceiling(sz.Height));
+                    ps.Margins = new Margins(0, 0, 0, 0);
+                    ps.Landscape = false;
                 };
+                size(doc.DefaultPageSettings);
+                doc.QueryPageSettings += (s, e) => size(e.PageSettings);
                 doc.PrintPage += (s, e) =>
                 {
-                    if (pages.Count > 0) pages[i].Draw(e.Graphics);
+                    if (pages.Count > 0) pages[i].Draw(e.Graphics, e.Graphics.PageUnit == GraphicsUnit.Display ? 1f : e.Graphics.DpiX / 100f, Type.GetType("Mono.Runtime") != null ? 0.75f : 1f);
                     i++;
                     e.HasMorePages = i < pages.Count;
                 };
-                report.PrintingSystem.OnStartPrint();
                 doc.Print();
             }
             report.PrintingSystem.OnEndPrint();
@@ -670,7 +704,7 @@ namespace DevExpress.XtraReports.UI
             {
                 var bmp = new Bitmap(Math.Max(1, (int)(p.Size.Width * 0.96f)), Math.Max(1, (int)(p.Size.Height * 0.96f)));
                 bmp.SetResolution(96, 96);
-                using (var g = Graphics.FromImage(bmp)) { g.Clear(Color.White); g.TextRenderingHint = System.Drawing.Text.TextRenderingHint.AntiAlias; p.Draw(g); }
+                using (var g = Graphics.FromImage(bmp)) { g.Clear(Color.White); g.TextRenderingHint = System.Drawing.Text.TextRenderingHint.AntiAlias; p.Draw(g, 0.96f); }
                 panel.Controls.Add(new PictureBox { Image = bmp, SizeMode = PictureBoxSizeMode.AutoSize, Margin = new Padding(10) });
             }
             var bar = new ToolStrip();

@@ -140,7 +140,6 @@ namespace DevExpress.XtraEditors.Repository
         public MaskProperties Mask { get; } = new MaskProperties();
         public CharacterCasing CharacterCasing { get => casing; set { casing = value; OnChanged(); } }
         public int MaxLength { get; set; }
-        public char PasswordChar { get; set; }
     }
 
     public class RepositoryItemButtonEdit : RepositoryItemTextEdit
@@ -149,7 +148,6 @@ namespace DevExpress.XtraEditors.Repository
         public TextEditStyles TextEditStyle { get; set; }
         public event ButtonPressedEventHandler ButtonClick;
         internal void RaiseButtonClick(object sender, EditorButton b) => ButtonClick?.Invoke(sender, new ButtonPressedEventArgs(b));
-        internal override Control CreateEditor() => new ButtonEdit(this);
     }
 
     public class RepositoryItemLookUpEdit : RepositoryItemButtonEdit
@@ -177,7 +175,6 @@ namespace DevExpress.XtraEditors.Repository
     {
         public decimal MinValue { get; set; }
         public decimal MaxValue { get; set; }
-        public bool IsFloatValue { get; set; } = true;
         public bool AllowMouseWheel { get; set; } = true;
         public DefaultBoolean AllowNullInput { get; set; }
         internal override Control CreateEditor() => new SpinEdit(this);
@@ -186,7 +183,6 @@ namespace DevExpress.XtraEditors.Repository
     public class RepositoryItemComboBox : RepositoryItemButtonEdit
     {
         public ComboBoxItemCollection Items { get; } = new ComboBoxItemCollection();
-        internal override Control CreateEditor() => new ComboBoxEdit(this);
     }
 
     public class RepositoryItemCheckEdit : RepositoryItem

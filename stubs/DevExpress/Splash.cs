@@ -64,6 +64,5 @@ namespace DevExpress.XtraSplashScreen
 
         public void SetWaitFormCaption(string caption) { if (form is WaitForm w) { w.SetCaption(caption); w.Refresh(); } }
         public void SetWaitFormDescription(string description) { if (form is WaitForm w) { w.SetDescription(description); w.Refresh(); } }
-        public void SendCommand(Enum cmd, object arg) { if (form is SplashFormBase s) s.ProcessCommand(cmd, arg); }
     }
 }
