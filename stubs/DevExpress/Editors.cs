@@ -372,7 +372,7 @@ namespace DevExpress.XtraEditors
             if (Properties.ItemsLayout == RadioGroupItemsLayout.Flow)
             {
                 int x = 3;
-                foreach (Control c in Controls) { var p = c.GetPreferredSize(Size.Empty); c.Bounds = new Rectangle(x, (Height - p.Height) / 2, p.Width, p.Height); x += p.Width + 6; }
+                foreach (Control c in Controls) { int cw = TextRenderer.MeasureText(c.Text, c.Font).Width + 22; c.Bounds = new Rectangle(x, (Height - c.Height) / 2, cw, c.Height); x += cw + 4; }
                 return;
             }
             int rows = (n + cols - 1) / cols, w = Math.Max(1, (Width - 4) / cols), h = Math.Max(1, (Height - 4) / rows);

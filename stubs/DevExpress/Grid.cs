@@ -145,6 +145,7 @@ namespace DevExpress.XtraGrid.Columns
             set { visibleIndex = value; visible = value >= 0; OnChanged(); }
         }
         public int Width { get => width; set { width = value; OnChanged(); } }
+        internal void SetWidth(int w) => width = w;
         public RepositoryItem ColumnEdit
         {
             get => edit;
@@ -446,9 +447,22 @@ namespace DevExpress.XtraGrid.Views.Base
         public void BestFitColumns()
         {
             if (Grid == null) return;
-            foreach (DataGridViewColumn c in Grid.Columns) c.Width = Math.Max(40, c.GetPreferredWidth(DataGridViewAutoSizeColumnMode.AllCells, true));
+            foreach (DataGridViewColumn c in Grid.Columns) ColumnOf(c)?.SetWidth(Math.Max(40, c.GetPreferredWidth(DataGridViewAutoSizeColumnMode.AllCells, true)));
+            FitColumns();
             GridControl.Footer.Invalidate();
         }
+
+        /// <summary>Shares the grid's width among the columns in proportion to their widths, as the view's automatic column width does.</summary>
+        internal void FitColumns()
+        {
+            var g = Grid; if (g == null || g.Columns.Count == 0) return;
+            int avail = g.ClientSize.Width - (g.RowHeadersVisible ? g.RowHeadersWidth : 0) - (g.Controls.OfType<VScrollBar>().Any(v => v.Visible) ? SystemInformation.VerticalScrollBarWidth : 0) - 3;
+            var cols = g.Columns.Cast<DataGridViewColumn>().ToList();
+            float total = cols.Sum(c => (float)(ColumnOf(c)?.Width ?? c.Width));
+            if (avail <= cols.Count * 20 || total <= 0) return;
+            foreach (var c in cols) c.Width = Math.Max(20, (int)((ColumnOf(c)?.Width ?? c.Width) * avail / total));
+        }
+
     }
 }
 
@@ -545,6 +559,7 @@ namespace DevExpress.XtraGrid.Views.Grid
             base.Attach();
             if (!first) return;
             hooked = true;
+            Grid.Resize += (s, e) => FitColumns();
             Grid.CellMouseClick += (s, e) => { if (e.RowIndex >= 0 && e.ColumnIndex >= 0) RowCellClick?.Invoke(this, new RowCellClickEventArgs(e, e.RowIndex, ColumnOf(Grid.Columns[e.ColumnIndex]))); };
         }
         bool hooked;
@@ -552,7 +567,7 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         internal override void ApplyView(DataGridView g)
         {
-            g.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill;
+            FitColumns();
             g.ReadOnly = !Editable;
             g.EditMode = DataGridViewEditMode.EditOnKeystrokeOrF2;
             var row = Appearance.Row; var st = g.DefaultCellStyle;
