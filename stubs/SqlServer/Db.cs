@@ -40,6 +40,7 @@ namespace SqlServer
             {
                 var path = File(name) ?? Path.Combine(Program.DataDir, name + ".sqlite");
                 using var c = Open(path);
+                Exec(c, "PRAGMA journal_mode = WAL");
                 Exec(c, "CREATE TABLE IF NOT EXISTS __obj(name TEXT NOT NULL COLLATE NOCASE PRIMARY KEY, type TEXT NOT NULL, parent TEXT COLLATE NOCASE, enabled INTEGER NOT NULL DEFAULT 1, def TEXT, info TEXT)");
                 Exec(c, "CREATE TABLE IF NOT EXISTS __def(tbl TEXT NOT NULL COLLATE NOCASE, col TEXT NOT NULL COLLATE NOCASE, expr TEXT, PRIMARY KEY(tbl, col))");
             }

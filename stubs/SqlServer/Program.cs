@@ -1,6 +1,6 @@
 // Stand-in for Microsoft SQL Server, which cannot be installed here. Not part of the product.
 // A small TDS 7.4 server for System.Data.SqlClient on loopback: each database is one SQLite file in the
-// data folder, T-SQL is parsed with ScriptDom and translated to SQLite or interpreted (see Engine.cs).
+// data folder, T-SQL is parsed with ScriptDom and translated to SQLite or interpreted (Statements.cs, Translate.cs).
 // Start: dotnet run --project stubs/SqlServer -- --port 1433 --data <folder>
 using System;
 using System.IO;

@@ -98,7 +98,7 @@ namespace SqlServer
 
         SqliteCommand Cmd(string sql, Dictionary<string, object> args)
         {
-            var cmd = C.CreateCommand(); cmd.CommandText = sql; cmd.CommandTimeout = 0;
+            var cmd = C.CreateCommand(); cmd.CommandText = sql; cmd.CommandTimeout = 60;
             if (args != null) foreach (var kv in args) cmd.Parameters.AddWithValue(kv.Key, kv.Value ?? DBNull.Value);
             return cmd;
         }

@@ -74,7 +74,7 @@ namespace SqlServer
                     catch (SqlError e) { f.Caught = e; LastError = e.Number; ExecList(s.CatchStatements.Statements, f); }
                     return;
                 case ExecuteStatement s: Execute(s.ExecuteSpecification, f); return;
-                case BeginTransactionStatement: if (TranCount++ == 0) Exec("BEGIN"); return;
+                case BeginTransactionStatement: if (TranCount++ == 0) Exec("BEGIN IMMEDIATE"); return;
                 case CommitTransactionStatement:
                     if (TranCount == 0) throw new SqlError(3902, "The COMMIT TRANSACTION request has no corresponding BEGIN TRANSACTION.");
                     if (--TranCount == 0) Exec("COMMIT");
@@ -111,7 +111,7 @@ namespace SqlServer
                         if (file == null) { if (s.IsIfExists) continue; throw new SqlError(3701, $"Cannot drop the database '{d.Value}', because it does not exist or you do not have permission."); }
                         if (d.Value.Equals(Db, StringComparison.OrdinalIgnoreCase) || d.Value.Equals("master", StringComparison.OrdinalIgnoreCase))
                             throw new SqlError(3702, $"Cannot drop database \"{d.Value}\" because it is currently in use.");
-                        File.Delete(file);
+                        foreach (var x in new[] { "", "-wal", "-shm", "-journal" }) File.Delete(file + x);
                     }
                     return;
                 case AlterDatabaseStatement: return;
@@ -495,7 +495,8 @@ namespace SqlServer
             int d = ++trigDepth;
             if (d > 32) { trigDepth--; throw new SqlError(217, "Maximum stored procedure, function, trigger, or view nesting level exceeded (limit 32)."); }
             string tn = "main." + Q(t.Name), rid = "__rid" + d, ins = "__ins" + d, del = "__del" + d, sp = "tsp" + d;
-            Exec("SAVEPOINT " + sp);
+            bool own = TranCount == 0 && d == 1;
+            Exec(own ? "BEGIN IMMEDIATE" : "SAVEPOINT " + sp);
             try
             {
                 long max = 0;
@@ -522,12 +523,12 @@ namespace SqlServer
                     finally { runningTriggers.Remove((string)tg[0]); NoCount = savedNoCount; }
                     RowCount = savedCount;
                 }
-                Exec("RELEASE " + sp);
+                Exec(own ? "COMMIT" : "RELEASE " + sp);
                 return n;
             }
             catch
             {
-                TryExec("ROLLBACK TO " + sp); TryExec("RELEASE " + sp);
+                if (own) TryExec("ROLLBACK"); else { TryExec("ROLLBACK TO " + sp); TryExec("RELEASE " + sp); }
                 throw;
             }
             finally
