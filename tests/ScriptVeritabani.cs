@@ -20,7 +20,12 @@ namespace Tests
         {
             Ad = ad;
             string baglanti = $"Data Source=127.0.0.1,{fixture.Port};User ID=sa;Password=test;Initial Catalog=";
-            using (var master = new SqlConnection(baglanti + "master"))
+            // frmBaglanti creates the database over Windows authentication; Mono's client does that
+            // through gss-ntlmssp with the account in NTLM_USER_FILE.
+            string ntlm = Path.Combine(Path.GetTempPath(), "ntlm-test-user");
+            File.WriteAllText(ntlm, "WORKGROUP:kasiyer:parola\n");
+            Environment.SetEnvironmentVariable("NTLM_USER_FILE", ntlm);
+            using (var master = new SqlConnection($"Data Source=127.0.0.1,{fixture.Port};Initial Catalog=master;Integrated Security=True"))
             {
                 master.Open();
                 Calistir(master, Dosya("script.sql").Replace("[CPS]", "[" + ad + "]"));
