@@ -6,6 +6,7 @@ using System.Drawing.Printing;
 using DevExpress.Utils;
 using DevExpress.XtraPrinting;
 using DevExpress.XtraReports.UI;
+using static Lib.FisParca;
 
 namespace Lib {
     /// <summary>
@@ -45,18 +46,6 @@ namespace Lib {
                 components.Dispose();
             }
             base.Dispose(disposing);
-        }
-
-        private static XRLabel Etiket(string name, float x, float y, float w, float h, TextAlignment hiza, string text = "", float punto = 9.75F, FontStyle stil = FontStyle.Regular) {
-            return new XRLabel {
-                Name = name, Text = text, LocationFloat = new PointFloat(x, y), SizeF = new SizeF(w, h), TextAlignment = hiza,
-                Padding = new PaddingInfo(2, 2, 0, 0, 100F), Font = new Font("Trebuchet MS", punto, stil, GraphicsUnit.Point, (byte)162)
-            };
-        }
-
-        private static XRLabel Bagli(XRLabel l, string alan) {
-            l.DataBindings.AddRange(new XRBinding[] { new XRBinding("Text", null, alan) });
-            return l;
         }
 
         private void InitializeComponent() {
