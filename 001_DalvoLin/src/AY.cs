@@ -32,7 +32,7 @@ namespace DalvoLin
                 // This is a database read, so a failure this early returns false before any local
                 // setting is loaded.
                 Ayar.IlkFis = VT.IlkFisCek(vDbHelper.con());
-                Devex.DataAdi = Reg.OkuSQL("SqlData");
+                Devex.DataAdi = Reg.OkuSQL("SQLData");
                 Devex.ParaBirim = Reg.Oku("ParaBirim");
                 Devex.ParaSimge = Reg.Oku("ParaSimge");
                 // The ternary just passes through the bool from OkuAyar.

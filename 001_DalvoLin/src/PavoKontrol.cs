@@ -13,7 +13,7 @@ namespace DalvoLin
         /// Returns false when Pavo is off, Hugin.Sahte is set, or anything throws; otherwise true,
         /// even when no terminal qualified or the terminal reply began with "Hata".
         /// </summary>
-        public static bool Bak(SqlConnection con, int fisNo, List<frFis> fisBilgi, decimal nakit, decimal kart, decimal iskonto, int odemeTipiId, bool resmi)
+        public static bool Bak(SqlConnection con, int fisNo, List<frFis> fisBilgi, decimal nakit, decimal kart, decimal iskonto, int odemeTipiId = 0, bool resmi = false)
         {
             try
             {

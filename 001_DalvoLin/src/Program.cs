@@ -4,10 +4,8 @@ using System.Windows.Forms;
 using System.Globalization;
 using System.Threading;
 using System.Net.NetworkInformation;
+using iTuner;
 using System.Data.SqlClient;
-using DalvoLin.DbRepository;
-using DalvoLin.ApiModels;
-using DalvoLin.Repositories;
 using Dapper;
 using Lib;
 namespace DalvoLin

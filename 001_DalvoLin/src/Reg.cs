@@ -1,8 +1,4 @@
 using Dapper;
-using DalvoLin.ApiModels;
-using DalvoLin.ApiModels.Parameters;
-using DalvoLin.DbRepository;
-using DalvoLin.Repositories;
 using Microsoft.Win32;
 using System;
 using System.Data.SqlClient;

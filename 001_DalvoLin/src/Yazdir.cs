@@ -1,4 +1,5 @@
 using Dapper;
+using Lib;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

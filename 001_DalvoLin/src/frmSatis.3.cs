@@ -105,7 +105,7 @@ namespace DalvoLin {
             }
         }
 
-        public bool UrunSat(int urunid, string urunAdi, decimal urunfiyat, bool ustuneEkle, decimal mik, bool kg, bool barkoddan, bool mikSor, string tkbarkod, int tepsiIdForKoli) {
+        public bool UrunSat(int urunid, string urunAdi, decimal urunfiyat, bool ustuneEkle, decimal mik, bool kg = false, bool barkoddan = false, bool mikSor = false, string tkbarkod = "", int tepsiIdForKoli = 0) {
             try {
                 if (urunid == 0) {
                     return false;

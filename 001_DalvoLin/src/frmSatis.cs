@@ -32,7 +32,6 @@ namespace DalvoLin
         int paketciId = 0;
 
         private SimpleButton syfGelen;
-        private EcrStateChangeCallback StateCallback;
 
         public frmSatis()
         {

@@ -6,6 +6,7 @@ using DevExpress.XtraReports.UI;
 using Spire.Pdf;
 using System.Drawing.Printing;
 using System.Globalization;
+using Lib;
 
 namespace DalvoLin
 {

@@ -21,7 +21,7 @@ namespace IxdaTia
                 // Each dbconn.con() call builds a new, unopened connection from the registry
                 // values read at that moment.
                 Lib.Ayar.IlkFis = Lib.VT.IlkFisCek(dbconn.con());
-                Devex.DataAdi = Reg.OkuSQL("SqlData");
+                Devex.DataAdi = Reg.OkuSQL("SQLData");
 
                 Devex.ParaBirim = Reg.Oku("ParaBirim");
                 Devex.ParaSimge = Reg.Oku("ParaSimge");

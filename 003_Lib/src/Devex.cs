@@ -3,7 +3,7 @@ using System.Windows.Forms;
 
 namespace Lib
 {
-    public class Devex
+    public partial class Devex
     {
         public static int Yetki
         {

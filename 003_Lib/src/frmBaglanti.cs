@@ -595,7 +595,7 @@ namespace Lib
             Reg.SqlKaydet("SQLServer", cbbServer.Text);
             Reg.SqlKaydet("SQLUser", txtSqlKullanici.Text);
             Reg.SqlKaydet("SQLPass", txtSqlParola.Text);
-            Reg.SqlKaydet("SqlData", cbbDatabase.Text);
+            Reg.SqlKaydet("SQLData", cbbDatabase.Text);
             var conn = new SqlConnection("Data Source = " + cbbServer.Text + "; Initial Catalog = " + cbbDatabase.Text + "; User=" + txtSqlKullanici.Text + "; Password=" + txtSqlParola.Text + "");
             if (cbbDatabase.Text == "")
             {
