@@ -23,4 +23,3 @@ namespace Lib
         public static void DevexYerlesimiSifirla(object v, string ad) { }
     }
 }
-namespace DalvoLin { public class TouchScrollHelper { public TouchScrollHelper(object v, object f) { } } }

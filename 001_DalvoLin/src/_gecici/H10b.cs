@@ -4,5 +4,4 @@ namespace DalvoLin
 {
     public class frmLisans : Form { }
     public class frmLogin : Form { }
-    public partial class frmSatis { void InitializeComponent() { } }
 }
