@@ -216,7 +216,8 @@ namespace DevExpress.XtraReports.UI
             foreach (var b in DataBindings)
             {
                 object v = ReportData.Value(row, b.DataMember);
-                if (b.PropertyName == "Text") Text = ReportData.Format(v, b.FormatString);
+                if (b.PropertyName == "Text" && this is XRLabel l && l.Summary.Running != SummaryRunning.None) Text = l.Summary.Of(SummaryRows, b.DataMember, b.FormatString);
+                else if (b.PropertyName == "Text") Text = ReportData.Format(v, b.FormatString);
                 else if (b.PropertyName == "Visible") Visible = Convert.ToBoolean(v ?? false);
                 else GetType().GetProperty(b.PropertyName)?.SetValue(this, v);
             }
@@ -309,10 +310,41 @@ namespace DevExpress.XtraReports.UI
 
         /// <summary>Font size factor while drawing (0 or 1: none): Mono's printer surface draws text 96/72 too large, so printing there sets 0.75.</summary>
         [ThreadStatic] internal static float TextScale;
+
+        /// <summary>The rows of the report level being laid out, which summaries run over.</summary>
+        [ThreadStatic] internal static List<object> SummaryRows;
+    }
+
+    public enum SummaryRunning { None, Group, Report, Page }
+    public enum SummaryFunc { Sum, Count, Avg, Min, Max }
+
+    /// <summary>A label's total over the rows of its report level (Group, Page and Report all run over them here).</summary>
+    public class XRSummary
+    {
+        public XRSummary() { }
+        public XRSummary(SummaryRunning running, SummaryFunc func, string formatString) { Running = running; Func = func; FormatString = formatString; }
+        public SummaryRunning Running { get; set; }
+        public SummaryFunc Func { get; set; }
+        public string FormatString { get; set; }
+
+        internal string Of(List<object> rows, string field, string bindingFormat)
+        {
+            var v = (rows ?? new List<object>()).Where(r => r != null).Select(r => ReportData.Value(r, field)).Where(x => x != null).ToList();
+            object res;
+            if (Func == SummaryFunc.Count) res = v.Count;
+            else
+            {
+                var d = v.Select(x => Convert.ToDecimal(x)).DefaultIfEmpty(0m).ToList();
+                res = Func == SummaryFunc.Sum ? d.Sum() : Func == SummaryFunc.Avg ? d.Average() : Func == SummaryFunc.Min ? d.Min() : d.Max();
+            }
+            return ReportData.Format(res, FormatString ?? bindingFormat);
+        }
     }
 
     public class XRLabel : XRControl
     {
+        public XRSummary Summary { get; set; } = new XRSummary();
+
         RectangleF TextRect(RectangleF r)
         {
             var p = Padding; float k = 100f / (p.Dpi > 0 ? p.Dpi : Dpi);
@@ -583,6 +615,7 @@ namespace DevExpress.XtraReports.UI
         void RunReport(XtraReportBase r, List<object> rows)
         {
             var first = rows.FirstOrDefault();
+            XRControl.SummaryRows = rows;
             Put(r.Bands.Get<ReportHeaderBand>(), first);
             foreach (var gh in r.Bands.OfType<GroupHeaderBand>()) Put(gh, first);
             var detail = r.Bands.Get<DetailBand>();
@@ -594,6 +627,7 @@ namespace DevExpress.XtraReports.UI
                     if (!d.Visible) continue;
                     var sub = d.DataSource != null ? ReportData.Rows(d.DataSource, d.DataMember).ToList() : ReportData.Rows(ReportData.Value(row, d.DataMember), null).ToList();
                     RunReport(d, sub);
+                    XRControl.SummaryRows = rows;
                 }
             }
             Put(r.Bands.Get<ReportFooterBand>(), rows.LastOrDefault());
