@@ -2,6 +2,7 @@ using System;
 using System.Drawing;
 using System.Drawing.Printing;
 using System.Linq;
+using DevExpress.Utils;
 using DevExpress.XtraPrinting;
 using DevExpress.XtraReports.UI;
 using static Lib.FisParca;
@@ -159,6 +160,71 @@ namespace DalvoLin
                 Etiket("lblTarih", 0F, 54F, 747F, 20F, TextAlignment.MiddleCenter, tarih) });
             if (cariAlan != null) b.Controls.Add(Bagli(Etiket("lblCariAdi", 0F, 76F, 747F, 24F, TextAlignment.MiddleLeft, "", 12F, FontStyle.Bold), cariAlan));
             return b;
+        }
+
+        /// <summary>
+        /// A shelf label w x h (1/100 inch): the product, its price and unit, and the barcode; a
+        /// campaign label adds the old price struck through and, when asked, the campaign's last day.
+        /// </summary>
+        internal static void RafEtiketi(XtraReport r, Lib.RafEtiketBaski md, int w, int h, bool kampanya)
+        {
+            Sayfa(r, w, h);
+            float k = h / 157F, p = 6F;
+            var d = new DetailBand { Name = "Detail", HeightF = h };
+            d.Controls.AddRange(new XRControl[] {
+                Etiket("lblUrunAdi", p, p, w - 2 * p, 36 * k, TextAlignment.TopLeft, md.UrunAdi, 10 * k, FontStyle.Bold),
+                Etiket("lblFiyat", w * 0.45F, 44 * k, w * 0.55F - p, 40 * k, TextAlignment.MiddleRight, md.Fiyat.ToString("n2") + " TL", 20 * k, FontStyle.Bold),
+                Etiket("lblBirim", w * 0.45F, 84 * k, w * 0.55F - p, 16 * k, TextAlignment.TopRight, md.Birim, 7 * k),
+                new XRBarCode { Name = "xrBarkod", Text = md.Barkod ?? "", AutoModule = true, LocationFloat = new PointFloat(p, h - 56 * k), SizeF = new SizeF(w * 0.55F, 50 * k),
+                    Font = new Font("Trebuchet MS", 7 * k, FontStyle.Regular, GraphicsUnit.Point, (byte)162) } });
+            if (kampanya)
+            {
+                d.Controls.AddRange(new XRControl[] {
+                    Etiket("lblEskiFiyat", p, 44 * k, w * 0.45F - p, 24 * k, TextAlignment.MiddleLeft, md.EskiFiyatString, 10 * k, FontStyle.Strikeout),
+                    Etiket("lblKampanya", p, 68 * k, w * 0.45F - p, 18 * k, TextAlignment.MiddleLeft, "KAMPANYA", 8 * k, FontStyle.Bold) });
+                if (md.KampanyaBitisTarihiGoster)
+                    d.Controls.Add(Etiket("lblKampanyaBitis", w * 0.6F, h - 22 * k, w * 0.4F - p, 16 * k, TextAlignment.MiddleRight, "Son gün: " + md.KampanyaBitisTarihi.ToString("dd.MM.yyyy"), 6 * k));
+            }
+            r.Bands.AddRange(new Band[] { new TopMarginBand { HeightF = 0F }, new BottomMarginBand { HeightF = 0F }, d });
+        }
+
+        /// <summary>The nutrition table: a row per item of BesinOgeTablosu, with its value per amount (per) and its daily share (gdaPer).</summary>
+        internal static DetailReportBand BesinTablosu(string per, string gdaPer, string baslik, float x, float w, int level)
+        {
+            return Bolum("Besin", "BesinOgeTablosu", baslik, x, 7F, level, S("", "Cinsi", w * 0.5F), S(per, "Per100g", w * 0.25F, ""), S(gdaPer, "Yuzde", w * 0.25F, ""));
+        }
+
+        /// <summary>
+        /// An English tray label 100 mm wide: the product, net amount, ingredients, allergy, storage
+        /// and serving notes, the production and best-before dates, the barcode and the firm's
+        /// address; tablo adds the nutrition table of the report's rprBesinOgeTablosuModel.
+        /// </summary>
+        internal static void TepsiEtiketi(XtraReport r, Lib.TepsiBarkodModel md, bool tablo)
+        {
+            Sayfa(r, 394, tablo ? 394 : 236);
+            string Tarih(DateTime t) => t == default(DateTime) ? "" : t.ToString("dd.MM.yyyy");
+            string depolama = !string.IsNullOrEmpty(md.DepolamaKosullari) ? md.DepolamaKosullari : md.SaklamaKosulu != 0 ? "Store at " + md.SaklamaKosulu + " °C." : "";
+            var ust = new ReportHeaderBand { Name = "reportHeaderBand1" };
+            ust.Controls.AddRange(new XRControl[] {
+                Etiket("lblUrunAdi", 6F, 4F, 382F, 22F, TextAlignment.MiddleLeft, string.IsNullOrEmpty(md.UrunAdiEng) ? md.UrunAdi : md.UrunAdiEng, 11F, FontStyle.Bold),
+                Etiket("lblMiktarBirimli", 6F, 26F, 382F, 16F, TextAlignment.MiddleLeft, "Net: " + md.MiktarBirimli, 7F, FontStyle.Bold) });
+            float y = 44F;
+            foreach (var n in new[] { ("Icindekiler", "Ingredients: ", md.Icindekiler), ("AlerjiUyarisi", "Allergy advice: ", md.AlerjiUyarisi),
+                ("Depolama", "Storage: ", depolama), ("TuketimOnerisi", "Serving: ", md.TuketimOnerisi) })
+            {
+                if (string.IsNullOrEmpty(n.Item3)) continue;
+                ust.Controls.Add(Etiket("lbl" + n.Item1, 6F, y, 382F, 13F, TextAlignment.TopLeft, n.Item2 + n.Item3, 6F));
+                y += 13F;
+            }
+            ust.Controls.AddRange(new XRControl[] {
+                Etiket("lblUretimTarihi", 6F, y + 4F, 180F, 14F, TextAlignment.MiddleLeft, md.UretimSakla ? "" : "Production date: " + Tarih(md.UretimTarihi), 6.5F),
+                Etiket("lblSKT", 6F, y + 18F, 180F, 14F, TextAlignment.MiddleLeft, "Best before: " + Tarih(md.SonKullanimTarihi), 6.5F, FontStyle.Bold),
+                new XRBarCode { Name = "xrBarkodBas", Text = md.Barkod ?? "", AutoModule = true, LocationFloat = new PointFloat(200F, y + 2F), SizeF = new SizeF(188F, 50F),
+                    Font = new Font("Trebuchet MS", 7F, FontStyle.Regular, GraphicsUnit.Point, (byte)162) },
+                Etiket("lblAdres", 6F, y + 56F, 382F, 13F, TextAlignment.MiddleCenter, string.Join(" ", Lib.Ayar.Firma, Lib.Ayar.Adres1, Lib.Ayar.Adres2, Lib.Ayar.Telefon).Trim(), 5.5F) });
+            ust.HeightF = y + 70F;
+            r.Bands.AddRange(new Band[] { new TopMarginBand { HeightF = 0F }, new BottomMarginBand { HeightF = 0F }, ust, new DetailBand { Name = "Detail", HeightF = 0F } });
+            if (tablo) r.Bands.Add(BesinTablosu(md.Per, md.GDAPer, md.BesinOgeBaslik, 6F, 382F, 0));
         }
     }
 }
