@@ -79,8 +79,11 @@ namespace DalvoLin
             for (int i = 0; i < s.Length; i++)
             {
                 var c = s[i];
-                var hiza = c.Bicim != null ? TextAlignment.TopRight : TextAlignment.TopLeft;
-                var e = Etiket(ad + c.Alan, x, y, c.Genislik, Yukseklik(punto), hiza, tur == 0 ? c.Baslik : tur == 2 && i == 0 && !c.Toplam ? "TOPLAM" : "", punto, tur == 1 ? FontStyle.Regular : FontStyle.Bold);
+                // The sums' caption takes the room of the columns before the first sum.
+                bool toplamYazi = tur == 2 && i == 0 && !c.Toplam;
+                var hiza = c.Bicim != null && !c.Bicim.Contains("dd") && !toplamYazi ? TextAlignment.TopRight : TextAlignment.TopLeft;
+                float g = toplamYazi ? s.TakeWhile(t => !t.Toplam).Sum(t => t.Genislik) : c.Genislik;
+                var e = Etiket(ad + c.Alan, x, y, g, Yukseklik(punto), hiza, tur == 0 ? c.Baslik : toplamYazi ? "TOPLAM" : "", punto, tur == 1 ? FontStyle.Regular : FontStyle.Bold);
                 if (tur == 1 || tur == 2 && c.Toplam) Bagli(e, c.Alan, c.Bicim);
                 if (tur == 2 && c.Toplam) e.Summary = new XRSummary(SummaryRunning.Report, SummaryFunc.Sum, c.Bicim);
                 l[i] = e;
@@ -123,8 +126,8 @@ namespace DalvoLin
         {
             float h = Yukseklik(punto);
             return new XRControl[] {
-                Etiket("lbl" + ad + "Baslik", x, y, w * 0.55F, h, TextAlignment.MiddleLeft, baslik, punto, stil),
-                Etiket("lbl" + ad, x + w * 0.55F, y, w * 0.45F, h, TextAlignment.MiddleRight, deger, punto, stil) };
+                Etiket("lbl" + ad + "Baslik", x, y, w * 0.45F, h, TextAlignment.MiddleLeft, baslik, punto, stil),
+                Etiket("lbl" + ad, x + w * 0.45F, y, w * 0.55F, h, TextAlignment.MiddleRight, deger, punto, stil) };
         }
 
         /// <summary>

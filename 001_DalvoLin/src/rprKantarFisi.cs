@@ -14,8 +14,8 @@ namespace DalvoLin
     public class rprKantarFisi : XtraReport
     {
         static readonly Sutun[] Sutunlar = {
-            S("Ürün", "UrunAdi", 95F), S("Parça", "Parca", 30F, "{0:0}"), S("Miktar", "Miktar", 45F, "{0:n2}"),
-            S("Fiyat", "Fiyat", 45F, "{0:n2}"), S("Tutar", "Tutar", 50F, "{0:n2}", true) };
+            S("Ürün", "UrunAdi", 78F), S("Parça", "Parca", 32F, "{0:0}"), S("Miktar", "Miktar", 45F, "{0:n2}"),
+            S("Fiyat", "Fiyat", 50F, "{0:n2}"), S("Tutar", "Tutar", 60F, "{0:n2}", true) };
 
         public rprKantarFisi(string cariAdi, string oncekiBakiye, string sonrakiBakiye)
         {

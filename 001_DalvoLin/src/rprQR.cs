@@ -20,8 +20,8 @@ namespace DalvoLin
             kart.Controls.AddRange(new XRControl[] {
                 Bagli(Etiket("lblSalon", 10F, 0F, 265F, 20F, TextAlignment.MiddleCenter), "SalonAdi"),
                 Bagli(Etiket("lblMasa", 10F, 20F, 265F, 30F, TextAlignment.MiddleCenter, "", 16F, FontStyle.Bold), "Masa"),
-                new XRPictureBox { Name = "pbQR", LocationFloat = new DevExpress.Utils.PointFloat(42.5F, 55F), SizeF = new SizeF(200F, 200F), Sizing = ImageSizeMode.ZoomImage },
-                Cizgi("xrLine1", 280F, DashStyle.Dash) });
+                new XRPictureBox { Name = "pbQR", LocationFloat = new DevExpress.Utils.PointFloat(42.5F, 55F), SizeF = new SizeF(200F, 200F), Sizing = ImageSizeMode.StretchImage },
+                Cizgi("xrLine1", 280F, DashStyle.Dot) });
             kart.Controls[2].DataBindings.Add(new XRBinding("Image", null, "QR"));
             var masalar = new DetailReportBand { Name = "drMasalar", DataMember = "Masalar" };
             masalar.Bands.Add(kart);
