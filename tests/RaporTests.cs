@@ -18,10 +18,11 @@ namespace Tests
     /// that cups-pdf made of its page.
     /// </summary>
     [Collection("SqlServer")]
-    public class RaporTests
+    public class RaporTests : IDisposable
     {
         readonly SqlServerFixture fixture;
         readonly dbHelper db = new dbHelper();
+        readonly System.Globalization.CultureInfo kultur = Thread.CurrentThread.CurrentCulture;
 
         public RaporTests(SqlServerFixture fixture)
         {
@@ -34,8 +35,10 @@ namespace Tests
             Ayar.AdisyonOnizleme = false;
             Ayar.SubeId = 1;
             // As Program.Main: amounts print with the Turkish separators.
-            Thread.CurrentThread.CurrentCulture = Thread.CurrentThread.CurrentUICulture = new System.Globalization.CultureInfo("tr-TR");
+            Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("tr-TR");
         }
+
+        public void Dispose() => Thread.CurrentThread.CurrentCulture = kultur;
 
         [Fact]
         public void Mutfak_PrintsTheLinesOnTheKitchenPrinter()
