@@ -1154,3 +1154,201 @@ INSERT INTO [dbo].[frAyar] ([AyarAdi], [Cevap]) VALUES (N'SmsNetGsmKullanici', N
 INSERT INTO [dbo].[frAyar] ([AyarAdi], [Cevap]) VALUES (N'SmsNetGsmParola', N'')
 INSERT INTO [dbo].[frAyar] ([AyarAdi], [Cevap]) VALUES (N'SmsNetGsmTelefonlar', N'')
 GO
+CREATE PROCEDURE [dbo].[SP_KategDoldur]
+AS
+BEGIN
+	SET NOCOUNT ON
+	-- Active categories that hold at least one active product shown on the sales screen.
+	SELECT k.Id, k.Kategori, k.SiraNo, k.Aktif, k.VergiKateg, r.Resim FROM frKategori k
+	LEFT JOIN frKategoriResim r ON r.Id = k.ResimId
+	WHERE k.Aktif = 1 AND EXISTS (SELECT 1 FROM frUrun u WHERE u.KategoriId = k.Id AND u.Aktif = 1 AND u.Pos = 1)
+	ORDER BY k.SiraNo
+END
+GO
+CREATE PROCEDURE [dbo].[SP_AltKategDoldur] @kategId int
+AS
+BEGIN
+	SET NOCOUNT ON
+	SELECT * FROM frAltKategori WHERE KategoriId = @kategId AND Aktif = 1 ORDER BY SiraNo
+END
+GO
+CREATE PROCEDURE [dbo].[SP_KategUrunDoldur] @ktgId int
+AS
+BEGIN
+	SET NOCOUNT ON
+	SELECT u.*, r.Resim FROM frUrun u LEFT JOIN frUrunResim r ON r.Id = u.ResimId
+	WHERE u.KategoriId = @ktgId AND u.Aktif = 1 AND u.Pos = 1 ORDER BY u.SiraNo
+END
+GO
+CREATE PROCEDURE [dbo].[SP_AltKategUrunDoldur] @altKategId int
+AS
+BEGIN
+	SET NOCOUNT ON
+	SELECT u.*, r.Resim FROM frUrun u LEFT JOIN frUrunResim r ON r.Id = u.ResimId
+	WHERE u.AltKategoriId = @altKategId AND u.Aktif = 1 AND u.Pos = 1 ORDER BY u.SiraNo
+END
+GO
+CREATE PROCEDURE [dbo].[sp_UrunBilgi] @UrunId int
+AS
+BEGIN
+	SET NOCOUNT ON
+	SELECT u.*, b.Birim, k.Kategori, a.AltKategori, kd.Oran AS KdvOran, y.YaziciAdi AS Yazici, r.Resim FROM frUrun u
+	LEFT JOIN frBirim b ON b.Id = u.BirimId
+	LEFT JOIN frKategori k ON k.Id = u.KategoriId
+	LEFT JOIN frAltKategori a ON a.Id = u.AltKategoriId
+	LEFT JOIN frKdv kd ON kd.Id = u.KdvId
+	LEFT JOIN frYazici y ON y.Id = u.YaziciId
+	LEFT JOIN frUrunResim r ON r.Id = u.ResimId
+	WHERE u.Id = @UrunId
+END
+GO
+CREATE PROCEDURE [dbo].[SP_UrunBul] @keyword nvarchar(250)
+AS
+BEGIN
+	SET NOCOUNT ON
+	-- Active products found by name, code or barcode; products hidden from search are left out.
+	SELECT u.*, b.Birim, k.Kategori FROM frUrun u
+	LEFT JOIN frBirim b ON b.Id = u.BirimId
+	LEFT JOIN frKategori k ON k.Id = u.KategoriId
+	WHERE u.Aktif = 1 AND isnull(u.AramadaGizle, 0) = 0
+	AND (u.UrunAdi LIKE '%' + @keyword + '%' OR u.UrunKodu = @keyword OR EXISTS (SELECT 1 FROM frBarkod br WHERE br.UrunId = u.Id AND br.Barkod = @keyword))
+	ORDER BY u.UrunAdi
+END
+GO
+CREATE PROCEDURE [dbo].[SP_ListeleUrun]
+AS
+BEGIN
+	SET NOCOUNT ON
+	-- Stock: purchase invoice lines in, sales invoice lines and receipt lines out.
+	SELECT u.Id, u.UrunAdi, b.Birim, u.TezgahFiyat AS Fiyat, k.Kategori, a.AltKategori,
+		isnull((SELECT sum(CASE WHEN f.Tip = 1 THEN fd.Miktar ELSE -fd.Miktar END) FROM frFaturaDetay fd INNER JOIN frFatura f ON f.Id = fd.FaturaId WHERE fd.UrunId = u.Id), 0)
+		- isnull((SELECT sum(s.Miktar) FROM frFis s WHERE s.UrunId = u.Id AND s.Iptal = 0), 0) AS Stok
+	FROM frUrun u
+	LEFT JOIN frBirim b ON b.Id = u.BirimId
+	LEFT JOIN frKategori k ON k.Id = u.KategoriId
+	LEFT JOIN frAltKategori a ON a.Id = u.AltKategoriId
+	ORDER BY u.UrunAdi
+END
+GO
+CREATE PROCEDURE [dbo].[SP_YeniFis]
+AS
+BEGIN
+	SET NOCOUNT ON
+	-- The next receipt number: one past the SonFisNo setting, and past every receipt already written.
+	DECLARE @No int
+	SELECT @No = CAST(Cevap AS int) FROM frAyar WHERE AyarAdi = 'SonFisNo'
+	SET @No = isnull(@No, 0) + 1
+	IF @No <= (SELECT isnull(max(FisNo), 0) FROM frFis)
+		SET @No = (SELECT max(FisNo) FROM frFis) + 1
+	UPDATE frAyar SET Cevap = CAST(@No AS nvarchar(50)) WHERE AyarAdi = 'SonFisNo'
+	SELECT @No
+END
+GO
+CREATE PROCEDURE [dbo].[SP_FisEkle] @UrunId int, @FisNo int, @MasaId int = 0, @KullaniciId int = 0, @Miktar decimal(18, 4) = 1, @SubeId int,
+	@UrunFiyat decimal(18, 4) = NULL, @Fiyat decimal(18, 4) = NULL, @UstuneEkle bit = 0, @Tkbarkod nvarchar(250) = '',
+	@Ikram bit = 0, @Ozel bit = 0, @Aciklama nvarchar(MAX) = ''
+AS
+BEGIN
+	SET NOCOUNT ON
+	-- A sale line of the receipt; with @UstuneEkle the quantity goes onto an open, unprinted line of
+	-- the same product and price. Returns the line's Id.
+	DECLARE @Id int
+	DECLARE @SatisFiyat decimal(18, 4)
+	SET @SatisFiyat = isnull(@UrunFiyat, isnull(@Fiyat, 0))
+	IF @Ikram = 1 SET @SatisFiyat = 0
+	IF @UstuneEkle = 1
+		SELECT TOP 1 @Id = Id FROM frFis WHERE FisNo = @FisNo AND SubeId = @SubeId AND UrunId = @UrunId AND SatisFiyat = @SatisFiyat
+			AND Iptal = 0 AND Alindi = 0 AND Yazdirildi = 0 AND Ikram = 0 ORDER BY Id
+	IF @Id IS NOT NULL
+		UPDATE frFis SET Miktar = Miktar + @Miktar WHERE Id = @Id
+	ELSE
+	BEGIN
+		INSERT INTO frFis (UrunId, SatisFiyat, FisNo, Miktar, MasaId, Tarih, GarsonId, Aciklama, Kuver, Alindi, Ikram, Iptal, Yazdirildi, CariId, SubeId, Gon, Seri, Sira, OdemeId)
+		VALUES (@UrunId, @SatisFiyat, @FisNo, @Miktar, @MasaId, getdate(), @KullaniciId, CASE WHEN @Tkbarkod LIKE '66%' OR @Tkbarkod LIKE '77%' THEN @Tkbarkod ELSE @Aciklama END,
+			0, 0, @Ikram, 0, 0, 0, @SubeId, 0, '', '', 0)
+		SET @Id = SCOPE_IDENTITY()
+	END
+	SELECT @Id
+END
+GO
+CREATE PROCEDURE [dbo].[SP_FisEkleWithTarih] @UrunId int, @Fiyat decimal(18, 4), @FisNo int, @MasaId int = 0, @KullaniciId int = 0, @Ikram bit = 0,
+	@Miktar decimal(18, 4), @Aciklama nvarchar(MAX) = '', @SubeId int, @Tarih datetime
+AS
+BEGIN
+	SET NOCOUNT ON
+	-- A sale line dated @Tarih (imported sales). Returns the line's Id.
+	INSERT INTO frFis (UrunId, SatisFiyat, FisNo, Miktar, MasaId, Tarih, GarsonId, Aciklama, Kuver, Alindi, Ikram, Iptal, Yazdirildi, CariId, SubeId, Gon, Seri, Sira, OdemeId)
+	VALUES (@UrunId, CASE WHEN @Ikram = 1 THEN 0 ELSE @Fiyat END, @FisNo, @Miktar, @MasaId, @Tarih, @KullaniciId, @Aciklama, 0, 0, @Ikram, 0, 0, 0, @SubeId, 0, '', '', 0)
+	SELECT CAST(SCOPE_IDENTITY() AS int)
+END
+GO
+CREATE PROCEDURE [dbo].[SP_SatisBilgi] @fisNo int, @subeId int, @cariId int = 0, @tepsi int = 0, @cariTrigger int = 0
+AS
+BEGIN
+	SET NOCOUNT ON
+	-- The open lines of a receipt go to the customer chosen for it; then every line that is not
+	-- cancelled, with its product, unit, waiter and table.
+	IF @cariId > 0
+		UPDATE frFis SET CariId = @cariId WHERE FisNo = @fisNo AND SubeId = @subeId AND Alindi = 0 AND isnull(CariId, 0) <> @cariId
+	SELECT f.*, u.UrunAdi, b.Birim, f.SatisFiyat * f.Miktar AS Tutar, f.SatisFiyat AS SatisFiyatIndirimli, f.SatisFiyat * f.Miktar AS TutarIndirimli,
+		u.Tartim, u.BirimId, kd.Oran AS KdvOran, u.KategoriId, k.Kategori, g.Ad AS Garson, m.Masa, s.Tip AS MasaTip,
+		u.EkFiyat1, u.EkFiyat2, u.EkFiyat3, u.EkFiyat4, u.EkFiyat5, u.EkFiyat6,
+		CASE WHEN f.Alindi = 1 THEN f.SatisFiyat * f.Miktar ELSE 0 END AS Odenen,
+		CASE WHEN @tepsi = 1 THEN (SELECT count(*) FROM frTepsi t WHERE t.FisId = f.Id) ELSE 0 END AS TepsiSay
+	FROM frFis f
+	LEFT JOIN frUrun u ON u.Id = f.UrunId
+	LEFT JOIN frBirim b ON b.Id = u.BirimId
+	LEFT JOIN frKdv kd ON kd.Id = u.KdvId
+	LEFT JOIN frKategori k ON k.Id = u.KategoriId
+	LEFT JOIN frKullanici g ON g.Id = f.GarsonId
+	LEFT JOIN frMasa m ON m.Id = f.MasaId
+	LEFT JOIN frSalon s ON s.Id = m.SalonId
+	WHERE f.FisNo = @fisNo AND f.SubeId = @subeId AND f.Iptal = 0
+	ORDER BY f.Id
+END
+GO
+CREATE PROCEDURE [dbo].[SP_FisMiktar] @fisid int, @tip nvarchar(50), @gelenMiktar decimal(18, 4), @subeId int
+AS
+BEGIN
+	SET NOCOUNT ON
+	-- Arttir / Azalt / Degistir change one line (@fisid is its Id); Temizle clears a whole receipt
+	-- (@fisid is its number). What the kitchen already has (printed) stays as a cancelled line.
+	IF @tip = 'Arttir'
+		UPDATE frFis SET Miktar = Miktar + @gelenMiktar WHERE Id = @fisid AND SubeId = @subeId
+	IF @tip = 'Degistir'
+		UPDATE frFis SET Miktar = @gelenMiktar WHERE Id = @fisid AND SubeId = @subeId
+	IF @tip = 'Azalt'
+	BEGIN
+		IF EXISTS (SELECT 1 FROM frFis WHERE Id = @fisid AND Yazdirildi = 1)
+			INSERT INTO frFis (UrunId, SatisFiyat, FisNo, Miktar, MasaId, Tarih, GarsonId, KasiyerId, Aciklama, Kuver, Alindi, Ikram, Iptal, Yazdirildi, CariId, SubeId, Gon, Seri, Sira, OdemeId)
+			SELECT UrunId, SatisFiyat, FisNo, CASE WHEN Miktar < @gelenMiktar THEN Miktar ELSE @gelenMiktar END, MasaId, getdate(), GarsonId, KasiyerId, Aciklama, Kuver, 0, Ikram, 1, 1, CariId, SubeId, 0, Seri, Sira, 0
+			FROM frFis WHERE Id = @fisid
+		UPDATE frFis SET Miktar = Miktar - @gelenMiktar WHERE Id = @fisid AND SubeId = @subeId
+		DELETE FROM frFis WHERE Id = @fisid AND SubeId = @subeId AND Miktar <= 0
+	END
+	IF @tip = 'Temizle'
+	BEGIN
+		UPDATE frFis SET Iptal = 1 WHERE FisNo = @fisid AND SubeId = @subeId AND Alindi = 0 AND Yazdirildi = 1
+		DELETE FROM frFis WHERE FisNo = @fisid AND SubeId = @subeId AND Alindi = 0 AND Yazdirildi = 0
+	END
+END
+GO
+CREATE PROCEDURE [dbo].[sp_FisEklenenModel] @SatisId int, @InGiris bit = 0
+AS
+BEGIN
+	SET NOCOUNT ON
+	-- A receipt line as its kitchen slip shows it: product, unit, table and hall, waiter, printer.
+	SELECT f.Id AS FisId, f.FisNo, f.UrunId, f.Miktar, f.Aciklama, f.Iptal, f.Yazdirildi, u.UrunAdi, b.Birim, m.Masa, s.Salon,
+		isnull(s.Salon, '') + ' ' + isnull(m.Masa, '') AS SalonMasa, g.Ad AS Garson, u.YaziciId, y.YaziciAdi AS Yazici,
+		isnull(m.YaziciId, 0) AS MasaYaziciId, my.YaziciAdi AS MasaYaziciAdi, getdate() AS TarihSimdi
+	FROM frFis f
+	LEFT JOIN frUrun u ON u.Id = f.UrunId
+	LEFT JOIN frBirim b ON b.Id = u.BirimId
+	LEFT JOIN frMasa m ON m.Id = f.MasaId
+	LEFT JOIN frSalon s ON s.Id = m.SalonId
+	LEFT JOIN frKullanici g ON g.Id = f.GarsonId
+	LEFT JOIN frYazici y ON y.Id = u.YaziciId
+	LEFT JOIN frYazici my ON my.Id = m.YaziciId
+	WHERE f.Id = @SatisId
+END
+GO
