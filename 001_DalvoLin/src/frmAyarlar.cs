@@ -193,7 +193,7 @@ namespace DalvoLin
                 cbbTeraziModel.Text = Reg.Oku("TeraziModel") == "" ? "TEM EGE NT" : Reg.Oku("TeraziModel");
                 cbbSatirLedPort.Text = Reg.Oku("8SatirLedPort") == "" ? "YOK" : Reg.Oku("8SatirLedPort");
                 cbbCekmecePort.Text = Reg.Oku("CekmecePort") == "" ? "YOK" : Reg.Oku("CekmecePort");
-                cbbUrunButonRenk.Text = Reg.Oku("UrunButtonRenk") == "" ? "Beyaz" : Reg.Oku("UrunButtonRenk");
+                cbbUrunButonRenk.Text = Reg.Oku("UrunButtonRenk") == "" ? "Yeşil" : Reg.Oku("UrunButtonRenk");
                 cbbLoginKonum.Text = Reg.Oku("LoginKonum") == "" ? "SOL" : Reg.Oku("LoginKonum");
                 cbbLoginSeffaflik.Text = Reg.Oku("LoginSeffaflik") == "" ? "100" : Reg.Oku("LoginSeffaflik");
                 cbbBarkodTipi.Text = Reg.Oku("BarkodTipi") == "" ? "Standart" : Reg.Oku("BarkodTipi");
