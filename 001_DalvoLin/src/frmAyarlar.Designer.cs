@@ -233,7 +233,6 @@ namespace DalvoLin
             // 
             // btnKaydet
             // 
-            this.btnKaydet.Anchor = AnchorStyles.Top | AnchorStyles.Right;
             this.btnKaydet.Location = new Point(740, 8);
             this.btnKaydet.Name = "btnKaydet";
             this.btnKaydet.Size = new Size(120, 34);
@@ -242,7 +241,6 @@ namespace DalvoLin
             // 
             // btnVazgec
             // 
-            this.btnVazgec.Anchor = AnchorStyles.Top | AnchorStyles.Right;
             this.btnVazgec.DialogResult = DialogResult.Cancel;
             this.btnVazgec.Location = new Point(870, 8);
             this.btnVazgec.Name = "btnVazgec";
@@ -279,9 +277,9 @@ namespace DalvoLin
         // A row: the caption on the left, the control on the right.
         void Satir(FlowLayoutPanel akis, string baslik, Control c, int genislik)
         {
-            var satir = new Panel { Size = new Size(240 + genislik, 30), Margin = new Padding(0, 0, 24, 2) };
-            satir.Controls.Add(new Label { Text = baslik, Location = new Point(0, 6), Size = new Size(230, 20), AutoEllipsis = true });
-            c.Location = new Point(235, 3);
+            var satir = new Panel { Size = new Size(200 + genislik, 30), Margin = new Padding(0, 0, 24, 2) };
+            satir.Controls.Add(new Label { Text = baslik, Location = new Point(0, 6), Size = new Size(190, 20), AutoEllipsis = true });
+            c.Location = new Point(195, 3);
             c.Width = genislik;
             satir.Controls.Add(c);
             akis.Controls.Add(satir);
