@@ -181,5 +181,13 @@ namespace Lib
                 return DateTime.Today;
             }
         }
+
+        /// <summary>
+        /// A document that a service sends as Base64 text (the e-receipt PDF), as bytes.
+        /// </summary>
+        public static byte[] StringToByteArray(string metin)
+        {
+            return Convert.FromBase64String(metin);
+        }
     }
 }
