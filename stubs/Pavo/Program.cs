@@ -8,6 +8,7 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Text;
+using System.Text.Encodings.Web;
 using System.Text.Json;
 using System.Text.Json.Nodes;
 
@@ -23,6 +24,7 @@ dinleyici.Prefixes.Add($"http://127.0.0.1:{port}/");
 dinleyici.Start();
 Console.WriteLine($"Pavo stand-in listening on 127.0.0.1:{port}, journal {Path.GetFullPath(journal)}");
 
+var json = new JsonSerializerOptions { Encoder = JavaScriptEncoder.UnsafeRelaxedJsonEscaping };
 JsonObject Hata(int kod, string mesaj) => new JsonObject { ["HasError"] = true, ["ErrorCode"] = kod, ["Message"] = mesaj };
 
 while (true)
@@ -59,6 +61,7 @@ while (true)
                         ["Name"] = (string)k["Name"], ["ItemQuantity"] = (decimal)k["ItemQuantity"],
                         ["UnitPriceAmount"] = (decimal)k["UnitPriceAmount"], ["TotalPriceAmount"] = (decimal)k["TotalPriceAmount"]
                     }).ToArray()),
+                    ["AddedPriceEffects"] = sale["PriceEffect"] is JsonNode indirim ? new JsonArray(indirim.DeepClone()) : new JsonArray(),
                     ["AddedPayments"] = new JsonArray(odemeler.Select(o => (JsonNode)new JsonObject
                     {
                         ["PaymentMediatorId"] = (int)o["Mediator"], ["PaymentAmount"] = (decimal)o["Amount"], ["CurrencyCode"] = "TRY"
@@ -74,13 +77,13 @@ while (true)
                     })
                 };
                 cevap = new JsonObject { ["HasError"] = false, ["ErrorCode"] = 0, ["Message"] = "", ["TransactionHandle"] = handle, ["Data"] = data };
-                File.AppendAllText(journal, cevap.ToJsonString() + "\n");
+                File.AppendAllText(journal, cevap.ToJsonString(json) + "\n");
             }
         }
         else { ctx.Response.StatusCode = 404; cevap = Hata(404, "Bulunamadı"); }
     }
     catch (Exception ex) { ctx.Response.StatusCode = 400; cevap = Hata(400, ex.Message); }
-    byte[] govde = Encoding.UTF8.GetBytes(cevap.ToJsonString());
+    byte[] govde = Encoding.UTF8.GetBytes(cevap.ToJsonString(json));
     ctx.Response.ContentType = "application/json; charset=utf-8";
     ctx.Response.OutputStream.Write(govde);
     ctx.Response.Close();
