@@ -226,5 +226,32 @@ namespace Lib
                 return null;
             }
         }
+
+        public static List<frDepo> ListDepo(SqlConnection con)
+        {
+            return Listele<frDepo>(con, "select * from frDepo where Aktif = 1");
+        }
+
+        /// <summary>
+        /// Every active quick menu, with or without products (HizliMenuKategDoldur gives only those
+        /// with products).
+        /// </summary>
+        public static List<frHizliMenu> ListHizliMenu(SqlConnection con)
+        {
+            return Listele<frHizliMenu>(con, "select * from frHizliMenu where Aktif = 1").OrderBy(u => u.SiraNo).ToList();
+        }
+
+        static List<T> Listele<T>(SqlConnection con, string sql)
+        {
+            try
+            {
+                return con.Query<T>(sql).ToList();
+            }
+            catch (Exception ex)
+            {
+                Log.Yzdb(con, ex, typeof(VT).Name, new System.Diagnostics.StackFrame(1).GetMethod().Name, "");
+                return new List<T>();
+            }
+        }
     }
 }

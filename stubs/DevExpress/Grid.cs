@@ -463,6 +463,31 @@ namespace DevExpress.XtraGrid.Views.Base
             foreach (var c in cols) c.Width = Math.Max(20, (int)((ColumnOf(c)?.Width ?? c.Width) * avail / total));
         }
 
+        /// <summary>Writes each column's place and width as XML.</summary>
+        public void SaveLayoutToStream(System.IO.Stream stream)
+        {
+            new System.Xml.Linq.XElement("Layout", Columns.Select(c => new System.Xml.Linq.XElement("Column",
+                new System.Xml.Linq.XAttribute("FieldName", c.FieldName), new System.Xml.Linq.XAttribute("VisibleIndex", c.VisibleIndex),
+                new System.Xml.Linq.XAttribute("Width", Column(c)?.Width ?? c.Width)))).Save(stream);
+        }
+
+        /// <summary>Applies a layout written by SaveLayoutToStream; columns it doesn't name stay as they are.</summary>
+        public void RestoreLayoutFromStream(System.IO.Stream stream)
+        {
+            var layout = System.Xml.Linq.XElement.Load(stream);
+            building = true;
+            try
+            {
+                foreach (var e in layout.Elements("Column"))
+                    if (Columns.FirstOrDefault(c => c.FieldName == (string)e.Attribute("FieldName")) is GridColumn c)
+                    { c.VisibleIndex = (int)e.Attribute("VisibleIndex"); c.Width = (int)e.Attribute("Width"); }
+            }
+            finally { building = false; }
+            ColumnsChanged();
+        }
+
+        public void SaveLayoutToXml(string xmlFile) { using (var f = System.IO.File.Create(xmlFile)) SaveLayoutToStream(f); }
+        public void RestoreLayoutFromXml(string xmlFile) { using (var f = System.IO.File.OpenRead(xmlFile)) RestoreLayoutFromStream(f); }
     }
 }
 
