@@ -157,7 +157,11 @@ namespace Lib
 
         public static frTepsi BarkodCekTepsi(SqlConnection con, string barkod)
         {
-            return Bul<frTepsi>(con, @"select t.*, u.UrunAdi from frTepsi t
+            // Koli is the barcode of the box the tray is packed in ("" when it is in none).
+            return Bul<frTepsi>(con, @"select t.*, u.UrunAdi, isnull(u.TezgahFiyat, 0) as TezgahFiyat,
+                                    isnull((select top(1) k.Barkod from frKoliDetay kd inner join frKoli k on k.Id = kd.KoliId
+                                        where kd.TepsiId = t.Id), '') as Koli
+                                    from frTepsi t
                                     left join frUrun u on u.Id = t.UrunId
                                     where t.Barkod = @Barkod", new { Barkod = barkod });
         }

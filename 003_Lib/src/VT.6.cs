@@ -781,5 +781,28 @@ namespace Lib
                 return false;
             }
         }
+
+        /// <summary>
+        /// The till's stock list: Kalan is the stock now (sp_ListStokSay), Siparis what stands on
+        /// open (unpaid) receipt lines and Stok the two together.
+        /// </summary>
+        public static List<StoklarPosModel> ListStoklarPos(SqlConnection con, int subeId)
+        {
+            try
+            {
+                var acik = con.Query<frFis>("select UrunId, sum(Miktar) as Miktar from frFis where SubeId = @SubeId and Alindi = 0 and Iptal = 0 group by UrunId", new { SubeId = subeId })
+                    .ToDictionary(r => r.UrunId, r => r.Miktar);
+                return ListStokSay(con, DateTime.Now, 0, subeId, 0, 0).Select(s =>
+                {
+                    decimal siparis = acik.TryGetValue(s.UrunId, out decimal m) ? m : 0;
+                    return new StoklarPosModel { UrunAdi = s.UrunAdi, Stok = s.EskiMiktar + siparis, Siparis = siparis, Kalan = s.EskiMiktar };
+                }).ToList();
+            }
+            catch (Exception ex)
+            {
+                Log.Yzdb(con, ex, MethodBase.GetCurrentMethod().DeclaringType.Name, MethodBase.GetCurrentMethod().Name);
+                return new List<StoklarPosModel>();
+            }
+        }
     }
 }

@@ -2,14 +2,6 @@
 using System; using System.Collections.Generic; using System.Windows.Forms; using Lib;
 namespace DalvoLin
 {
-    public class frmCallerId : Form { }
-    public class frmListRezervasyon : Form { }
-    public class frmRezervasyon : Form { public void KlavyeTetikle(string s) { } }
-    public class frmListGarson : Form { }
-    public class frmGarson : Form { public void GarsonAdiTetikle(string s) { } public void GarsonParolaTetikle(int p) { } }
-    public class frmStoklarPos : Form { }
-    public class frmUrunAra : Form { public int SonucSayisi() { return 0; } public void UrunSec() { } public void KeywordListele(string s) { } }
-    public class frmUrunList : Form { public void KeywordListele(string s) { } }
     public class frmUretimBarkod : Form { public void TartimYakala(decimal d) { } public void TepsiMiktarYakala(decimal d) { } }
     public class frmKolile : Form { public void BarkodYakala(string s) { } }
     public class frmKioskBilgi : Form { public frmKioskBilgi(int a, string b, string c, string d, string e, string f, string g, string h) { } }
