@@ -1350,6 +1350,8 @@ BEGIN
 	LEFT JOIN frYazici y ON y.Id = u.YaziciId
 	LEFT JOIN frYazici my ON my.Id = m.YaziciId
 	WHERE f.Id = @SatisId
+END
+GO
 CREATE PROCEDURE [dbo].[sp_ListStokSay]
 	@Tarih datetime, @UrunMiktarTip int, @SubeId int, @UrunId int, @MinSeviye int, @DepoId int
 AS

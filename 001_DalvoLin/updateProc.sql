@@ -318,6 +318,8 @@ BEGIN
 	LEFT JOIN frYazici y ON y.Id = u.YaziciId
 	LEFT JOIN frYazici my ON my.Id = m.YaziciId
 	WHERE f.Id = @SatisId
+END
+GO
 IF OBJECT_ID(N'dbo.sp_ListStokSay', N'P') IS NOT NULL DROP PROCEDURE [dbo].[sp_ListStokSay]
 GO
 CREATE PROCEDURE [dbo].[sp_ListStokSay]
