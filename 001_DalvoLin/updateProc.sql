@@ -96,3 +96,633 @@ BEGIN
 	RETURN isnull(@Miktar, 0)
 END
 GO
+-- Payments, receipt lists, cashier and Z report (issue 11).
+IF OBJECT_ID(N'dbo.getFisKalan', N'FN') IS NOT NULL DROP FUNCTION [dbo].[getFisKalan]
+GO
+CREATE FUNCTION [dbo].[getFisKalan](@FisNo int, @SubeId int)
+RETURNS decimal(18, 4)
+AS
+BEGIN
+	-- Unpaid rest of a receipt: its lines (cancelled ones left out) minus its discounts and payments.
+	RETURN isnull((SELECT sum(SatisFiyat * Miktar) FROM frFis WHERE FisNo = @FisNo AND SubeId = @SubeId AND Iptal = 0), 0)
+		- isnull((SELECT sum(Tutar) FROM frFisIskonto WHERE FisNo = @FisNo AND SubeId = @SubeId AND Tutar > 0), 0)
+		- isnull((SELECT sum(Tutar) FROM frOdeme WHERE FisNo = @FisNo AND SubeId = @SubeId), 0)
+END
+GO
+IF OBJECT_ID(N'dbo.getFisKapali', N'FN') IS NOT NULL DROP FUNCTION [dbo].[getFisKapali]
+GO
+CREATE FUNCTION [dbo].[getFisKapali](@FisNo int, @SubeId int)
+RETURNS bit
+AS
+BEGIN
+	-- A receipt is closed once it has a payment and nothing is left to pay.
+	IF NOT EXISTS (SELECT Id FROM frOdeme WHERE FisNo = @FisNo AND SubeId = @SubeId) RETURN 0
+	IF dbo.getFisKalan(@FisNo, @SubeId) > 0 RETURN 0
+	RETURN 1
+END
+GO
+IF OBJECT_ID(N'dbo.SP_OdemeAl', N'P') IS NOT NULL DROP PROCEDURE [dbo].[SP_OdemeAl]
+GO
+CREATE PROCEDURE [dbo].[SP_OdemeAl]
+	@Miktar decimal(18, 4), @FisNo int, @OdemeYon int, @KasiyerId int, @DovizTipi int, @KuverNo int, @SubeId int, @CariId int, @Resmi bit = 0
+AS
+BEGIN
+	-- One payment of a receipt: OdemeYon is the payment type (0 cash, else the payment account),
+	-- CariId > 0 puts it on that account. Returns the new payment id; VT.OdemeAl stamps it on the lines.
+	INSERT INTO frOdeme (OdemeTipiId, Tutar, Tarih, FisNo, DovizTipiId, SubeId, Gon, CariId, Resmi)
+	VALUES (@OdemeYon, @Miktar, getdate(), @FisNo, @DovizTipi, @SubeId, 0, isnull(@CariId, 0), isnull(@Resmi, 0))
+	SELECT CAST(SCOPE_IDENTITY() AS int)
+END
+GO
+IF OBJECT_ID(N'dbo.SP_OdemeAlWithTarih', N'P') IS NOT NULL DROP PROCEDURE [dbo].[SP_OdemeAlWithTarih]
+GO
+CREATE PROCEDURE [dbo].[SP_OdemeAlWithTarih]
+	@Miktar decimal(18, 4), @FisNo int, @OdemeYon int, @KasiyerId int, @DovizTipi int, @KuverNo int, @SubeId int, @Tarih datetime, @CariId int
+AS
+BEGIN
+	-- Back-dated payment (imports): the payment and, as VT.OdemeAl does, its id and cashier on the lines.
+	DECLARE @Id int
+	INSERT INTO frOdeme (OdemeTipiId, Tutar, Tarih, FisNo, DovizTipiId, SubeId, Gon, CariId, Resmi)
+	VALUES (@OdemeYon, @Miktar, @Tarih, @FisNo, @DovizTipi, @SubeId, 0, isnull(@CariId, 0), 0)
+	SET @Id = SCOPE_IDENTITY()
+	UPDATE frFis SET OdemeId = @Id, KasiyerId = @KasiyerId WHERE FisNo = @FisNo AND SubeId = @SubeId
+	SELECT @Id
+END
+GO
+IF OBJECT_ID(N'dbo.sp_AdisyonModel', N'P') IS NOT NULL DROP PROCEDURE [dbo].[sp_AdisyonModel]
+GO
+CREATE PROCEDURE [dbo].[sp_AdisyonModel]
+	@FisNo int, @SubeId int
+AS
+BEGIN
+	-- Bill lines of a receipt (cancelled lines left out) with its table, hall and delivery customer.
+	SELECT f.FisNo, f.Id AS FisId, f.UrunId, u.UrunAdi, f.Miktar, f.SatisFiyat AS Fiyat, f.SatisFiyat * f.Miktar AS Tutar,
+		isnull(f.Ikram, 0) AS Ikram, isnull(b.Birim, '') AS Birim, isnull(k.VergiKateg, '') AS VergiKateg,
+		isnull(m.Masa, '') AS Masa, isnull(s.Salon, '') AS Salon, isnull(s.Salon + ' - ' + m.Masa, '') AS SalonMasa,
+		isnull(c.Ad, '') AS MusteriAdi, isnull(c.Gsm1, '') AS MusteriTelefon, isnull(c.Adres, '') AS MusteriAdres,
+		isnull(p.SiparisNot, '') AS MusteriNot, isnull(p.OdemeTipiId, 0) AS OdemeTipiId,
+		CASE WHEN p.Id IS NULL THEN '' WHEN isnull(p.OdemeTipiId, 0) = 0 THEN N'NAKİT' ELSE isnull((SELECT Ad FROM frCari WHERE Id = p.OdemeTipiId), '') END AS OdemeSekli
+	FROM frFis f
+	INNER JOIN frUrun u ON u.Id = f.UrunId
+	LEFT JOIN frBirim b ON b.Id = u.BirimId
+	LEFT JOIN frKategori k ON k.Id = u.KategoriId
+	LEFT JOIN frMasa m ON m.Id = f.MasaId
+	LEFT JOIN frSalon s ON s.Id = m.SalonId
+	LEFT JOIN frPaketFis p ON p.FisNo = f.FisNo AND p.SubeId = f.SubeId
+	LEFT JOIN frCari c ON c.Id = p.CariId
+	WHERE f.FisNo = @FisNo AND f.SubeId = @SubeId AND f.Iptal = 0
+	ORDER BY f.Id
+END
+GO
+IF OBJECT_ID(N'dbo.sp_AdisyonModelTezgah', N'P') IS NOT NULL DROP PROCEDURE [dbo].[sp_AdisyonModelTezgah]
+GO
+CREATE PROCEDURE [dbo].[sp_AdisyonModelTezgah]
+	@FisNo int, @SubeId int
+AS
+BEGIN
+	-- Counter bill: the lines of a receipt with no table, the customer the receipt is on.
+	SELECT f.FisNo, f.Id AS FisId, f.UrunId, u.UrunAdi, f.Miktar, f.SatisFiyat AS Fiyat, f.SatisFiyat * f.Miktar AS Tutar,
+		isnull(f.Ikram, 0) AS Ikram, isnull(b.Birim, '') AS Birim, isnull(k.VergiKateg, '') AS VergiKateg,
+		'' AS Masa, '' AS Salon, '' AS SalonMasa,
+		isnull(c.Ad, '') AS MusteriAdi, isnull(c.Gsm1, '') AS MusteriTelefon, isnull(c.Adres, '') AS MusteriAdres,
+		'' AS MusteriNot, 0 AS OdemeTipiId, '' AS OdemeSekli
+	FROM frFis f
+	INNER JOIN frUrun u ON u.Id = f.UrunId
+	LEFT JOIN frBirim b ON b.Id = u.BirimId
+	LEFT JOIN frKategori k ON k.Id = u.KategoriId
+	LEFT JOIN frCari c ON c.Id = f.CariId
+	WHERE f.FisNo = @FisNo AND f.SubeId = @SubeId AND f.Iptal = 0
+	ORDER BY f.Id
+END
+GO
+IF OBJECT_ID(N'dbo.sp_AdisyonYazdirildi', N'P') IS NOT NULL DROP PROCEDURE [dbo].[sp_AdisyonYazdirildi]
+GO
+CREATE PROCEDURE [dbo].[sp_AdisyonYazdirildi]
+	@FisNo int, @KullaniciId int
+AS
+BEGIN
+	-- Records that the bill of a receipt was printed, and by whom; returns the record's id.
+	INSERT INTO frFisAdisyon (FisNo, Tarih, KullaniciId) VALUES (@FisNo, getdate(), @KullaniciId)
+	SELECT CAST(SCOPE_IDENTITY() AS int)
+END
+GO
+IF OBJECT_ID(N'dbo.sp_BakiyeCek', N'P') IS NOT NULL DROP PROCEDURE [dbo].[sp_BakiyeCek]
+GO
+CREATE PROCEDURE [dbo].[sp_BakiyeCek]
+	@CariId int, @SubeId int, @Kod nvarchar(250), @Baslangic datetime, @Bitis datetime
+AS
+BEGIN
+	-- An account with its balance over the period (positive: it owes), split into debit and credit
+	-- balance; AB / AA are the debit / credit balance carried in from before the period.
+	DECLARE @Bakiye decimal(18, 4)
+	DECLARE @Devir decimal(18, 4)
+	SET @Bakiye = dbo.getCariBakiye(@CariId, @Baslangic, @Bitis, @SubeId, @Kod, 1)
+	SET @Devir = dbo.getCariBakiye(@CariId, '1900-01-01', DATEADD(second, -1, @Baslangic), @SubeId, @Kod, 1)
+	SELECT c.*, @Bakiye AS Bakiye,
+		CASE WHEN @Bakiye > 0 THEN @Bakiye ELSE 0 END AS BorcBakiye,
+		CASE WHEN @Bakiye < 0 THEN -@Bakiye ELSE 0 END AS AlacakBakiye,
+		CASE WHEN @Devir > 0 THEN @Devir ELSE 0 END AS AB,
+		CASE WHEN @Devir < 0 THEN -@Devir ELSE 0 END AS AA
+	FROM frCari c WHERE c.Id = @CariId
+END
+GO
+IF OBJECT_ID(N'dbo.sp_BakiyeCekDetayli', N'P') IS NOT NULL DROP PROCEDURE [dbo].[sp_BakiyeCekDetayli]
+GO
+CREATE PROCEDURE [dbo].[sp_BakiyeCekDetayli]
+	@CariId int, @SubeId int, @Kod nvarchar(250), @Baslangic datetime, @Bitis datetime
+AS
+BEGIN
+	-- As sp_BakiyeCek, with the debit and credit balances the account list (frListCari) keeps.
+	DECLARE @Bakiye decimal(18, 4)
+	DECLARE @Devir decimal(18, 4)
+	SET @Bakiye = dbo.getCariBakiye(@CariId, @Baslangic, @Bitis, @SubeId, @Kod, 1)
+	SET @Devir = dbo.getCariBakiye(@CariId, '1900-01-01', DATEADD(second, -1, @Baslangic), @SubeId, @Kod, 1)
+	SELECT c.*, @Bakiye AS Bakiye,
+		CASE WHEN @Bakiye > 0 THEN @Bakiye ELSE 0 END AS BorcBakiye,
+		CASE WHEN @Bakiye < 0 THEN -@Bakiye ELSE 0 END AS AlacakBakiye,
+		CASE WHEN @Devir > 0 THEN @Devir ELSE 0 END AS AB,
+		CASE WHEN @Devir < 0 THEN -@Devir ELSE 0 END AS AA
+	FROM frCari c WHERE c.Id = @CariId
+END
+GO
+IF OBJECT_ID(N'dbo.sp_ListSatisFis', N'P') IS NOT NULL DROP PROCEDURE [dbo].[sp_ListSatisFis]
+GO
+CREATE PROCEDURE [dbo].[sp_ListSatisFis]
+	@subeId int, @tarih1 datetime, @tarih2 datetime, @cariId int
+AS
+BEGIN
+	-- Receipts of a period (of one account when cariId > 0), newest first: total after discounts,
+	-- what was paid in cash and by card, and whether something is left to pay.
+	SELECT T.FisNo, T.Tarih, T.CariId, T.Seri, T.Sira,
+		isnull((SELECT Masa FROM frMasa WHERE Id = T.MasaId), '') AS Masa,
+		isnull((SELECT s.Tip FROM frMasa m INNER JOIN frSalon s ON s.Id = m.SalonId WHERE m.Id = T.MasaId), 0) AS MasaTip,
+		isnull((SELECT Ad FROM frCari WHERE Id = T.CariId), '') AS Cari,
+		isnull((SELECT Ad FROM frKullanici WHERE Id = T.GarsonId), '') AS Garson,
+		isnull((SELECT sum(Tutar) FROM frFisIskonto WHERE FisNo = T.FisNo AND SubeId = @subeId AND Yuzde = 1 AND Tutar > 0), 0) AS YuzdeIsk,
+		isnull((SELECT sum(Tutar) FROM frFisIskonto WHERE FisNo = T.FisNo AND SubeId = @subeId AND Yuzde = 0 AND Tutar > 0), 0) AS TutarIsk,
+		T.Brut - isnull((SELECT sum(Tutar) FROM frFisIskonto WHERE FisNo = T.FisNo AND SubeId = @subeId AND Tutar > 0), 0) AS Tutar,
+		isnull((SELECT sum(Tutar) FROM frOdeme WHERE FisNo = T.FisNo AND SubeId = @subeId AND OdemeTipiId = 0 AND CariId = 0), 0) AS Nakit,
+		isnull((SELECT sum(Tutar) FROM frOdeme WHERE FisNo = T.FisNo AND SubeId = @subeId AND OdemeTipiId > 0 AND OdemeTipiId <> 99 AND CariId = 0), 0) AS Pos,
+		isnull((SELECT sum(Tutar) FROM frOdeme WHERE FisNo = T.FisNo AND SubeId = @subeId), 0) AS Odenen,
+		CASE WHEN dbo.getFisKalan(T.FisNo, @subeId) > 0 THEN 1 ELSE 0 END AS Acik
+	FROM (SELECT f.FisNo, max(f.Tarih) AS Tarih, max(isnull(f.MasaId, 0)) AS MasaId, max(isnull(f.CariId, 0)) AS CariId,
+			max(isnull(f.GarsonId, 0)) AS GarsonId, max(isnull(f.Seri, '')) AS Seri, max(isnull(f.Sira, '')) AS Sira,
+			sum(CASE WHEN f.Iptal = 0 THEN f.SatisFiyat * f.Miktar ELSE 0 END) AS Brut
+		FROM frFis f
+		WHERE f.SubeId = @subeId AND f.Tarih BETWEEN @tarih1 AND @tarih2 AND (@cariId = 0 OR f.CariId = @cariId)
+		GROUP BY f.FisNo) AS T
+	ORDER BY T.Tarih DESC
+END
+GO
+IF OBJECT_ID(N'dbo.sp_ListSatisFisSilinen', N'P') IS NOT NULL DROP PROCEDURE [dbo].[sp_ListSatisFisSilinen]
+GO
+CREATE PROCEDURE [dbo].[sp_ListSatisFisSilinen]
+	@subeId int, @tarih1 datetime, @tarih2 datetime, @cariId int
+AS
+BEGIN
+	-- Deleted receipts (frFisTemps) whose lines were deleted in the period, with their total.
+	SELECT t.FisNo, max(t.SilinmeTarihi) AS Tarih, max(isnull(t.SalonMasa, '')) AS Masa, max(isnull(t.CariAdi, '')) AS Cari,
+		max(isnull(t.GarsonAdi, '')) AS Garson, sum(isnull(t.Fiyat, 0) * isnull(t.Miktar, 0)) AS Tutar
+	FROM frFisTemps t
+	WHERE t.SilinmeTarihi BETWEEN @tarih1 AND @tarih2
+		AND (@cariId = 0 OR t.CariAdi = (SELECT Ad FROM frCari WHERE Id = @cariId))
+	GROUP BY t.FisNo
+	ORDER BY max(t.SilinmeTarihi) DESC
+END
+GO
+IF OBJECT_ID(N'dbo.sp_ListGununSatislari', N'P') IS NOT NULL DROP PROCEDURE [dbo].[sp_ListGununSatislari]
+GO
+CREATE PROCEDURE [dbo].[sp_ListGununSatislari]
+	@subeId int, @tarih1 datetime, @tarih2 datetime, @cariId int
+AS
+BEGIN
+	-- The period's paid receipts (the cashier's list of the day), newest first.
+	SELECT T.FisNo, T.Tarih, T.CariId,
+		isnull((SELECT Masa FROM frMasa WHERE Id = T.MasaId), '') AS Masa,
+		isnull((SELECT s.Tip FROM frMasa m INNER JOIN frSalon s ON s.Id = m.SalonId WHERE m.Id = T.MasaId), 0) AS MasaTip,
+		isnull((SELECT Ad FROM frCari WHERE Id = T.CariId), '') AS Cari,
+		T.Brut - isnull((SELECT sum(Tutar) FROM frFisIskonto WHERE FisNo = T.FisNo AND SubeId = @subeId AND Tutar > 0), 0) AS Tutar,
+		isnull((SELECT sum(Tutar) FROM frOdeme WHERE FisNo = T.FisNo AND SubeId = @subeId AND OdemeTipiId = 0 AND CariId = 0), 0) AS Nakit,
+		isnull((SELECT sum(Tutar) FROM frOdeme WHERE FisNo = T.FisNo AND SubeId = @subeId AND OdemeTipiId > 0 AND OdemeTipiId <> 99 AND CariId = 0), 0) AS Pos,
+		isnull((SELECT sum(Tutar) FROM frOdeme WHERE FisNo = T.FisNo AND SubeId = @subeId), 0) AS Odenen
+	FROM (SELECT f.FisNo, max(f.Tarih) AS Tarih, max(isnull(f.MasaId, 0)) AS MasaId, max(isnull(f.CariId, 0)) AS CariId,
+			sum(CASE WHEN f.Iptal = 0 THEN f.SatisFiyat * f.Miktar ELSE 0 END) AS Brut
+		FROM frFis f
+		WHERE f.SubeId = @subeId AND f.Tarih BETWEEN @tarih1 AND @tarih2 AND (@cariId = 0 OR f.CariId = @cariId)
+			AND f.FisNo IN (SELECT FisNo FROM frOdeme WHERE SubeId = @subeId)
+		GROUP BY f.FisNo) AS T
+	ORDER BY T.Tarih DESC
+END
+GO
+IF OBJECT_ID(N'dbo.sp_ZPosIslemleri', N'P') IS NOT NULL DROP PROCEDURE [dbo].[sp_ZPosIslemleri]
+GO
+CREATE PROCEDURE [dbo].[sp_ZPosIslemleri]
+	@bas datetime, @bit datetime, @subeId int
+AS
+BEGIN
+	-- Stock and account operations made from the sales screen in a period: waste, production, staff
+	-- use, stock counts, sales sent to an account and complimentary lines.
+	SELECT x.* FROM (
+		SELECT r.Tarih, N'Fire' AS Islem, u.UrunAdi, r.Fire AS Miktar, isnull(u.TezgahFiyat, 0) AS Fiyat, '' AS Hedef, r.UrunId, 0 AS HedefCariId, r.Id AS IslemId, 0 AS FisNo
+		FROM frUretim r INNER JOIN frUrun u ON u.Id = r.UrunId WHERE r.SubeId = @subeId AND r.Tarih BETWEEN @bas AND @bit AND r.Fire > 0
+		UNION ALL
+		SELECT r.Tarih, N'Üretim', u.UrunAdi, r.Miktar, isnull(u.TezgahFiyat, 0), '', r.UrunId, 0, r.Id, 0
+		FROM frUretim r INNER JOIN frUrun u ON u.Id = r.UrunId WHERE r.SubeId = @subeId AND r.Tarih BETWEEN @bas AND @bit AND r.Miktar > 0
+		UNION ALL
+		SELECT r.Tarih, N'Personel', u.UrunAdi, r.Personel, isnull(u.TezgahFiyat, 0), '', r.UrunId, 0, r.Id, 0
+		FROM frUretim r INNER JOIN frUrun u ON u.Id = r.UrunId WHERE r.SubeId = @subeId AND r.Tarih BETWEEN @bas AND @bit AND r.Personel > 0
+		UNION ALL
+		SELECT y.Tarih, N'Sayım', u.UrunAdi, y.YeniMiktar, isnull(u.TezgahFiyat, 0), '', y.UrunId, 0, y.Id, 0
+		FROM frSayim y INNER JOIN frUrun u ON u.Id = y.UrunId WHERE y.SubeId = @subeId AND y.Tarih BETWEEN @bas AND @bit
+		UNION ALL
+		SELECT f.Tarih, N'Cari Transfer', u.UrunAdi, f.Miktar, f.SatisFiyat, c.Ad, f.CariId, f.Id, f.FisNo
+		FROM frFis f INNER JOIN frUrun u ON u.Id = f.UrunId INNER JOIN frCari c ON c.Id = f.CariId
+		WHERE f.SubeId = @subeId AND f.Tarih BETWEEN @bas AND @bit AND f.CariId > 0 AND f.Iptal = 0 AND f.Ikram = 0
+		UNION ALL
+		SELECT f.Tarih, N'İkram', u.UrunAdi, f.Miktar, isnull(u.TezgahFiyat, 0), '', f.UrunId, 0, f.Id, f.FisNo
+		FROM frFis f INNER JOIN frUrun u ON u.Id = f.UrunId
+		WHERE f.SubeId = @subeId AND f.Tarih BETWEEN @bas AND @bit AND f.Ikram = 1 AND f.Iptal = 0
+	) AS x ORDER BY x.Tarih DESC
+END
+GO
+IF OBJECT_ID(N'dbo.sp_PosIslemleri', N'P') IS NOT NULL DROP PROCEDURE [dbo].[sp_PosIslemleri]
+GO
+CREATE PROCEDURE [dbo].[sp_PosIslemleri]
+	@trh datetime, @subeId int
+AS
+BEGIN
+	-- The operations of sp_ZPosIslemleri on the day of @trh.
+	DECLARE @bas datetime
+	DECLARE @bit datetime
+	SET @bas = DATEADD(day, DATEDIFF(day, 0, @trh), 0)
+	SET @bit = DATEADD(second, 86399, @bas)
+	EXEC sp_ZPosIslemleri @bas, @bit, @subeId
+END
+GO
+IF OBJECT_ID(N'dbo.sp_Z', N'P') IS NOT NULL DROP PROCEDURE [dbo].[sp_Z]
+GO
+CREATE PROCEDURE [dbo].[sp_Z]
+	@subeId int, @bas datetime, @bit datetime, @sahte bit = 0
+AS
+BEGIN
+	-- Z report totals of a period from the closed receipts (paid, nothing left): sales by place
+	-- (counter, table, delivery) before discounts, discounts, complimentary value, receipt count and
+	-- average, and the receipts still open. Z.ZCek scales the figures when sahte is set.
+	DECLARE @F TABLE (FisNo int, Yer int, Tutar decimal(18, 4), Iskonto decimal(18, 4), Kapali bit, Kalan decimal(18, 4))
+	INSERT INTO @F (FisNo, Yer, Tutar, Iskonto, Kapali, Kalan)
+	SELECT T.FisNo,
+		CASE isnull((SELECT s.Tip FROM frMasa m INNER JOIN frSalon s ON s.Id = m.SalonId WHERE m.Id = T.MasaId), 0) WHEN 1 THEN 1 WHEN 2 THEN 2 ELSE 0 END,
+		T.Tutar,
+		isnull((SELECT sum(Tutar) FROM frFisIskonto WHERE FisNo = T.FisNo AND SubeId = @subeId AND Tutar > 0), 0),
+		dbo.getFisKapali(T.FisNo, @subeId), dbo.getFisKalan(T.FisNo, @subeId)
+	FROM (SELECT f.FisNo, max(isnull(f.MasaId, 0)) AS MasaId, sum(CASE WHEN f.Iptal = 0 THEN f.SatisFiyat * f.Miktar ELSE 0 END) AS Tutar
+		FROM frFis f WHERE f.SubeId = @subeId AND f.Tarih BETWEEN @bas AND @bit GROUP BY f.FisNo) AS T
+
+	DECLARE @Tezgah decimal(18, 4)
+	DECLARE @Masa decimal(18, 4)
+	DECLARE @Paket decimal(18, 4)
+	DECLARE @Iskonto decimal(18, 4)
+	DECLARE @FisSay int
+	SET @Tezgah = isnull((SELECT sum(Tutar) FROM @F WHERE Kapali = 1 AND Yer = 0), 0)
+	SET @Masa = isnull((SELECT sum(Tutar) FROM @F WHERE Kapali = 1 AND Yer = 1), 0)
+	SET @Paket = isnull((SELECT sum(Tutar) FROM @F WHERE Kapali = 1 AND Yer = 2), 0)
+	SET @Iskonto = isnull((SELECT sum(Iskonto) FROM @F WHERE Kapali = 1), 0)
+	SET @FisSay = (SELECT count(FisNo) FROM @F WHERE Kapali = 1)
+
+	SELECT @bas AS Bas, @bit AS Bit,
+		CONVERT(nvarchar(10), @bas, 104) + ' ' + CONVERT(nvarchar(5), @bas, 108) AS strBas,
+		CONVERT(nvarchar(10), @bit, 104) + ' ' + CONVERT(nvarchar(5), @bit, 108) AS strBit,
+		@Tezgah AS Tezgah, @Masa AS Masa, @Paket AS Paket, @Tezgah + @Masa + @Paket AS Toplam, @Iskonto AS Iskonto,
+		isnull((SELECT sum(f.Miktar * CASE WHEN f.MasaId > 0 THEN isnull(u.MasaFiyat, 0) ELSE isnull(u.TezgahFiyat, 0) END)
+			FROM frFis f INNER JOIN frUrun u ON u.Id = f.UrunId
+			WHERE f.SubeId = @subeId AND f.Tarih BETWEEN @bas AND @bit AND f.Ikram = 1 AND f.Iptal = 0), 0) AS IkramToplam,
+		@FisSay AS FisSay,
+		CASE WHEN @FisSay > 0 THEN (@Tezgah + @Masa + @Paket - @Iskonto) / @FisSay ELSE 0 END AS CiroFis,
+		(SELECT count(FisNo) FROM @F WHERE Kalan > 0) AS AcikFisSayisi,
+		isnull((SELECT sum(Kalan) FROM @F WHERE Kalan > 0), 0) AS AcikFisTutari
+END
+GO
+IF OBJECT_ID(N'dbo.sp_ZGelir', N'P') IS NOT NULL DROP PROCEDURE [dbo].[sp_ZGelir]
+GO
+CREATE PROCEDURE [dbo].[sp_ZGelir]
+	@subeId int, @bas datetime, @bit datetime, @sahte bit = 0
+AS
+BEGIN
+	-- Income of a period by payment type: the payments taken (not those put on an account).
+	SELECT CASE WHEN o.OdemeTipiId = 0 THEN 'Nakit' ELSE isnull(c.Ad, N'Diğer') END AS Tip, sum(o.Tutar) AS Tutar, 0 AS Oran, '' AS strOran, 0 AS SiraNo
+	FROM frOdeme o LEFT JOIN frCari c ON c.Id = o.OdemeTipiId
+	WHERE o.SubeId = @subeId AND o.Tarih BETWEEN @bas AND @bit AND isnull(o.CariId, 0) = 0
+	GROUP BY CASE WHEN o.OdemeTipiId = 0 THEN 'Nakit' ELSE isnull(c.Ad, N'Diğer') END
+END
+GO
+IF OBJECT_ID(N'dbo.sp_ZCariGelirler', N'P') IS NOT NULL DROP PROCEDURE [dbo].[sp_ZCariGelirler]
+GO
+CREATE PROCEDURE [dbo].[sp_ZCariGelirler]
+	@subeId int, @bas datetime, @bit datetime
+AS
+BEGIN
+	-- Money taken into the till in a period: collections from accounts and the cashier's cash in.
+	SELECT kh.Tarih, CASE WHEN kh.FisTipiId = 9 THEN N'Kasiyer Kasası' ELSE isnull(c.Ad, '') END AS CariAdi,
+		CASE WHEN kh.OdemeTipiId = 0 THEN 'Nakit' ELSE 'Banka' END AS Tip, kh.Tutar, isnull(kh.Aciklama, '') AS Aciklama
+	FROM frKasaHareket kh LEFT JOIN frCari c ON c.Id = kh.KaynakId
+	WHERE kh.IsGiris = 1 AND kh.SubeId = @subeId AND kh.Tarih BETWEEN @bas AND @bit
+		AND (kh.FisTipiId = 9 OR (kh.FisTipiId = 2 AND kh.KaynakId > 0))
+	ORDER BY kh.Tarih
+END
+GO
+IF OBJECT_ID(N'dbo.sp_ZMasraf', N'P') IS NOT NULL DROP PROCEDURE [dbo].[sp_ZMasraf]
+GO
+CREATE PROCEDURE [dbo].[sp_ZMasraf]
+	@subeId int, @bas datetime, @bit datetime
+AS
+BEGIN
+	-- Expenses paid in a period, by expense type.
+	SELECT kh.Tarih, CASE WHEN kh.OdemeTipiId = 0 THEN 'Nakit' ELSE 'Banka' END AS Tip, kh.Tutar,
+		isnull(mt.MasrafTipi + ' ', '') + isnull(kh.Aciklama, '') AS Aciklama
+	FROM frKasaHareket kh LEFT JOIN frMasrafTipi mt ON mt.Id = kh.KaynakId
+	WHERE kh.FisTipiId = 1 AND kh.IsGiris = 0 AND kh.SubeId = @subeId AND kh.Tarih BETWEEN @bas AND @bit
+	ORDER BY kh.Tarih
+END
+GO
+IF OBJECT_ID(N'dbo.sp_ZUrunSatislar', N'P') IS NOT NULL DROP PROCEDURE [dbo].[sp_ZUrunSatislar]
+GO
+CREATE PROCEDURE [dbo].[sp_ZUrunSatislar]
+	@subeId int, @bas datetime, @bit datetime
+AS
+BEGIN
+	-- Products sold on the closed receipts of a period (complimentary and cancelled lines left out).
+	SELECT u.UrunAdi, sum(f.Miktar) AS Miktar, '' AS strMiktar, sum(f.SatisFiyat * f.Miktar) AS Tutar
+	FROM frFis f INNER JOIN frUrun u ON u.Id = f.UrunId
+	WHERE f.SubeId = @subeId AND f.Tarih BETWEEN @bas AND @bit AND f.Iptal = 0 AND f.Ikram = 0 AND dbo.getFisKapali(f.FisNo, @subeId) = 1
+	GROUP BY u.UrunAdi
+END
+GO
+IF OBJECT_ID(N'dbo.sp_ZGarson', N'P') IS NOT NULL DROP PROCEDURE [dbo].[sp_ZGarson]
+GO
+CREATE PROCEDURE [dbo].[sp_ZGarson]
+	@subeId int, @bas datetime, @bit datetime
+AS
+BEGIN
+	-- Sales of the closed receipts of a period by waiter (lines with no waiter: the counter).
+	SELECT isnull(k.Ad, 'TEZGAH') AS Garson, sum(f.SatisFiyat * f.Miktar) AS Tutar, 0 AS Oran, '' AS strOran
+	FROM frFis f LEFT JOIN frKullanici k ON k.Id = f.GarsonId
+	WHERE f.SubeId = @subeId AND f.Tarih BETWEEN @bas AND @bit AND f.Iptal = 0 AND dbo.getFisKapali(f.FisNo, @subeId) = 1
+	GROUP BY isnull(k.Ad, 'TEZGAH')
+END
+GO
+IF OBJECT_ID(N'dbo.sp_ZKategoriCirolar', N'P') IS NOT NULL DROP PROCEDURE [dbo].[sp_ZKategoriCirolar]
+GO
+CREATE PROCEDURE [dbo].[sp_ZKategoriCirolar]
+	@subeId int, @bas datetime, @bit datetime
+AS
+BEGIN
+	-- Sales of the closed receipts of a period by category.
+	SELECT k.Id, k.Kategori, sum(f.Miktar) AS Miktar, sum(f.SatisFiyat * f.Miktar) AS Tutar, 0 AS Oran, '' AS strOran
+	FROM frFis f INNER JOIN frUrun u ON u.Id = f.UrunId INNER JOIN frKategori k ON k.Id = u.KategoriId
+	WHERE f.SubeId = @subeId AND f.Tarih BETWEEN @bas AND @bit AND f.Iptal = 0 AND f.Ikram = 0 AND dbo.getFisKapali(f.FisNo, @subeId) = 1
+	GROUP BY k.Id, k.Kategori
+	ORDER BY sum(f.SatisFiyat * f.Miktar) DESC
+END
+GO
+IF OBJECT_ID(N'dbo.sp_ZAltKategoriCirolar', N'P') IS NOT NULL DROP PROCEDURE [dbo].[sp_ZAltKategoriCirolar]
+GO
+CREATE PROCEDURE [dbo].[sp_ZAltKategoriCirolar]
+	@bas datetime, @bit datetime, @subeId int, @katId int
+AS
+BEGIN
+	-- Sales of the closed receipts of a period by the sub-categories of one category.
+	SELECT isnull(a.AltKategori, '') AS AltKategori, sum(f.Miktar) AS Miktar, sum(f.SatisFiyat * f.Miktar) AS Tutar
+	FROM frFis f INNER JOIN frUrun u ON u.Id = f.UrunId LEFT JOIN frAltKategori a ON a.Id = u.AltKategoriId
+	WHERE f.SubeId = @subeId AND f.Tarih BETWEEN @bas AND @bit AND f.Iptal = 0 AND f.Ikram = 0 AND u.KategoriId = @katId
+		AND dbo.getFisKapali(f.FisNo, @subeId) = 1
+	GROUP BY isnull(a.AltKategori, '')
+END
+GO
+IF OBJECT_ID(N'dbo.sp_ZIptalIkram', N'P') IS NOT NULL DROP PROCEDURE [dbo].[sp_ZIptalIkram]
+GO
+CREATE PROCEDURE [dbo].[sp_ZIptalIkram]
+	@subeId int, @bas datetime, @bit datetime
+AS
+BEGIN
+	-- Cancelled lines (at their price) and complimentary lines (at the product's price) of a period.
+	SELECT f.Tarih, 'IPTAL' AS Tip, u.UrunAdi, f.Miktar, f.SatisFiyat * f.Miktar AS Tutar, isnull(f.Aciklama, '') AS Aciklama
+	FROM frFis f INNER JOIN frUrun u ON u.Id = f.UrunId
+	WHERE f.SubeId = @subeId AND f.Tarih BETWEEN @bas AND @bit AND f.Iptal = 1
+	UNION ALL
+	SELECT f.Tarih, 'IKRAM', u.UrunAdi, f.Miktar, f.Miktar * CASE WHEN f.MasaId > 0 THEN isnull(u.MasaFiyat, 0) ELSE isnull(u.TezgahFiyat, 0) END, isnull(f.Aciklama, '')
+	FROM frFis f INNER JOIN frUrun u ON u.Id = f.UrunId
+	WHERE f.SubeId = @subeId AND f.Tarih BETWEEN @bas AND @bit AND f.Ikram = 1 AND f.Iptal = 0
+END
+GO
+IF OBJECT_ID(N'dbo.sp_ZAcikHesapSatislar', N'P') IS NOT NULL DROP PROCEDURE [dbo].[sp_ZAcikHesapSatislar]
+GO
+CREATE PROCEDURE [dbo].[sp_ZAcikHesapSatislar]
+	@subeId int, @bas datetime, @bit datetime
+AS
+BEGIN
+	-- Sales put on an account in a period.
+	SELECT o.Tarih, c.Ad AS CariAdi, o.Tutar
+	FROM frOdeme o INNER JOIN frCari c ON c.Id = o.CariId
+	WHERE o.SubeId = @subeId AND o.Tarih BETWEEN @bas AND @bit AND o.CariId > 0
+	ORDER BY o.Tarih
+END
+GO
+IF OBJECT_ID(N'dbo.sp_SatisOdemeYeriTpl', N'P') IS NOT NULL DROP PROCEDURE [dbo].[sp_SatisOdemeYeriTpl]
+GO
+CREATE PROCEDURE [dbo].[sp_SatisOdemeYeriTpl]
+	@k1 datetime, @k2 datetime, @subeId int, @yerid int
+AS
+BEGIN
+	-- Sales before discounts of the closed receipts of a period at one place: 0 counter, 1 table, 2 delivery.
+	SELECT isnull(sum(f.SatisFiyat * f.Miktar), 0)
+	FROM frFis f
+	WHERE f.SubeId = @subeId AND f.Tarih BETWEEN @k1 AND @k2 AND f.Iptal = 0 AND dbo.getFisKapali(f.FisNo, @subeId) = 1
+		AND CASE isnull((SELECT s.Tip FROM frMasa m INNER JOIN frSalon s ON s.Id = m.SalonId WHERE m.Id = f.MasaId), 0) WHEN 1 THEN 1 WHEN 2 THEN 2 ELSE 0 END = @yerid
+END
+GO
+IF OBJECT_ID(N'dbo.sp_IlaveTutar', N'P') IS NOT NULL DROP PROCEDURE [dbo].[sp_IlaveTutar]
+GO
+CREATE PROCEDURE [dbo].[sp_IlaveTutar]
+	@k1 datetime, @k2 datetime, @subeId int
+AS
+BEGIN
+	-- Price effect of the extras on the sold lines of a period: per-unit extras times the quantity,
+	-- fixed (Sabit) ones once; added (Arti) and removed (Eksi) apart.
+	SELECT fi.FisId, f.SatisFiyat, fi.IlaveId,
+		CASE WHEN i.Arti = 1 AND i.Sabit = 0 THEN isnull(i.Fiyat, 0) * f.Miktar ELSE 0 END AS IlaveEkleFiyat,
+		CASE WHEN i.Eksi = 1 AND i.Sabit = 0 THEN isnull(i.Fiyat, 0) * f.Miktar ELSE 0 END AS IlaveCikarFiyat,
+		CASE WHEN i.Arti = 1 AND i.Sabit = 1 THEN isnull(i.Fiyat, 0) ELSE 0 END AS IlaveSabitEkleFiyat,
+		CASE WHEN i.Eksi = 1 AND i.Sabit = 1 THEN isnull(i.Fiyat, 0) ELSE 0 END AS IlaveSabitCikarFiyat
+	FROM frFisIlave fi INNER JOIN frFis f ON f.Id = fi.FisId INNER JOIN frIlave i ON i.Id = fi.IlaveId
+	WHERE f.SubeId = @subeId AND f.Tarih BETWEEN @k1 AND @k2 AND f.Iptal = 0 AND f.Ikram = 0 AND isnull(i.Fiyat, 0) > 0
+		AND dbo.getFisKapali(f.FisNo, @subeId) = 1
+END
+GO
+IF OBJECT_ID(N'dbo.sp_ZDetaylar', N'P') IS NOT NULL DROP PROCEDURE [dbo].[sp_ZDetaylar]
+GO
+CREATE PROCEDURE [dbo].[sp_ZDetaylar]
+	@k1 datetime, @k2 datetime, @subeId int
+AS
+BEGIN
+	-- Counts and amounts of a period: closed table / delivery receipts, complimentary and cancelled
+	-- lines, percentage and amount discounts. The open tables and credit total are added in C#.
+	DECLARE @F TABLE (FisNo int, Yer int)
+	INSERT INTO @F (FisNo, Yer)
+	SELECT T.FisNo, isnull((SELECT s.Tip FROM frMasa m INNER JOIN frSalon s ON s.Id = m.SalonId WHERE m.Id = T.MasaId), 0)
+	FROM (SELECT f.FisNo, max(isnull(f.MasaId, 0)) AS MasaId FROM frFis f
+		WHERE f.SubeId = @subeId AND f.Tarih BETWEEN @k1 AND @k2 GROUP BY f.FisNo) AS T
+	WHERE dbo.getFisKapali(T.FisNo, @subeId) = 1
+
+	SELECT (SELECT count(FisNo) FROM @F WHERE Yer = 1) AS MasaSayi,
+		(SELECT count(FisNo) FROM @F WHERE Yer = 2) AS PaketSayi,
+		(SELECT count(Id) FROM frFis WHERE SubeId = @subeId AND Tarih BETWEEN @k1 AND @k2 AND Ikram = 1 AND Iptal = 0) AS IkramSayi,
+		(SELECT count(Id) FROM frFis WHERE SubeId = @subeId AND Tarih BETWEEN @k1 AND @k2 AND Iptal = 1) AS IptalSayi,
+		isnull((SELECT sum(Tutar) FROM frFisIskonto WHERE SubeId = @subeId AND Yuzde = 1 AND Tutar > 0 AND FisNo IN (SELECT FisNo FROM @F)), 0) AS YuzdeIsk,
+		isnull((SELECT sum(Tutar) FROM frFisIskonto WHERE SubeId = @subeId AND Yuzde = 0 AND Tutar > 0 AND FisNo IN (SELECT FisNo FROM @F)), 0) AS TutarIsk,
+		isnull((SELECT sum(f.Miktar * CASE WHEN f.MasaId > 0 THEN isnull(u.MasaFiyat, 0) ELSE isnull(u.TezgahFiyat, 0) END)
+			FROM frFis f INNER JOIN frUrun u ON u.Id = f.UrunId
+			WHERE f.SubeId = @subeId AND f.Tarih BETWEEN @k1 AND @k2 AND f.Ikram = 1 AND f.Iptal = 0), 0) AS IkramTutar,
+		isnull((SELECT sum(SatisFiyat * Miktar) FROM frFis WHERE SubeId = @subeId AND Tarih BETWEEN @k1 AND @k2 AND Iptal = 1), 0) AS IptalTutar,
+		0 AS AcikMasaPaket, 0 AS AcikMasaPaketTutar, 0 AS VeresiyeToplam, 0 AS CariTransferToplam
+END
+GO
+IF OBJECT_ID(N'dbo.sp_KategoriCiroDetaylar', N'P') IS NOT NULL DROP PROCEDURE [dbo].[sp_KategoriCiroDetaylar]
+GO
+CREATE PROCEDURE [dbo].[sp_KategoriCiroDetaylar]
+	@k1 datetime, @k2 datetime, @subeId int, @tip nvarchar(50)
+AS
+BEGIN
+	-- Sales of the closed receipts of a period by category (tip 'kateg'; other values: by sub-category).
+	SELECT CASE WHEN @tip = 'kateg' THEN k.Kategori ELSE isnull(a.AltKategori, '') END AS Kategori,
+		sum(f.SatisFiyat * f.Miktar) AS Tutar, 0 AS Yuzde, min(isnull(k.SiraNo, 0)) AS SiraNo
+	FROM frFis f INNER JOIN frUrun u ON u.Id = f.UrunId INNER JOIN frKategori k ON k.Id = u.KategoriId
+		LEFT JOIN frAltKategori a ON a.Id = u.AltKategoriId
+	WHERE f.SubeId = @subeId AND f.Tarih BETWEEN @k1 AND @k2 AND f.Iptal = 0 AND f.Ikram = 0 AND dbo.getFisKapali(f.FisNo, @subeId) = 1
+	GROUP BY CASE WHEN @tip = 'kateg' THEN k.Kategori ELSE isnull(a.AltKategori, '') END
+END
+GO
+IF OBJECT_ID(N'dbo.sp_AltKategoriCiroDetaylar', N'P') IS NOT NULL DROP PROCEDURE [dbo].[sp_AltKategoriCiroDetaylar]
+GO
+CREATE PROCEDURE [dbo].[sp_AltKategoriCiroDetaylar]
+	@k1 datetime, @k2 datetime, @subeId int, @katId int
+AS
+BEGIN
+	-- Sales of the closed receipts of a period by the sub-categories of one category, with their share.
+	DECLARE @Toplam decimal(18, 4)
+	SET @Toplam = isnull((SELECT sum(f.SatisFiyat * f.Miktar) FROM frFis f INNER JOIN frUrun u ON u.Id = f.UrunId
+		WHERE f.SubeId = @subeId AND f.Tarih BETWEEN @k1 AND @k2 AND f.Iptal = 0 AND f.Ikram = 0 AND u.KategoriId = @katId
+		AND dbo.getFisKapali(f.FisNo, @subeId) = 1), 0)
+	SELECT isnull(a.AltKategori, '') AS Kategori, sum(f.SatisFiyat * f.Miktar) AS Tutar,
+		CASE WHEN @Toplam > 0 THEN sum(f.SatisFiyat * f.Miktar) * 100 / @Toplam ELSE 0 END AS Yuzde
+	FROM frFis f INNER JOIN frUrun u ON u.Id = f.UrunId LEFT JOIN frAltKategori a ON a.Id = u.AltKategoriId
+	WHERE f.SubeId = @subeId AND f.Tarih BETWEEN @k1 AND @k2 AND f.Iptal = 0 AND f.Ikram = 0 AND u.KategoriId = @katId
+		AND dbo.getFisKapali(f.FisNo, @subeId) = 1
+	GROUP BY isnull(a.AltKategori, '')
+END
+GO
+IF OBJECT_ID(N'dbo.sp_rprodemeTipleriCirolar', N'P') IS NOT NULL DROP PROCEDURE [dbo].[sp_rprodemeTipleriCirolar]
+GO
+CREATE PROCEDURE [dbo].[sp_rprodemeTipleriCirolar]
+	@k1 datetime, @k2 datetime, @subeId int
+AS
+BEGIN
+	-- Card (non-cash) payments of a period by payment type; CariId is the payment account.
+	SELECT c.Ad AS OdemeTipi, sum(o.Tutar) AS Tutar, o.OdemeTipiId AS CariId, min(isnull(c.SiraNo, 0)) AS SiraNo
+	FROM frOdeme o INNER JOIN frCari c ON c.Id = o.OdemeTipiId
+	WHERE o.SubeId = @subeId AND o.Tarih BETWEEN @k1 AND @k2 AND o.OdemeTipiId > 0 AND isnull(o.CariId, 0) = 0
+	GROUP BY c.Ad, o.OdemeTipiId
+END
+GO
+IF OBJECT_ID(N'dbo.sp_rprVeresiyeDetaylar', N'P') IS NOT NULL DROP PROCEDURE [dbo].[sp_rprVeresiyeDetaylar]
+GO
+CREATE PROCEDURE [dbo].[sp_rprVeresiyeDetaylar]
+	@k1 datetime, @k2 datetime, @subeId int
+AS
+BEGIN
+	-- Sales put on customer accounts in a period, by account (branches left out).
+	SELECT c.Ad AS CariAdi, sum(o.Tutar) AS Tutar
+	FROM frOdeme o INNER JOIN frCari c ON c.Id = o.CariId
+	WHERE o.SubeId = @subeId AND o.Tarih BETWEEN @k1 AND @k2 AND o.CariId > 0 AND c.Tip <> 7
+	GROUP BY c.Ad
+END
+GO
+IF OBJECT_ID(N'dbo.sp_rprTransferDetaylar', N'P') IS NOT NULL DROP PROCEDURE [dbo].[sp_rprTransferDetaylar]
+GO
+CREATE PROCEDURE [dbo].[sp_rprTransferDetaylar]
+	@k1 datetime, @k2 datetime, @subeId int
+AS
+BEGIN
+	-- Sales transferred to other branches' accounts in a period, by branch.
+	SELECT c.Ad AS CariAdi, sum(o.Tutar) AS Tutar
+	FROM frOdeme o INNER JOIN frCari c ON c.Id = o.CariId
+	WHERE o.SubeId = @subeId AND o.Tarih BETWEEN @k1 AND @k2 AND o.CariId > 0 AND c.Tip = 7
+	GROUP BY c.Ad
+END
+GO
+IF OBJECT_ID(N'dbo.sp_rprCariTransferDetaylar', N'P') IS NOT NULL DROP PROCEDURE [dbo].[sp_rprCariTransferDetaylar]
+GO
+CREATE PROCEDURE [dbo].[sp_rprCariTransferDetaylar]
+	@k1 datetime, @k2 datetime, @subeId int
+AS
+BEGIN
+	-- Receipt lines sent to accounts in a period, by account.
+	SELECT c.Ad AS CariAdi, sum(f.SatisFiyat * f.Miktar) AS Tutar
+	FROM frFis f INNER JOIN frCari c ON c.Id = f.CariId
+	WHERE f.SubeId = @subeId AND f.Tarih BETWEEN @k1 AND @k2 AND f.CariId > 0 AND f.Iptal = 0
+	GROUP BY c.Ad
+END
+GO
+IF OBJECT_ID(N'dbo.sp_rprIptalDetaylar', N'P') IS NOT NULL DROP PROCEDURE [dbo].[sp_rprIptalDetaylar]
+GO
+CREATE PROCEDURE [dbo].[sp_rprIptalDetaylar]
+	@k1 datetime, @k2 datetime, @subeId int
+AS
+BEGIN
+	-- Cancelled lines of a period with their amount, reason and waiter.
+	SELECT u.UrunAdi, f.SatisFiyat * f.Miktar AS Fiyat, isnull(f.Aciklama, '') AS Aciklama, isnull(k.Ad, '') AS Kullanici
+	FROM frFis f INNER JOIN frUrun u ON u.Id = f.UrunId LEFT JOIN frKullanici k ON k.Id = f.GarsonId
+	WHERE f.SubeId = @subeId AND f.Tarih BETWEEN @k1 AND @k2 AND f.Iptal = 1
+	ORDER BY f.Tarih
+END
+GO
+IF OBJECT_ID(N'dbo.sp_rprIkramDetaylar', N'P') IS NOT NULL DROP PROCEDURE [dbo].[sp_rprIkramDetaylar]
+GO
+CREATE PROCEDURE [dbo].[sp_rprIkramDetaylar]
+	@k1 datetime, @k2 datetime, @subeId int
+AS
+BEGIN
+	-- Complimentary lines of a period valued at the product's price, with their note and waiter.
+	SELECT u.UrunAdi, f.Miktar * CASE WHEN f.MasaId > 0 THEN isnull(u.MasaFiyat, 0) ELSE isnull(u.TezgahFiyat, 0) END AS Fiyat,
+		isnull(f.Aciklama, '') AS Aciklama, isnull(k.Ad, '') AS Kullanici
+	FROM frFis f INNER JOIN frUrun u ON u.Id = f.UrunId LEFT JOIN frKullanici k ON k.Id = f.GarsonId
+	WHERE f.SubeId = @subeId AND f.Tarih BETWEEN @k1 AND @k2 AND f.Ikram = 1 AND f.Iptal = 0
+	ORDER BY f.Tarih
+END
+GO
+IF OBJECT_ID(N'dbo.sp_rprGarsonDetaylar', N'P') IS NOT NULL DROP PROCEDURE [dbo].[sp_rprGarsonDetaylar]
+GO
+CREATE PROCEDURE [dbo].[sp_rprGarsonDetaylar]
+	@k1 datetime, @k2 datetime, @subeId int
+AS
+BEGIN
+	-- Closed receipts of a period by waiter: how many and their sales.
+	SELECT isnull(k.Ad, 'TEZGAH') AS Garson, count(DISTINCT f.FisNo) AS Sayi, sum(f.SatisFiyat * f.Miktar) AS Tutar, 0 AS SiraNo
+	FROM frFis f LEFT JOIN frKullanici k ON k.Id = f.GarsonId
+	WHERE f.SubeId = @subeId AND f.Tarih BETWEEN @k1 AND @k2 AND f.Iptal = 0 AND dbo.getFisKapali(f.FisNo, @subeId) = 1
+	GROUP BY isnull(k.Ad, 'TEZGAH')
+END
+GO
+IF OBJECT_ID(N'dbo.sp_UrunSatisDetay', N'P') IS NOT NULL DROP PROCEDURE [dbo].[sp_UrunSatisDetay]
+GO
+CREATE PROCEDURE [dbo].[sp_UrunSatisDetay]
+	@k1 datetime, @k2 datetime, @subeId int
+AS
+BEGIN
+	-- Products sold on the closed receipts of a period with their unit.
+	SELECT u.UrunAdi, sum(f.Miktar) AS Miktar, sum(f.SatisFiyat * f.Miktar) AS Tutar, isnull(b.Birim, '') AS Birim,
+		sum(f.SatisFiyat * f.Miktar) AS NetTutar
+	FROM frFis f INNER JOIN frUrun u ON u.Id = f.UrunId LEFT JOIN frBirim b ON b.Id = u.BirimId
+	WHERE f.SubeId = @subeId AND f.Tarih BETWEEN @k1 AND @k2 AND f.Iptal = 0 AND f.Ikram = 0 AND dbo.getFisKapali(f.FisNo, @subeId) = 1
+	GROUP BY u.UrunAdi, isnull(b.Birim, '')
+END
+GO
