@@ -658,6 +658,28 @@ namespace Lib
                 return new List<frFis>();
             }
         }
+    
+
+        /// <summary>
+        /// Receipts other branches put on this branch's account in a period (incoming transfers),
+        /// newest first.
+        /// </summary>
+        public static List<GelenTransferListModel> ListGelenTransfer(SqlConnection con, DateTime bas, DateTime bit, int subeId)
+        {
+            try
+            {
+                var sorgu = @"select max(f.Tarih) as Tarih, max(f.Tarih) as Saat, c.Ad as Gonderen, f.FisNo, sum(f.SatisFiyat * f.Miktar) as Tutar
+                            from frFis f inner join frCari c on c.Id = f.SubeId
+                            where f.CariId = @subeId and f.SubeId <> @subeId and f.Iptal = 0 and f.Tarih between @bas and @bit
+                            group by f.FisNo, c.Ad order by max(f.Tarih) desc";
+                return con.Query<GelenTransferListModel>(sorgu, new { bas, bit, subeId }).ToList();
+            }
+            catch (Exception hata)
+            {
+                Log.Yzdb(con, hata, MethodBase.GetCurrentMethod().DeclaringType.Name, MethodBase.GetCurrentMethod().Name);
+                return new List<GelenTransferListModel>();
+            }
+        }
     }
 
 
