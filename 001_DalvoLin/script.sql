@@ -1708,6 +1708,8 @@ BEGIN
 	FROM frFis f INNER JOIN frUrun u ON u.Id = f.UrunId LEFT JOIN frBirim b ON b.Id = u.BirimId
 	WHERE f.SubeId = @subeId AND f.Tarih BETWEEN @k1 AND @k2 AND f.Iptal = 0 AND f.Ikram = 0 AND dbo.getFisKapali(f.FisNo, @subeId) = 1
 	GROUP BY u.UrunAdi, isnull(b.Birim, '')
+END
+GO
 CREATE PROCEDURE [dbo].[SP_KategDoldur]
 AS
 BEGIN

@@ -108,6 +108,7 @@ namespace Lib
         DovizKurlari, Gruplar, Birimler, OdemeYontemleri, CariEkle, CariTedarikci, CariMusteri, CariBayi, StokList, Sayim
     }
 
-    /// <summary>frKasaHareket.FisTipiId of a cashier's cash movement.</summary>
-    public enum FisTipiId { SiparisPeşin = 5 }
+    /// <summary>frKasaHareket.FisTipiId of a cashier's cash movement: 9, the type VT.KasaHareketleri
+    /// lists as "Kasiyer Kasası" (5 is the counter carry-over it brings into the next day).</summary>
+    public enum FisTipiId { SiparisPeşin = 9 }
 }
