@@ -102,7 +102,7 @@ namespace DalvoLin
             txtAra = new TextBox { Dock = DockStyle.Fill, Font = new Font("Calibri", 20F) };
             txtAra.TextChanged += txtAra_TextChanged;
             chbBakiyeli = new CheckBox { Dock = DockStyle.Right, Width = 110, Text = "Bakiyeli", Font = new Font("Calibri", 12F) };
-            btnKlavye = new SimpleButton { Dock = DockStyle.Right, Width = 60, Image = Properties.Resources.qwer };
+            btnKlavye = new SimpleButton { Dock = DockStyle.Right, Width = 110, Text = "KLAVYE", Image = Properties.Resources.qwer };
             btnKlavye.Click += btnKlavye_Click;
             pnlUst.Controls.AddRange(new Control[] { txtAra, chbBakiyeli, btnKlavye });
 

@@ -289,7 +289,11 @@ namespace DalvoLin
             colSatisFiyat = new GridColumn { FieldName = "SatisFiyat", Caption = "Fiyat", Visible = true, VisibleIndex = 3, Width = 90 };
             colTutar = new GridColumn { FieldName = "Tutar", Visible = true, VisibleIndex = 4, Width = 100 };
             gridView1.Columns.AddRange(new[] { colSecili, colUrunAdi, colMiktar, colSatisFiyat, colTutar });
-            foreach (GridColumn c in gridView1.Columns) c.OptionsColumn.AllowEdit = false;
+            foreach (GridColumn c in gridView1.Columns)
+            {
+                c.OptionsColumn.AllowEdit = false;
+                if (c != colSecili && c != colUrunAdi) { c.DisplayFormat.FormatType = DevExpress.Utils.FormatType.Numeric; c.DisplayFormat.FormatString = "n2"; }
+            }
             gridView1.OptionsView.ShowGroupPanel = false;
             gridView1.RowCellClick += gridView1_RowCellClick;
             gridControl1.MainView = gridView1;
@@ -313,7 +317,7 @@ namespace DalvoLin
             btnOdenmez = Buton("ÖDENMEZ", btnOdenmez_Click);
             btnTIskonto = Buton("TUTAR İSK.", btnTIskonto_Click);
             btnIskonto = Buton("% İSK.", btnIskonto_Click);
-            pnlAlt.Controls.AddRange(new Control[] { btnIskonto, btnTIskonto, btnOdenmez, btnYazdir, btnKapat });
+            pnlAlt.Controls.AddRange(new Control[] { btnKapat, btnYazdir, btnOdenmez, btnTIskonto, btnIskonto });
 
             Controls.Add(gridControl1);
             Controls.Add(pnlSag);

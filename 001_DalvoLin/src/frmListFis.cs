@@ -82,6 +82,7 @@ namespace DalvoLin
                 var c = new GridColumn { FieldName = alanlar[i], Visible = true, VisibleIndex = i, Width = alanlar[i] == "Tarih" ? 150 : 110 };
                 c.OptionsColumn.AllowEdit = false;
                 if (alanlar[i] == "Tarih") { c.DisplayFormat.FormatType = DevExpress.Utils.FormatType.DateTime; c.DisplayFormat.FormatString = "dd.MM.yyyy HH:mm"; }
+                if (alanlar[i] == "Tutar" || alanlar[i] == "Nakit" || alanlar[i] == "Pos" || alanlar[i] == "Odenen") { c.DisplayFormat.FormatType = DevExpress.Utils.FormatType.Numeric; c.DisplayFormat.FormatString = "n2"; }
                 gridView1.Columns.Add(c);
             }
         }
@@ -157,8 +158,8 @@ namespace DalvoLin
         {
             var yazi = new Font("Calibri", 14F);
             pnlUst = new Panel { Dock = DockStyle.Top, Height = 52, Padding = new Padding(6) };
-            dtBas = new DateTimePicker { Dock = DockStyle.Left, Width = 180, Font = yazi };
-            dtBit = new DateTimePicker { Dock = DockStyle.Left, Width = 180, Font = yazi };
+            dtBas = new DateTimePicker { Format = DateTimePickerFormat.Short, Dock = DockStyle.Left, Width = 180, Font = yazi };
+            dtBit = new DateTimePicker { Format = DateTimePickerFormat.Short, Dock = DockStyle.Left, Width = 180, Font = yazi };
             chbSilinen = new CheckBox { Dock = DockStyle.Left, Width = 130, Text = "Silinenler", Font = yazi };
             chbSilinen.CheckedChanged += chbSilinen_CheckedChanged;
             btnListele = new SimpleButton { Dock = DockStyle.Left, Width = 130, Text = "LİSTELE" };

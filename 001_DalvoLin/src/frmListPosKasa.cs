@@ -75,7 +75,7 @@ namespace DalvoLin
         private void InitializeComponent()
         {
             pnlUst = new Panel { Dock = DockStyle.Top, Height = 52, Padding = new Padding(6) };
-            dtTarih = new DateTimePicker { Dock = DockStyle.Left, Width = 180, Font = new Font("Calibri", 14F) };
+            dtTarih = new DateTimePicker { Format = DateTimePickerFormat.Short, Dock = DockStyle.Left, Width = 180, Font = new Font("Calibri", 14F) };
             btnListele = new SimpleButton { Dock = DockStyle.Left, Width = 130, Text = "LİSTELE" };
             btnListele.Click += btnListele_Click;
             pnlUst.Controls.AddRange(new Control[] { btnListele, dtTarih });
@@ -91,6 +91,8 @@ namespace DalvoLin
             foreach (GridColumn c in gridView1.Columns) c.OptionsColumn.AllowEdit = false;
             gridView1.Columns["Tarih"].DisplayFormat.FormatType = DevExpress.Utils.FormatType.DateTime;
             gridView1.Columns["Tarih"].DisplayFormat.FormatString = "dd.MM.yyyy HH:mm";
+            gridView1.Columns["Tutar"].DisplayFormat.FormatType = DevExpress.Utils.FormatType.Numeric;
+            gridView1.Columns["Tutar"].DisplayFormat.FormatString = "n2";
             gridView1.OptionsView.ShowGroupPanel = false;
             gridControl1.MainView = gridView1;
             gridControl1.ViewCollection.Add(gridView1);

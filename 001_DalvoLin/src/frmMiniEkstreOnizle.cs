@@ -56,9 +56,9 @@ namespace DalvoLin
             lblCari = new Label { Location = new Point(12, 12), Size = new Size(420, 30), Font = new Font("Calibri", 18F, FontStyle.Bold) };
             lblBakiye = new Label { Location = new Point(12, 46), Size = new Size(420, 30), Font = yazi, ForeColor = Color.Firebrick };
             label1 = new Label { Location = new Point(12, 92), Size = new Size(100, 28), Font = yazi, Text = "Başlangıç" };
-            dtBas = new DateTimePicker { Location = new Point(120, 90), Size = new Size(200, 28), Font = yazi };
+            dtBas = new DateTimePicker { Format = DateTimePickerFormat.Short, Location = new Point(120, 90), Size = new Size(200, 28), Font = yazi };
             label2 = new Label { Location = new Point(12, 130), Size = new Size(100, 28), Font = yazi, Text = "Bitiş" };
-            dtBit = new DateTimePicker { Location = new Point(120, 128), Size = new Size(200, 28), Font = yazi };
+            dtBit = new DateTimePicker { Format = DateTimePickerFormat.Short, Location = new Point(120, 128), Size = new Size(200, 28), Font = yazi };
             chbUrunDetay = new CheckBox { Location = new Point(120, 166), Size = new Size(250, 28), Font = yazi, Text = "Ürün detayları" };
             btnOnizle = new SimpleButton { Location = new Point(120, 206), Size = new Size(150, 56), Text = "ÖNİZLE" };
             btnOnizle.Click += btnOnizle_Click;
