@@ -157,7 +157,11 @@ namespace Lib
 
         public static frTepsi BarkodCekTepsi(SqlConnection con, string barkod)
         {
-            return Bul<frTepsi>(con, @"select t.*, u.UrunAdi from frTepsi t
+            // Koli is the barcode of the box the tray is packed in ("" when it is in none).
+            return Bul<frTepsi>(con, @"select t.*, u.UrunAdi, isnull(u.TezgahFiyat, 0) as TezgahFiyat,
+                                    isnull((select top(1) k.Barkod from frKoliDetay kd inner join frKoli k on k.Id = kd.KoliId
+                                        where kd.TepsiId = t.Id), '') as Koli
+                                    from frTepsi t
                                     left join frUrun u on u.Id = t.UrunId
                                     where t.Barkod = @Barkod", new { Barkod = barkod });
         }
@@ -224,6 +228,33 @@ namespace Lib
             {
                 Log.Yzdb(con, ex, typeof(VT).Name, new System.Diagnostics.StackFrame(1).GetMethod().Name, "");
                 return null;
+            }
+        }
+
+        public static List<frDepo> ListDepo(SqlConnection con)
+        {
+            return Listele<frDepo>(con, "select * from frDepo where Aktif = 1");
+        }
+
+        /// <summary>
+        /// Every active quick menu, with or without products (HizliMenuKategDoldur gives only those
+        /// with products).
+        /// </summary>
+        public static List<frHizliMenu> ListHizliMenu(SqlConnection con)
+        {
+            return Listele<frHizliMenu>(con, "select * from frHizliMenu where Aktif = 1").OrderBy(u => u.SiraNo).ToList();
+        }
+
+        static List<T> Listele<T>(SqlConnection con, string sql)
+        {
+            try
+            {
+                return con.Query<T>(sql).ToList();
+            }
+            catch (Exception ex)
+            {
+                Log.Yzdb(con, ex, typeof(VT).Name, new System.Diagnostics.StackFrame(1).GetMethod().Name, "");
+                return new List<T>();
             }
         }
     }
