@@ -408,10 +408,11 @@ CREATE PROCEDURE [dbo].[sp_ZGelir]
 	@subeId int, @bas datetime, @bit datetime, @sahte bit = 0
 AS
 BEGIN
-	-- Income of a period by payment type: the payments taken (not those put on an account).
+	-- Income of a period by payment type: the payments taken (not those put on an account, nor
+	-- the rest closed as not to be paid, type 99).
 	SELECT CASE WHEN o.OdemeTipiId = 0 THEN 'Nakit' ELSE isnull(c.Ad, N'Diğer') END AS Tip, sum(o.Tutar) AS Tutar, 0 AS Oran, '' AS strOran, 0 AS SiraNo
 	FROM frOdeme o LEFT JOIN frCari c ON c.Id = o.OdemeTipiId
-	WHERE o.SubeId = @subeId AND o.Tarih BETWEEN @bas AND @bit AND isnull(o.CariId, 0) = 0
+	WHERE o.SubeId = @subeId AND o.Tarih BETWEEN @bas AND @bit AND isnull(o.CariId, 0) = 0 AND o.OdemeTipiId <> 99
 	GROUP BY CASE WHEN o.OdemeTipiId = 0 THEN 'Nakit' ELSE isnull(c.Ad, N'Diğer') END
 END
 GO
@@ -629,7 +630,7 @@ BEGIN
 	-- Card (non-cash) payments of a period by payment type; CariId is the payment account.
 	SELECT c.Ad AS OdemeTipi, sum(o.Tutar) AS Tutar, o.OdemeTipiId AS CariId, min(isnull(c.SiraNo, 0)) AS SiraNo
 	FROM frOdeme o INNER JOIN frCari c ON c.Id = o.OdemeTipiId
-	WHERE o.SubeId = @subeId AND o.Tarih BETWEEN @k1 AND @k2 AND o.OdemeTipiId > 0 AND isnull(o.CariId, 0) = 0
+	WHERE o.SubeId = @subeId AND o.Tarih BETWEEN @k1 AND @k2 AND o.OdemeTipiId > 0 AND o.OdemeTipiId <> 99 AND isnull(o.CariId, 0) = 0
 	GROUP BY c.Ad, o.OdemeTipiId
 END
 GO

@@ -99,6 +99,12 @@ namespace Tests
                 Assert.Equal(1, z.AcikFisSayisi);
                 Assert.Equal(7.5m, z.AcikFisTutari);
                 Assert.Equal(0, z.FisSay);
+
+                // The rest closed as not to be paid closes the receipt and is no income.
+                Assert.True(f.OdenmezTetikle("Müdür onayı"));
+                z = Z.ZCek(db.con(), Tarih.GunBasi(DateTime.Today), Tarih.GunSonu(DateTime.Today), 1, false);
+                Assert.Equal((1, 0), (z.FisSay, z.AcikFisSayisi));
+                Assert.Equal(30m, z.Gelirler.Sum(g => g.Tutar));
             }
         }
 

@@ -1,3 +1,4 @@
+using Dapper;
 using DevExpress.XtraEditors;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Columns;
@@ -200,8 +201,8 @@ namespace DalvoLin
                 Listele();
                 if (Kalan <= 0) return false;
                 if (!VT.OdemeAl(db.con(), fisNo, Odenmez, 1, kuver, Kalan, cariId, null, Ayar.SubeId, false)) return false;
-                VT.Exec(db.con(), string.Format("update frFis set Aciklama = '{0}' where FisNo = {1} and SubeId = {2} and isnull(Aciklama, '') = ''",
-                    ("ÖDENMEZ " + aciklama).Replace("'", "''"), fisNo, Ayar.SubeId));
+                db.con().Execute("update frFis set Aciklama = @Aciklama where FisNo = @FisNo and SubeId = @SubeId and isnull(Aciklama, '') = ''",
+                    new { Aciklama = "ÖDENMEZ " + aciklama, FisNo = fisNo, SubeId = Ayar.SubeId });
                 Ekle.KullaniciLog(db.con(), Islem.Ekle, "frOdeme Odenmez", fisNo);
                 Listele();
                 Kapandi();
