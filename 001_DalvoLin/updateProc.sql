@@ -888,7 +888,7 @@ BEGIN
 	SELECT f.*, u.UrunAdi, b.Birim, f.SatisFiyat * f.Miktar AS Tutar, f.SatisFiyat AS SatisFiyatIndirimli, f.SatisFiyat * f.Miktar AS TutarIndirimli,
 		u.Tartim, u.BirimId, kd.Oran AS KdvOran, u.KategoriId, k.Kategori, g.Ad AS Garson, m.Masa, s.Tip AS MasaTip,
 		u.EkFiyat1, u.EkFiyat2, u.EkFiyat3, u.EkFiyat4, u.EkFiyat5, u.EkFiyat6,
-		CASE WHEN f.Alindi = 1 THEN f.SatisFiyat * f.Miktar ELSE 0 END AS Odenen,
+		isnull((SELECT sum(o.Tutar) FROM frOdeme o WHERE o.FisNo = f.FisNo AND o.SubeId = f.SubeId), 0) AS Odenen,
 		CASE WHEN @tepsi = 1 THEN (SELECT count(*) FROM frTepsi t WHERE t.FisId = f.Id) ELSE 0 END AS TepsiSay
 	FROM frFis f
 	LEFT JOIN frUrun u ON u.Id = f.UrunId
