@@ -140,6 +140,12 @@ namespace DalvoLin
                 Ayar.StokDegeriSatisFiyatindan = Reg.OkuAyar("StokDegeriSatisFiyatindan");
                 Ayar.SatistaMustahsilSor = Reg.OkuAyar("SatistaMustahsilSor");
                 Ayar.BktsAktif = Reg.OkuAyar("BktsAktif");
+                // The BKTS service's address (ending in "/") and the account it is reached with.
+                Ayar.BktsUrl = Reg.Oku("BktsUrl");
+                Ayar.BktsKullaniciAdi = Reg.Oku("BktsKullaniciAdi");
+                Ayar.BktsParola = Reg.Oku("BktsParola");
+                Ayar.BktsGln = Reg.Oku("BktsGln");
+                Ayar.BktsKey = Reg.Oku("BktsKey");
                 Ayar.CZSTSFSSLMS = Reg.OkuAyar("CZSTSFSSLMS");
                 Ayar.BarkodBulunamadigindaKayit = Reg.OkuAyar("BarkodBulunamadigindaKayit");
                 // An empty value falls back to "88". This fallback is kept in memory only and is

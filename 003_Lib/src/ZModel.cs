@@ -173,4 +173,26 @@ namespace Lib
         public T3 subeId { get; }
         public T4 katId { get; }
     }
+
+    /// <summary>
+    /// Parameter holder for SP_FisEkleWithTarih (VT.SatWithTarih).
+    /// </summary>
+    public class d<T1, T2, T3, T4, T5, T6, T7, T8, T9, T10>
+    {
+        public d(T1 urunId, T2 fiyat, T3 fisNo, T4 masaId, T5 kullaniciId, T6 ikram, T7 miktar, T8 aciklama, T9 subeId, T10 tarih)
+        {
+            UrunId = urunId; Fiyat = fiyat; FisNo = fisNo; MasaId = masaId; KullaniciId = kullaniciId;
+            Ikram = ikram; Miktar = miktar; Aciklama = aciklama; SubeId = subeId; Tarih = tarih;
+        }
+        public T1 UrunId { get; }
+        public T2 Fiyat { get; }
+        public T3 FisNo { get; }
+        public T4 MasaId { get; }
+        public T5 KullaniciId { get; }
+        public T6 Ikram { get; }
+        public T7 Miktar { get; }
+        public T8 Aciklama { get; }
+        public T9 SubeId { get; }
+        public T10 Tarih { get; }
+    }
 }
