@@ -1154,3 +1154,162 @@ INSERT INTO [dbo].[frAyar] ([AyarAdi], [Cevap]) VALUES (N'SmsNetGsmKullanici', N
 INSERT INTO [dbo].[frAyar] ([AyarAdi], [Cevap]) VALUES (N'SmsNetGsmParola', N'')
 INSERT INTO [dbo].[frAyar] ([AyarAdi], [Cevap]) VALUES (N'SmsNetGsmTelefonlar', N'')
 GO
+CREATE VIEW [dbo].[vwAcikFisler]
+AS
+	-- Open receipts: one row per receipt of its uncancelled lines whose total (lines plus the
+	-- priced extras that add to them) less discounts and payments is still owed, or that has no
+	-- payment yet. MasaId is the table (or held / delivery slot) the receipt sits on.
+	SELECT T.* FROM (
+		SELECT f.FisNo, f.SubeId, max(f.MasaId) AS MasaId, min(f.Id) AS FisId, min(f.Tarih) AS Acilis,
+			max(f.GarsonId) AS GarsonId, max(f.CariId) AS CariId,
+			sum(f.Miktar * f.SatisFiyat) + isnull((SELECT sum(i.Fiyat * g.Miktar) FROM frFisIlave fi
+				INNER JOIN frIlave i ON i.Id = fi.IlaveId INNER JOIN frFis g ON g.Id = fi.FisId
+				WHERE g.FisNo = f.FisNo AND g.SubeId = f.SubeId AND isnull(g.Iptal, 0) = 0 AND isnull(g.Ikram, 0) = 0
+				AND i.Arti = 1 AND i.Fiyat > 0), 0) AS Tutar,
+			isnull((SELECT sum(Tutar) FROM frFisIskonto WHERE FisNo = f.FisNo AND SubeId = f.SubeId), 0) AS Isk,
+			isnull((SELECT sum(Tutar) FROM frOdeme WHERE FisNo = f.FisNo AND SubeId = f.SubeId), 0) AS Odenen,
+			(SELECT count(Id) FROM frOdeme WHERE FisNo = f.FisNo AND SubeId = f.SubeId) AS OdemeSayisi
+		FROM frFis f WHERE f.FisNo > 0 AND isnull(f.Iptal, 0) = 0
+		GROUP BY f.FisNo, f.SubeId) AS T
+	WHERE T.Tutar - T.Isk - T.Odenen > 0 OR T.OdemeSayisi = 0
+GO
+CREATE PROCEDURE [dbo].[SP_GetSalonlar]
+	@tip int = NULL, @subeId int = NULL, @fiyatTipi int = NULL, @salId int = NULL, @sube int = NULL
+AS
+BEGIN
+	-- Halls of one type (1 tables, 2 delivery, 3 held) of a branch, in order. The callers name the
+	-- type tip, fiyatTipi or salId and the branch subeId or sube.
+	SET NOCOUNT ON
+	SET @tip = isnull(@tip, isnull(@fiyatTipi, @salId))
+	SET @subeId = isnull(@subeId, @sube)
+	SELECT s.*, (CASE WHEN s.Tip = 1 THEN 'Masa' WHEN s.Tip = 2 THEN 'Paket' WHEN s.Tip = 3 THEN 'Beklet' END) AS TipAciklama
+	FROM frSalon s WHERE (@tip IS NULL OR s.Tip = @tip) AND (@subeId IS NULL OR s.SubeId = @subeId)
+	ORDER BY s.SiraNo, s.Id
+END
+GO
+CREATE PROCEDURE [dbo].[sp_GetMasalarYeni]
+	@SalonId int = NULL, @SubeId int = NULL, @slnId int = NULL, @sbeId int = NULL
+AS
+BEGIN
+	-- The active tables of a hall, each with its open receipt (number, total after discount, paid,
+	-- opening time, waiter, bill printed); a table with no open receipt comes once with FisNo 0.
+	-- The callers name the hall SalonId or slnId and the branch SubeId or sbeId.
+	SET NOCOUNT ON
+	SET @SalonId = isnull(@SalonId, @slnId)
+	SET @SubeId = isnull(@SubeId, @sbeId)
+	SELECT m.*, s.Salon AS SalonAdi, isnull(y.YaziciAdi, '') AS YaziciAdi,
+		isnull(a.FisNo, 0) AS FisNo, isnull(a.FisId, 0) AS FisId, isnull(a.Tutar - a.Isk, 0) AS FisTutar,
+		isnull(a.Odenen, 0) AS Odenen, a.Acilis AS FisAcilisZamani,
+		isnull((SELECT TOP(1) Ad FROM frKullanici WHERE Id = a.GarsonId), '') AS Garson,
+		(CASE WHEN EXISTS (SELECT Id FROM frFisAdisyon WHERE FisNo = a.FisNo) THEN 1 ELSE 0 END) AS AdisyonBasildiMi
+	FROM frMasa m INNER JOIN frSalon s ON s.Id = m.SalonId
+	LEFT JOIN frYazici y ON y.Id = m.YaziciId
+	LEFT JOIN vwAcikFisler a ON a.MasaId = m.Id AND a.SubeId = @SubeId
+	WHERE m.SalonId = @SalonId AND m.SubeId = @SubeId AND isnull(m.Aktif, 1) = 1
+	ORDER BY m.Id, a.FisNo
+END
+GO
+CREATE PROCEDURE [dbo].[sp_GetMukerrerMasaKontrol]
+	@SalonId int, @SubeId int
+AS
+BEGIN
+	-- Every open receipt on the tables of a hall, oldest first, so a table holding two shows twice.
+	SET NOCOUNT ON
+	SELECT a.FisId AS Id, m.Masa, a.FisNo, m.Id AS MasaId, a.Tutar - a.Isk AS Tutar, a.Odenen
+	FROM vwAcikFisler a INNER JOIN frMasa m ON m.Id = a.MasaId
+	WHERE m.SalonId = @SalonId AND a.SubeId = @SubeId
+	ORDER BY m.Id, a.FisNo
+END
+GO
+CREATE PROCEDURE [dbo].[sp_FisiBeklet]
+	@FisNo int, @CariId int, @Plasiyer nvarchar(250), @SubeId int
+AS
+BEGIN
+	-- Holds a receipt: its lines move to a slot of the branch's held hall (Tip 3) that holds no
+	-- other open receipt (a new slot when none is free); the slot's name carries the salesperson.
+	SET NOCOUNT ON
+	DECLARE @SalonId int
+	DECLARE @MasaId int
+	SELECT TOP(1) @SalonId = Id FROM frSalon WHERE Tip = 3 AND SubeId = @SubeId ORDER BY Id
+	IF @SalonId IS NULL
+	BEGIN
+		INSERT INTO frSalon (Salon, Tip, SiraNo, SubeId, Gon) VALUES (N'BEKLET', 3, 3, @SubeId, 0)
+		SET @SalonId = SCOPE_IDENTITY()
+	END
+	SELECT TOP(1) @MasaId = m.Id FROM frMasa m WHERE m.SalonId = @SalonId
+		AND NOT EXISTS (SELECT FisNo FROM vwAcikFisler a WHERE a.MasaId = m.Id AND a.SubeId = @SubeId AND a.FisNo <> @FisNo)
+		ORDER BY m.Id
+	IF @MasaId IS NULL
+	BEGIN
+		INSERT INTO frMasa (Masa, SalonId, Genislik, Yukseklik, SubeId, Gon, Aktif, GeciciAd, Kilitli, DurumId, YaziciId)
+			VALUES (N'BEKLET', @SalonId, 0, 0, @SubeId, 0, 1, @Plasiyer, 0, 0, 0)
+		SET @MasaId = SCOPE_IDENTITY()
+	END
+	ELSE
+		UPDATE frMasa SET GeciciAd = @Plasiyer WHERE Id = @MasaId
+	UPDATE frFis SET MasaId = @MasaId WHERE FisNo = @FisNo AND SubeId = @SubeId
+	IF @CariId > 0
+		UPDATE frFis SET CariId = @CariId WHERE FisNo = @FisNo AND SubeId = @SubeId
+END
+GO
+CREATE PROCEDURE [dbo].[SP_BekletPaketDoldur]
+	@Tip int, @SubeId int
+AS
+BEGIN
+	-- The open receipts sitting in the halls of one type (3 held, 2 delivery), one row each; Garson
+	-- is the slot's name (the salesperson of a held receipt).
+	SET NOCOUNT ON
+	SELECT m.*, s.Salon AS SalonAdi, a.FisNo, a.FisId, a.Tutar - a.Isk AS FisTutar, a.Odenen,
+		a.Acilis AS FisAcilisZamani, isnull(m.GeciciAd, '') AS Garson
+	FROM vwAcikFisler a INNER JOIN frMasa m ON m.Id = a.MasaId INNER JOIN frSalon s ON s.Id = m.SalonId
+	WHERE s.Tip = @Tip AND a.SubeId = @SubeId AND m.SubeId = @SubeId
+	ORDER BY a.FisNo
+END
+GO
+CREATE PROCEDURE [dbo].[SP_PaketFisDoldur]
+	@MasaId int, @SubeId int
+AS
+BEGIN
+	-- Delivery orders of a courier (all couriers for 0): those whose receipt is still open and
+	-- those due from today on, with the customer, the paid amount and the delivery slot.
+	SET NOCOUNT ON
+	DECLARE @Bugun datetime
+	SET @Bugun = CAST(CAST(GETDATE() AS date) AS datetime)
+	SELECT pf.*, isnull(c.Ad, '') AS Musteri, isnull(g.GonderimSaat, '') AS strGonderimSaat, pf.GonderimTarihi AS Tarih,
+		isnull((SELECT sum(Tutar) FROM frOdeme WHERE FisNo = pf.FisNo AND SubeId = pf.SubeId AND pf.FisNo > 0), 0) AS Odeme
+	FROM frPaketFis pf LEFT JOIN frCari c ON c.Id = pf.CariId LEFT JOIN frGonderimSaat g ON g.Id = pf.GonderimSaatId
+	WHERE pf.SubeId = @SubeId AND (@MasaId = 0 OR pf.PaketciId = @MasaId)
+		AND (pf.GonderimTarihi >= @Bugun OR EXISTS (SELECT FisNo FROM vwAcikFisler WHERE FisNo = pf.FisNo AND SubeId = pf.SubeId))
+	ORDER BY pf.GonderimTarihi, pf.Id
+END
+GO
+CREATE PROCEDURE [dbo].[SP_EklePaketFis]
+	@SiparisNot nvarchar(MAX), @CariId int, @OdemeTipiId int, @PaketciId int, @SubeId int,
+	@GonderimSaatId int, @GonderimTarihi datetime, @GelAl bit, @Gonderildi bit
+AS
+BEGIN
+	-- A new delivery order; its receipt number is written when the sale is confirmed.
+	SET NOCOUNT ON
+	INSERT INTO frPaketFis (FisNo, SiparisNot, CariId, OdemeTipiId, PaketciId, SubeId, Gon, GonderimSaatId, GonderimTarihi, GelAl, Gonderildi, Yazdirildi)
+		VALUES (0, @SiparisNot, @CariId, @OdemeTipiId, @PaketciId, @SubeId, 0, @GonderimSaatId, @GonderimTarihi, @GelAl, @Gonderildi, 0)
+	SELECT CAST(SCOPE_IDENTITY() AS int)
+END
+GO
+CREATE PROCEDURE [dbo].[sp_MutfakSiparisleri]
+	@yazdirmaYeri nvarchar(250), @subeId int
+AS
+BEGIN
+	-- The lines of the open receipts that go to one kitchen printer (all printers when empty),
+	-- oldest first, cancelled ones flagged.
+	SET NOCOUNT ON
+	SELECT f.Id AS FisId, f.Tarih AS Saat, f.FisNo, isnull(m.Masa, '') AS Masa, u.UrunAdi, f.Miktar,
+		isnull(b.Birim, '') AS Birim, isnull(k.Ad, '') AS GarsonAdi, isnull(f.Aciklama, '') AS Aciklama, f.Iptal,
+		(CASE WHEN EXISTS (SELECT Id FROM frFisIlave WHERE FisId = f.Id) THEN 1 ELSE 0 END) AS Ilaveli
+	FROM frFis f INNER JOIN vwAcikFisler a ON a.FisNo = f.FisNo AND a.SubeId = f.SubeId
+	INNER JOIN frUrun u ON u.Id = f.UrunId LEFT JOIN frBirim b ON b.Id = u.BirimId
+	LEFT JOIN frYazici y ON y.Id = u.YaziciId LEFT JOIN frMasa m ON m.Id = f.MasaId
+	LEFT JOIN frKullanici k ON k.Id = f.GarsonId
+	WHERE f.SubeId = @subeId AND (isnull(@yazdirmaYeri, '') = '' OR y.YaziciAdi = @yazdirmaYeri)
+	ORDER BY f.Tarih, f.Id
+END
+GO

@@ -2,15 +2,10 @@
 using System; using System.Collections.Generic; using System.Windows.Forms; using Lib;
 namespace DalvoLin
 {
-    public class frmMasaTakibi : Form { public void SalonlariGetir() { } }
-    public class frmMasaAdi : Form { public frmMasaAdi(int masaId) { } public void NotTetikle(TextBox t, string s) { } }
-    public class frmMasayaTasi : Form { public frmMasayaTasi(int fisNo) { } }
     public class frmQRSiparis : Form { public frmQRSiparis(List<frQRSiparis> l, int masaId, int fisNo) { } }
     public class frmPaketSiparis : Form { public frmPaketSiparis(int a, int fisNo, int b, string s) { } public void KlavyeTetikle(string s, bool b) { } public void KaydetTetikle() { } public void KlavyeTetiklePaket(string s, bool b) { } }
     public class frmPaketBeklet : Form { public frmPaketBeklet(bool beklet, int id) { } }
-    public class frmBekletPlasiyerSec : Form { }
     public class frmPaketGonderimRaporu : Form { }
-    public class frmIptalSebepSec : Form { }
     public class frmIlaveSec : Form { public frmIlaveSec(int fisIcerikId, int urunId, int fisNo, bool zorunlu) { } }
     public class frmTartim : Form { public frmTartim(int urunId, decimal fiyat, string ad, bool b) { } }
 }
