@@ -63,7 +63,9 @@ namespace DevExpress.XtraEditors
             if (Appearance.Options.UseBackColor || Appearance.Options.UseBorderColor || AppearanceHovered.Options.UseBackColor || AppearancePressed.Options.UseBackColor)
             {
                 FlatStyle = FlatStyle.Flat;
-                FlatAppearance.BorderColor = Appearance.Options.UseBorderColor ? Appearance.BorderColor : ControlPaint.Dark(BackColor);
+                // A see-through border colour (Element.Transla's buttons) means no border; WinForms refuses it.
+                var kenar = Appearance.Options.UseBorderColor ? Appearance.BorderColor : ControlPaint.Dark(BackColor);
+                if (kenar.A == 255) FlatAppearance.BorderColor = kenar; else FlatAppearance.BorderSize = 0;
                 if (AppearanceHovered.Options.UseBackColor) FlatAppearance.MouseOverBackColor = AppearanceHovered.BackColor;
                 if (AppearancePressed.Options.UseBackColor) FlatAppearance.MouseDownBackColor = AppearancePressed.BackColor;
             }
