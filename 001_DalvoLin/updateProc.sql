@@ -318,6 +318,122 @@ BEGIN
 	LEFT JOIN frYazici y ON y.Id = u.YaziciId
 	LEFT JOIN frYazici my ON my.Id = m.YaziciId
 	WHERE f.Id = @SatisId
+END
+GO
+IF OBJECT_ID(N'dbo.sp_ListStokSay', N'P') IS NOT NULL DROP PROCEDURE [dbo].[sp_ListStokSay]
+GO
+CREATE PROCEDURE [dbo].[sp_ListStokSay]
+	@Tarih datetime, @UrunMiktarTip int, @SubeId int, @UrunId int, @MinSeviye int, @DepoId int
+AS
+BEGIN
+	-- Stock of the branch's products at the end of @Tarih's day: the last count up to then
+	-- (frSayim.YeniMiktar) plus what came in after it (purchases, production, trays, transfers in)
+	-- minus what went out (receipts, sale invoices, waste, staff use, ingredients used, transfers out).
+	-- @UrunId 0 lists the active products of type @UrunMiktarTip (0: every type); @MinSeviye is
+	-- applied by the caller. SayimMiktari is what was counted on @Tarih's day.
+	DECLARE @Gun datetime
+	DECLARE @Bit datetime
+	SET @Gun = CAST(CAST(@Tarih AS date) AS datetime)
+	SET @Bit = DATEADD(day, 1, @Gun)
+	SELECT K.*, K.SonSayim + K.Giris - K.Cikis AS EskiMiktar FROM (
+		SELECT H.*, H.SatinAlma + H.Uretim + H.TepsiUretim + H.Depodan AS Giris,
+			H.PosSatis + H.Satis + H.Fire + H.Personel + H.Kullanilan + H.Depoya AS Cikis FROM (
+			SELECT U.*,
+				isnull((SELECT sum(f.Miktar) FROM frFis f WHERE f.UrunId = U.UrunId AND f.SubeId = @SubeId AND f.Iptal = 0
+					AND f.Tarih > U.SonSayimTarihi AND f.Tarih < @Bit), 0) AS PosSatis,
+				isnull((SELECT sum(CASE WHEN fa.Iade = 1 THEN -fd.Miktar ELSE fd.Miktar END) FROM frFaturaDetay fd
+					INNER JOIN frFatura fa ON fa.Id = fd.FaturaId WHERE fd.UrunId = U.UrunId AND fa.SubeId = @SubeId AND fa.Tip = 1
+					AND fa.Tarih > U.SonSayimTarihi AND fa.Tarih < @Bit), 0) AS SatinAlma,
+				isnull((SELECT sum(CASE WHEN fa.Iade = 1 THEN -fd.Miktar ELSE fd.Miktar END) FROM frFaturaDetay fd
+					INNER JOIN frFatura fa ON fa.Id = fd.FaturaId WHERE fd.UrunId = U.UrunId AND fa.SubeId = @SubeId AND fa.Tip <> 1
+					AND fa.Tarih > U.SonSayimTarihi AND fa.Tarih < @Bit), 0) AS Satis,
+				isnull((SELECT sum(Miktar) FROM frUretim WHERE UrunId = U.UrunId AND SubeId = @SubeId
+					AND Tarih > U.SonSayimTarihi AND Tarih < @Bit), 0) AS Uretim,
+				isnull((SELECT sum(Fire) FROM frUretim WHERE UrunId = U.UrunId AND SubeId = @SubeId
+					AND Tarih > U.SonSayimTarihi AND Tarih < @Bit), 0) AS Fire,
+				isnull((SELECT sum(Personel) FROM frUretim WHERE UrunId = U.UrunId AND SubeId = @SubeId
+					AND Tarih > U.SonSayimTarihi AND Tarih < @Bit), 0) AS Personel,
+				isnull((SELECT sum(Miktar) FROM frTepsi WHERE UrunId = U.UrunId AND SubeId = @SubeId
+					AND Tarih > U.SonSayimTarihi AND Tarih < @Bit), 0) AS TepsiUretim,
+				dbo.getKullanilan(DATEADD(second, 1, U.SonSayimTarihi), @Bit, @SubeId, U.UrunId, 1) AS Kullanilan,
+				isnull((SELECT sum(Miktar) FROM frDepoTransfer WHERE UrunId = U.UrunId AND HedefId = @DepoId
+					AND Tarih > U.SonSayimTarihi AND Tarih < @Bit), 0) AS Depodan,
+				isnull((SELECT sum(Miktar) FROM frDepoTransfer WHERE UrunId = U.UrunId AND KaynakId = @DepoId
+					AND Tarih > U.SonSayimTarihi AND Tarih < @Bit), 0) AS Depoya,
+				isnull((SELECT sum(YeniMiktar) FROM frSayim WHERE UrunId = U.UrunId AND SubeId = @SubeId
+					AND Tarih >= @Gun AND Tarih < @Bit), 0) AS SayimMiktari
+			FROM (
+				SELECT u.Id AS UrunId, u.UrunAdi, u.UrunKodu, b.Birim, k.Kategori, ak.AltKategori,
+					isnull(u.TezgahFiyat, 0) AS TezgahFiyat, isnull(u.OzelFiyat1, 0) AS OzelFiyat1,
+					CAST(isnull(u.MinSeviye, 0) AS int) AS MinSeviye, CAST(isnull(u.MaxSeviye, 0) AS int) AS MaxSeviye,
+					isnull(u.SiraNo, 0) AS SiraNo, isnull(u.Tipi, 0) AS Tipi,
+					isnull((SELECT TOP(1) Barkod FROM frBarkod WHERE UrunId = u.Id ORDER BY Id), '') AS Barkod,
+					isnull((SELECT max(Tarih) FROM frSayim WHERE UrunId = u.Id AND SubeId = @SubeId AND Tarih < @Bit),
+						CAST('19000101' AS datetime)) AS SonSayimTarihi,
+					isnull((SELECT TOP(1) YeniMiktar FROM frSayim WHERE UrunId = u.Id AND SubeId = @SubeId AND Tarih < @Bit
+						ORDER BY Tarih DESC, Id DESC), 0) AS SonSayim
+				FROM frUrun u
+				LEFT JOIN frBirim b ON b.Id = u.BirimId
+				LEFT JOIN frKategori k ON k.Id = u.KategoriId
+				LEFT JOIN frAltKategori ak ON ak.Id = u.AltKategoriId
+				WHERE u.Id = @UrunId OR (@UrunId = 0 AND u.Aktif = 1 AND (@UrunMiktarTip = 0 OR isnull(u.Tipi, 0) = @UrunMiktarTip))
+			) AS U
+		) AS H
+	) AS K
+	ORDER BY K.SiraNo, K.UrunAdi
+END
+GO
+IF OBJECT_ID(N'dbo.sp_KoliIcerikSatildiMiList', N'P') IS NOT NULL DROP PROCEDURE [dbo].[sp_KoliIcerikSatildiMiList]
+GO
+CREATE PROCEDURE [dbo].[sp_KoliIcerikSatildiMiList]
+	@SubeId int, @KoliBarkod nvarchar(250)
+AS
+BEGIN
+	-- The trays of a box with the receipt that sold each (FisNo 0: not sold), sold ones first;
+	-- Tarih is the sale's date, or the box's for a tray not sold.
+	SELECT k.Id, k.Barkod, k.DepoId, k.SubeId, isnull(t.FisNo, 0) AS FisNo,
+		isnull((SELECT TOP(1) Tarih FROM frFis WHERE Id = t.FisId), k.Tarih) AS Tarih
+	FROM frKoli k
+	INNER JOIN frKoliDetay kd ON kd.KoliId = k.Id
+	INNER JOIN frTepsi t ON t.Id = kd.TepsiId
+	WHERE k.Barkod = @KoliBarkod AND k.SubeId = @SubeId
+	ORDER BY isnull(t.FisNo, 0) DESC, t.Id
+END
+GO
+IF OBJECT_ID(N'dbo.sp_ListKoliDetay', N'P') IS NOT NULL DROP PROCEDURE [dbo].[sp_ListKoliDetay]
+GO
+CREATE PROCEDURE [dbo].[sp_ListKoliDetay]
+	@KoliBarkod nvarchar(250)
+AS
+BEGIN
+	-- The trays packed in a box, with their product's name and counter price.
+	SELECT t.*, u.UrunAdi, isnull(u.TezgahFiyat, 0) AS TezgahFiyat, d.DepoAdi, k.Barkod AS Koli
+	FROM frKoli k
+	INNER JOIN frKoliDetay kd ON kd.KoliId = k.Id
+	INNER JOIN frTepsi t ON t.Id = kd.TepsiId
+	LEFT JOIN frUrun u ON u.Id = t.UrunId
+	LEFT JOIN frDepo d ON d.Id = t.DepoId
+	WHERE k.Barkod = @KoliBarkod
+	ORDER BY t.Id
+END
+GO
+IF OBJECT_ID(N'dbo.sp_ListKoli', N'P') IS NOT NULL DROP PROCEDURE [dbo].[sp_ListKoli]
+GO
+CREATE PROCEDURE [dbo].[sp_ListKoli]
+	@BAS datetime, @BIT datetime, @SubeId int
+AS
+BEGIN
+	-- The trays of the branch's boxes made between @BAS and @BIT, each with its box's barcode (Koli).
+	SELECT t.*, u.UrunAdi, isnull(u.TezgahFiyat, 0) AS TezgahFiyat, d.DepoAdi, k.Barkod AS Koli
+	FROM frKoli k
+	INNER JOIN frKoliDetay kd ON kd.KoliId = k.Id
+	INNER JOIN frTepsi t ON t.Id = kd.TepsiId
+	LEFT JOIN frUrun u ON u.Id = t.UrunId
+	LEFT JOIN frDepo d ON d.Id = t.DepoId
+	WHERE k.SubeId = @SubeId AND k.Tarih BETWEEN @BAS AND @BIT
+	ORDER BY k.Id DESC, t.Id
+END
+GO
 -- Tables, held receipts and delivery orders: the open-receipt view and the procedures that read it.
 IF OBJECT_ID(N'dbo.vwAcikFisler', N'V') IS NOT NULL DROP VIEW [dbo].[vwAcikFisler]
 GO
