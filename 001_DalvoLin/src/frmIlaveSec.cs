@@ -53,6 +53,8 @@ namespace DalvoLin
         private static void Boya(Button b, bool secili)
         {
             b.BackgroundImage = secili ? Properties.Resources.ovalYesilYatay : Properties.Resources.ovalMorYatay;
+            b.FlatAppearance.BorderSize = secili ? 3 : 0;
+            b.FlatAppearance.BorderColor = Color.LimeGreen;
         }
 
         /// <summary>
