@@ -309,8 +309,17 @@ namespace DevExpress.XtraBars.Ribbon
         public void ShowPopup(Point screenPoint)
         {
             var m = new ContextMenuStrip();
-            foreach (var i in items) { var t = new ToolStripMenuItem(i.Caption, i.Glyph) { Enabled = i.Enabled }; var k = i; t.Click += (s, e) => k.PerformClick(); m.Items.Add(t); }
+            foreach (var i in items) m.Items.Add(MenuItem(i));
             m.Show(screenPoint);
+        }
+
+        // A sub item opens its own links as a sub-menu.
+        static ToolStripMenuItem MenuItem(BarItem i)
+        {
+            var t = new ToolStripMenuItem(i.Caption, i.Glyph) { Enabled = i.Enabled };
+            if (i is BarSubItem sub) foreach (var l in sub.LinksPersistInfo) t.DropDownItems.Add(MenuItem(l.Item));
+            else t.Click += (s, e) => i.PerformClick();
+            return t;
         }
     }
 }

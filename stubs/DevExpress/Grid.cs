@@ -210,6 +210,7 @@ namespace DevExpress.XtraGrid.Views.Base
         public event EventHandler Click;
         public event KeyEventHandler KeyDown;
         public event EventHandler RowCountChanged;
+        public event MouseEventHandler MouseDown, MouseMove, MouseUp;
 
         internal override void Attach()
         {
@@ -221,6 +222,9 @@ namespace DevExpress.XtraGrid.Views.Base
                 g.DoubleClick += (s, e) => { if (HitRow(g)) DoubleClick?.Invoke(this, e); };
                 g.Click += (s, e) => Click?.Invoke(this, e);
                 g.KeyDown += (s, e) => KeyDown?.Invoke(this, e);
+                g.MouseDown += (s, e) => MouseDown?.Invoke(this, DXMouseEventArgs.GetMouseArgs(e));
+                g.MouseMove += (s, e) => MouseMove?.Invoke(this, DXMouseEventArgs.GetMouseArgs(e));
+                g.MouseUp += (s, e) => { var a = DXMouseEventArgs.GetMouseArgs(e); MouseUp?.Invoke(this, a); OnMouseUp(a); };
                 g.CellValueChanged += (s, e) => { if (!building && e.RowIndex >= 0) CellValueChanged?.Invoke(this, new CellValueChangedEventArgs(e.RowIndex, ColumnOf(g.Columns[e.ColumnIndex]), g[e.ColumnIndex, e.RowIndex].Value)); };
                 g.CurrentCellDirtyStateChanged += (s, e) => { if (g.CurrentCell is DataGridViewCheckBoxCell || g.CurrentCell is DataGridViewComboBoxCell) g.CommitEdit(DataGridViewDataErrorContexts.Commit); };
                 g.CellValidating += OnCellValidating;
@@ -339,6 +343,7 @@ namespace DevExpress.XtraGrid.Views.Base
         }
 
         internal virtual void OnRowCellStyle(int row, GridColumn c, DataGridViewCellStyle style) { }
+        internal virtual void OnMouseUp(DXMouseEventArgs e) { }
 
         void OnCellContentClick(object sender, DataGridViewCellEventArgs e)
         {
@@ -560,9 +565,32 @@ namespace DevExpress.XtraGrid.Views.Grid
             if (!first) return;
             hooked = true;
             Grid.Resize += (s, e) => FitColumns();
-            Grid.CellMouseClick += (s, e) => { if (e.RowIndex >= 0 && e.ColumnIndex >= 0) RowCellClick?.Invoke(this, new RowCellClickEventArgs(e, e.RowIndex, ColumnOf(Grid.Columns[e.ColumnIndex]))); };
+            Grid.MouseDown += (s, e) => { var h = Grid.HitTest(e.X, e.Y); downCell = new Point(h.ColumnIndex, h.RowIndex); };
         }
         bool hooked;
+        Point downCell = new Point(-1, -1);
+
+        /// <summary>A press and release on the same cell is a cell click, unless a MouseUp handler set Handled.</summary>
+        internal override void OnMouseUp(DXMouseEventArgs e)
+        {
+            var h = Grid.HitTest(e.X, e.Y);
+            if (e.Handled || h.RowIndex < 0 || h.ColumnIndex < 0 || downCell != new Point(h.ColumnIndex, h.RowIndex)) return;
+            RowCellClick?.Invoke(this, new RowCellClickEventArgs(e, h.RowIndex, ColumnOf(Grid.Columns[h.ColumnIndex])));
+        }
+
+        /// <summary>The first row shown at the top of the view.</summary>
+        public int TopRowIndex
+        {
+            get => Grid == null || Grid.RowCount == 0 ? 0 : Math.Max(0, Grid.FirstDisplayedScrollingRowIndex);
+            set { if (Grid != null && Grid.RowCount > 0) Grid.FirstDisplayedScrollingRowIndex = Math.Max(0, Math.Min(value, Grid.RowCount - 1)); }
+        }
+
+        /// <summary>What lies at a point of the view (client coordinates, as in its mouse events).</summary>
+        public ViewInfo.GridHitInfo CalcHitInfo(Point pt)
+        {
+            var h = Grid?.HitTest(pt.X, pt.Y);
+            return new ViewInfo.GridHitInfo(h == null || h.Type != DataGridViewHitTestType.Cell ? GridControl.InvalidRowHandle : h.RowIndex, h == null || h.ColumnIndex < 0 ? null : ColumnOf(Grid.Columns[h.ColumnIndex]));
+        }
         protected override bool Editable => OptionsBehavior.Editable && !OptionsBehavior.ReadOnly;
 
         internal override void ApplyView(DataGridView g)
@@ -677,6 +705,18 @@ namespace DevExpress.XtraGrid.Views.Grid
                 r.Visible = filters.All(f => !g.Columns.Contains(f.Key) || (Convert.ToString(g[f.Key, r.Index].FormattedValue) ?? "").IndexOf(f.Value, StringComparison.CurrentCultureIgnoreCase) >= 0);
             GridControl.Footer.Invalidate();
         }
+    }
+}
+
+namespace DevExpress.XtraGrid.Views.Grid.ViewInfo
+{
+    public class GridHitInfo
+    {
+        public GridHitInfo(int rowHandle, GridColumn column) { RowHandle = rowHandle; Column = column; }
+        public int RowHandle { get; }
+        public GridColumn Column { get; }
+        public bool InRow => RowHandle >= 0;
+        public bool InRowCell => InRow && Column != null;
     }
 }
 
