@@ -1,4 +1,4 @@
-﻿namespace DalvoLin
+namespace DalvoLin
 {
     partial class frmSatis
     {
@@ -244,6 +244,7 @@
             this.pnlUstBar.Controls.Add(this.sepMasalarLeft);
             this.pnlUstBar.Dock = System.Windows.Forms.DockStyle.Top;
             this.pnlUstBar.BackColor = System.Drawing.Color.FromArgb(30, 30, 30);
+            this.pnlUstBar.Font = new System.Drawing.Font("Calibri", 12F, System.Drawing.FontStyle.Bold);
             this.pnlUstBar.Padding = new System.Windows.Forms.Padding(0, 3, 0, 3);
             this.pnlUstBar.Name = "pnlUstBar";
             this.pnlUstBar.Size = new System.Drawing.Size(1366, 76);
@@ -405,6 +406,7 @@
             this.panel18.Dock = System.Windows.Forms.DockStyle.Bottom;
             this.panel18.BackColor = System.Drawing.Color.FromArgb(30, 30, 30);
             this.panel18.Font = new System.Drawing.Font("Calibri", 11.25F, System.Drawing.FontStyle.Bold);
+            this.panel18.Padding = new System.Windows.Forms.Padding(4, 6, 4, 0);
             this.panel18.Name = "panel18";
             this.panel18.Size = new System.Drawing.Size(1366, 32);
             // 
@@ -611,7 +613,7 @@
             // 
             this.panel4.Dock = System.Windows.Forms.DockStyle.Top;
             this.panel4.Name = "panel4";
-            this.panel4.Size = new System.Drawing.Size(4, 440);
+            this.panel4.Size = new System.Drawing.Size(440, 4);
             // 
             // pnlSolUstMenu
             // 
@@ -1008,7 +1010,7 @@
             // 
             this.panel19.Dock = System.Windows.Forms.DockStyle.Top;
             this.panel19.Name = "panel19";
-            this.panel19.Size = new System.Drawing.Size(4, 112);
+            this.panel19.Size = new System.Drawing.Size(112, 4);
             // 
             // flpKategoriler
             // 
@@ -1057,7 +1059,7 @@
             // 
             this.panel2.Dock = System.Windows.Forms.DockStyle.Top;
             this.panel2.Name = "panel2";
-            this.panel2.Size = new System.Drawing.Size(4, 112);
+            this.panel2.Size = new System.Drawing.Size(112, 4);
             // 
             // flpAltKateg
             // 
@@ -1094,25 +1096,26 @@
             this.pnlOrta.Controls.Add(this.panel25);
             this.pnlOrta.Controls.Add(this.panel3);
             this.pnlOrta.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.pnlOrta.BackColor = System.Drawing.Color.Gainsboro;
             this.pnlOrta.Name = "pnlOrta";
             // 
             // panel3
             // 
             this.panel3.Dock = System.Windows.Forms.DockStyle.Top;
             this.panel3.Name = "panel3";
-            this.panel3.Size = new System.Drawing.Size(4, 100);
+            this.panel3.Size = new System.Drawing.Size(702, 4);
             // 
             // panel25
             // 
             this.panel25.Dock = System.Windows.Forms.DockStyle.Left;
             this.panel25.Name = "panel25";
-            this.panel25.Size = new System.Drawing.Size(4, 100);
+            this.panel25.Size = new System.Drawing.Size(4, 656);
             // 
             // panel26
             // 
             this.panel26.Dock = System.Windows.Forms.DockStyle.Right;
             this.panel26.Name = "panel26";
-            this.panel26.Size = new System.Drawing.Size(4, 100);
+            this.panel26.Size = new System.Drawing.Size(4, 656);
             // 
             // flpUrunler
             // 
@@ -1626,29 +1629,53 @@
             ((System.ComponentModel.ISupportInitialize)(this.bandedGridView1)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.barManager1)).EndInit();
             this.pnlfrmBack.ResumeLayout(false);
+            this.pnlfrmBack.PerformLayout();
             this.pnlUstBar.ResumeLayout(false);
+            this.pnlUstBar.PerformLayout();
             this.panel18.ResumeLayout(false);
+            this.panel18.PerformLayout();
             this.pnlSol.ResumeLayout(false);
+            this.pnlSol.PerformLayout();
             this.pnlMusteriSec.ResumeLayout(false);
+            this.pnlMusteriSec.PerformLayout();
             this.pnlSolUstMenu.ResumeLayout(false);
+            this.pnlSolUstMenu.PerformLayout();
             this.pnlGridBack.ResumeLayout(false);
+            this.pnlGridBack.PerformLayout();
             this.pnlSolAltMenu1.ResumeLayout(false);
+            this.pnlSolAltMenu1.PerformLayout();
             this.pnlSolAltMenu2.ResumeLayout(false);
+            this.pnlSolAltMenu2.PerformLayout();
             this.pnlUretimEkraninaGec.ResumeLayout(false);
+            this.pnlUretimEkraninaGec.PerformLayout();
             this.pnlNakitResmi.ResumeLayout(false);
+            this.pnlNakitResmi.PerformLayout();
             this.pnlTepsiKoli.ResumeLayout(false);
+            this.pnlTepsiKoli.PerformLayout();
             this.pnlParaUstu.ResumeLayout(false);
+            this.pnlParaUstu.PerformLayout();
             this.pnlTutar.ResumeLayout(false);
+            this.pnlTutar.PerformLayout();
             this.pnlDigitalBackUst.ResumeLayout(false);
+            this.pnlDigitalBackUst.PerformLayout();
             this.pnlDigitalBackAlt.ResumeLayout(false);
+            this.pnlDigitalBackAlt.PerformLayout();
             this.pnlSag.ResumeLayout(false);
+            this.pnlSag.PerformLayout();
             this.pnlKategNavi.ResumeLayout(false);
+            this.pnlKategNavi.PerformLayout();
             this.pnlAltKategFon.ResumeLayout(false);
+            this.pnlAltKategFon.PerformLayout();
             this.pnlAltKategNavi.ResumeLayout(false);
+            this.pnlAltKategNavi.PerformLayout();
             this.pnlOrta.ResumeLayout(false);
+            this.pnlOrta.PerformLayout();
             this.pnlSwipe.ResumeLayout(false);
+            this.pnlSwipe.PerformLayout();
             this.pnlSagSol.ResumeLayout(false);
+            this.pnlSagSol.PerformLayout();
             this.ResumeLayout(false);
+            this.PerformLayout();
         }
     }
 }

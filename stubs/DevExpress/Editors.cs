@@ -63,7 +63,10 @@ namespace DevExpress.XtraEditors
             if (Appearance.Options.UseBackColor || Appearance.Options.UseBorderColor || AppearanceHovered.Options.UseBackColor || AppearancePressed.Options.UseBackColor)
             {
                 FlatStyle = FlatStyle.Flat;
-                FlatAppearance.BorderColor = Appearance.Options.UseBorderColor ? Appearance.BorderColor : ControlPaint.Dark(BackColor);
+                var border = Appearance.Options.UseBorderColor ? Appearance.BorderColor : ControlPaint.Dark(BackColor);
+                // A see-through border colour means no border (a flat button's border can't be transparent).
+                FlatAppearance.BorderSize = border.A < 255 ? 0 : 1;
+                if (border.A == 255) FlatAppearance.BorderColor = border;
                 if (AppearanceHovered.Options.UseBackColor) FlatAppearance.MouseOverBackColor = AppearanceHovered.BackColor;
                 if (AppearancePressed.Options.UseBackColor) FlatAppearance.MouseDownBackColor = AppearancePressed.BackColor;
             }

@@ -9,6 +9,7 @@ using System.ComponentModel;
 using System.Data;
 using System.Drawing;
 using System.Linq;
+using System.Reflection;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using DevExpress.Data;
@@ -201,7 +202,8 @@ namespace DevExpress.XtraGrid.Views.Base
         bool attached, building, hideEditor; int lastCount = -1;
         protected ColumnView() { Columns = new GridColumnCollection(this); }
         public GridColumnCollection Columns { get; }
-        internal DataGridView Grid => GridControl?.Grid;
+        // Only the grid's main view shows rows; another view in its ViewCollection leaves the grid alone.
+        internal DataGridView Grid => GridControl?.MainView == this ? GridControl.Grid : null;
 
         public event CellValueChangedEventHandler CellValueChanged;
         public event BaseContainerValidateEditorEventHandler ValidatingEditor;
@@ -214,7 +216,7 @@ namespace DevExpress.XtraGrid.Views.Base
 
         internal override void Attach()
         {
-            if (GridControl == null) return;
+            if (Grid == null) return;
             if (!attached)
             {
                 attached = true;
@@ -416,6 +418,8 @@ namespace DevExpress.XtraGrid.Views.Base
             if (column?.ColumnEdit is RepositoryItemLookUpEdit lu && !string.IsNullOrEmpty(lu.ValueMember))
                 foreach (var o in Values.List(lu.DataSource))
                     if (Equals(Values.Get(o, lu.ValueMember), v)) return Convert.ToString(Values.Get(o, lu.DisplayMember));
+            // A bool shows through a check editor (its own or the default one), whose text is Checked/Unchecked.
+            if (v is bool b && (column.ColumnEdit == null || column.ColumnEdit is RepositoryItemCheckEdit)) return b ? "Checked" : "Unchecked";
             return column == null ? "" : column.DisplayFormat.Format(v);
         }
         public string GetRowCellDisplayText(int rowHandle, string fieldName) => GetRowCellDisplayText(rowHandle, Columns[fieldName] ?? new GridColumn { FieldName = fieldName });
@@ -581,8 +585,25 @@ namespace DevExpress.XtraGrid.Views.Grid
         /// <summary>The first row shown at the top of the view.</summary>
         public int TopRowIndex
         {
-            get => Grid == null || Grid.RowCount == 0 ? 0 : Math.Max(0, Grid.FirstDisplayedScrollingRowIndex);
-            set { if (Grid != null && Grid.RowCount > 0) Grid.FirstDisplayedScrollingRowIndex = Math.Max(0, Math.Min(value, Grid.RowCount - 1)); }
+            get
+            {
+                var g = Grid; if (g == null) return 0;
+                int y = 0;
+                foreach (DataGridViewRow r in g.Rows) { if (!r.Visible) continue; if (y + r.Height > g.VerticalScrollingOffset) return r.Index; y += r.Height; }
+                return 0;
+            }
+            set
+            {
+                // Mono's grid keeps FirstDisplayedScrollingRowIndex without scrolling: it scrolls when its
+                // vertical scroll bar raises Scroll, as the .NET grid does too, so the bar is moved and raises it.
+                var g = Grid; if (g == null || g.RowCount == 0) return;
+                var bar = (ScrollBar)typeof(DataGridView).GetProperty("VerticalScrollBar", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(g);
+                int y = g.Rows.Cast<DataGridViewRow>().Take(Math.Max(0, value)).Where(r => r.Visible).Sum(r => r.Height);
+                y = Math.Max(0, Math.Min(y, bar.Maximum - bar.LargeChange + 1));
+                if (!bar.Visible || y == bar.Value) return;
+                bar.Value = y;
+                typeof(ScrollBar).GetMethod("OnScroll", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(bar, new object[] { new ScrollEventArgs(ScrollEventType.ThumbPosition, y) });
+            }
         }
 
         /// <summary>What lies at a point of the view (client coordinates, as in its mouse events).</summary>
