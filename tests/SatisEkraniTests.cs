@@ -52,7 +52,10 @@ namespace Tests
                     var grid = Alan<GridView>(f, "gridView1");
                     Assert.Equal(1, grid.RowCount);
                     Assert.Equal("TATLI3", grid.GetRowCellValue(0, "UrunAdi"));
-                    Assert.EndsWith("20.00", Alan<Label>(f, "lblTutar").Text.Replace(',', '.'));
+                    var tutar = Alan<Label>(f, "lblTutar").Text;
+                    Assert.EndsWith("20.00", tutar.Replace(',', '.'));
+                    // The customer display reads the amount the label shows.
+                    Assert.Equal(tutar, Genel.MusteriEkraniTutar);
                 }
                 finally { f.Close(); }
             }

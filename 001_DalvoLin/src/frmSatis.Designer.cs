@@ -963,6 +963,7 @@ namespace DalvoLin
             this.lblToplam.Name = "lblToplam";
             this.lblToplam.Size = new System.Drawing.Size(440, 28);
             this.lblToplam.Text = "TOPLAM : 0,00";
+            this.lblToplam.TextChanged += new System.EventHandler(this.lblToplam_TextChanged);
             // 
             // lblIskonto
             // 
@@ -972,6 +973,7 @@ namespace DalvoLin
             this.lblIskonto.Name = "lblIskonto";
             this.lblIskonto.Size = new System.Drawing.Size(440, 28);
             this.lblIskonto.Text = "İND : 0,00";
+            this.lblIskonto.TextChanged += new System.EventHandler(this.lblIskonto_TextChanged);
             // 
             // pnlDigitalBackAlt
             // 
@@ -988,6 +990,7 @@ namespace DalvoLin
             this.lblTutar.ForeColor = System.Drawing.Color.Lime;
             this.lblTutar.Name = "lblTutar";
             this.lblTutar.Text = "TUTAR : 0,00";
+            this.lblTutar.TextChanged += new System.EventHandler(this.lblTutar_TextChanged);
             // 
             // txtBarkod
             // 
