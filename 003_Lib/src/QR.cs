@@ -335,5 +335,14 @@ namespace Lib
                 return false;
             }
         }
+
+        /// <summary>
+        /// The text of a table's QR card: the firm's QR menu at the table, which the service knows by
+        /// its local id (mnMasa.EpId in MenuGuncelle, EpMasaId in the baskets it returns).
+        /// </summary>
+        public static string MasaAdres(int masaId)
+        {
+            return "https://api.siparis.example/Bey/Menu?FirmaId=" + Ayar.MenuFirmaId + "&EpMasaId=" + masaId;
+        }
     }
 }
