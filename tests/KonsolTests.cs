@@ -94,6 +94,83 @@ namespace Tests
             }
         }
 
+        /// <summary>The console pointed at the head office database through its Merkez* boxes, as branch kod.</summary>
+        frmAyar Sube(string merkez, string kod)
+        {
+            var form = new frmAyar();
+            Yaz(form, "txtMerkezSunucu", "127.0.0.1," + fixture.Port);
+            Yaz(form, "txtMerkezSqlKullanici", "sa");
+            Yaz(form, "txtMerkezSqlSifre", "test");
+            Yaz(form, "txtMerkezSqlData", merkez);
+            Yaz(form, "txtSubeKodu", kod);
+            return form;
+        }
+
+        static int SubeHesabi(System.Data.SqlClient.SqlConnection con, string kod) =>
+            DB.EkleCari(con, new frCari { Ad = "ŞUBE " + kod, Kod = kod, Tip = 7, Aktif = true });
+
+        static int Urun(System.Data.SqlClient.SqlConnection con, string kod, decimal fiyat) =>
+            DB.EkleUrun(con, new frUrun { UrunAdi = "Ürün " + kod, UrunKodu = kod, TezgahFiyat = fiyat, BirimId = 1, KdvId = 3, Aktif = true, Pos = true });
+
+        [Fact]
+        public void SubeAktar_SendsASaleWithItsPaymentToHeadOfficeOnce()
+        {
+            using (var merkez = new ScriptVeritabani(fixture, "KonsolMerkez", false))
+            {
+                // Head office: another branch first, so ids differ between the two sides.
+                SubeHesabi(db.con(), "001");
+                int merkezSube = SubeHesabi(db.con(), "002");
+                Urun(db.con(), "U20", 30);
+                int merkezUrun = Urun(db.con(), "U21", 30);
+                using (new ScriptVeritabani(fixture, "KonsolSube", false))
+                using (var form = Sube(merkez.Ad, "002"))
+                {
+                    int sube = SubeHesabi(db.con(), "002");
+                    int urun = Urun(db.con(), "U21", 30);
+                    DB.EkleFis(db.con(), new frFis { UrunId = urun, FisNo = 12, Miktar = 2, SatisFiyat = 30, KasiyerId = 1, SubeId = sube, Tarih = DateTime.Now });
+                    DB.EkleOdeme(db.con(), new frOdeme { OdemeTipiId = 2, Tutar = 60, FisNo = 12, SubeId = sube, Tarih = DateTime.Now });
+
+                    Assert.True(form.SubeAktar());
+                    Assert.True(form.SubeAktar());
+
+                    Assert.Equal(1, db.con().ExecuteScalar<int>("select count(*) from frFis where Gon = 1"));
+                    using (var hq = new System.Data.SqlClient.SqlConnection(db.con().ConnectionString.Replace("KonsolSube", merkez.Ad)))
+                    {
+                        var fis = hq.Query<frFis>("select * from frFis").Single();
+                        Assert.Equal((merkezSube, merkezUrun, 2m, 12), (fis.SubeId, fis.UrunId, fis.Miktar, fis.FisNo));
+                        var odeme = hq.Query<frOdeme>("select * from frOdeme").Single();
+                        Assert.Equal((merkezSube, 2, 60m), (odeme.SubeId, odeme.OdemeTipiId, odeme.Tutar));
+                    }
+                }
+            }
+        }
+
+        [Fact]
+        public void EkstreCek_RebuildsEachAccountsStatementWithItsBalance()
+        {
+            using (new ScriptVeritabani(fixture, "KonsolEkstre", false))
+            using (var form = new frmAyar())
+            {
+                Assert.True(AY.TopluOku());
+                int musteri = DB.EkleCari(db.con(), new frCari { Ad = "MÜŞTERİ K20E", Kod = "K20E", Tip = 2, Aktif = true });
+                int urun = Urun(db.con(), "U22", 40);
+                DB.EkleFis(db.con(), new frFis { UrunId = urun, FisNo = 30, Miktar = 3, SatisFiyat = 40, KasiyerId = 1, SubeId = 1, CariId = musteri, Tarih = DateTime.Now.AddHours(-1) });
+                DB.EkleKasaHareket(db.con(), new frKasaHareket { Tarih = DateTime.Now, Tutar = 50, Aciklama = "nakit", FisTipiId = 2, KaynakId = musteri, IsGiris = true, SubeId = 1 });
+                // An old statement row goes away.
+                Ekle.CariEkstre(db.con(), new frCariEkstre { Tarih = DateTime.Today.AddYears(-1), Aciklama = "eski", CariId = musteri, SubeId = 1 });
+
+                Cagir(form, "btnEkstreCek_Click", null, EventArgs.Empty);
+
+                var ekstre = db.con().Query<frCariEkstre>("select * from frCariEkstre where CariId = @musteri and SubeId = 1 order by Id", new { musteri }).ToList();
+                Assert.Equal(new[] { (120m, 0m, 120m), (0m, 50m, 70m) }, ekstre.Select(e => (e.Borc, e.Alacak, e.Bakiye)));
+
+                Cagir(form, "btnFaturaliEkstreCek_Click", null, EventArgs.Empty);
+
+                var faturali = db.con().Query<frCariFaturaliEkstre>("select * from frCariFaturaliEkstre where CariId = @musteri and SubeId = 1 order by Id", new { musteri }).ToList();
+                Assert.Equal(120m, faturali.Single().SatisTutari);
+            }
+        }
+
         /// <summary>The text of the newest PDF in ~/PDF (of root, whose cups-pdf writes them) that holds metin, waiting for it.</summary>
         static string Basilan(string metin)
         {

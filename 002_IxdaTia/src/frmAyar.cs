@@ -1830,7 +1830,7 @@ namespace IxdaTia
                                                                 // Satışlarım karşılaştırma
 
                                                                 var subedekiFisler = Lib.VT.TSListFis(db.con(), Lib.Ayar.Subem.Id).ToList();
-                                                                var merkezdekiFisler = Lib.VT.TSListFis(merkezBgl, Lib.Ayar.Subem.Id).ToList();
+                                                                var merkezdekiFisler = Lib.VT.TSListFis(merkezBgl, merkezdekiSubem.Id).ToList();
 
                                                                 foreach (var item in subedekiFisler)
                                                                 {
