@@ -1367,7 +1367,7 @@ BEGIN
 		SELECT y.Tarih, N'Sayım', u.UrunAdi, y.YeniMiktar, isnull(u.TezgahFiyat, 0), '', y.UrunId, 0, y.Id, 0
 		FROM frSayim y INNER JOIN frUrun u ON u.Id = y.UrunId WHERE y.SubeId = @subeId AND y.Tarih BETWEEN @bas AND @bit
 		UNION ALL
-		SELECT f.Tarih, N'Cari Transfer', u.UrunAdi, f.Miktar, f.SatisFiyat, c.Ad, f.CariId, f.Id, f.FisNo
+		SELECT f.Tarih, N'Cari Transfer', u.UrunAdi, f.Miktar, f.SatisFiyat, c.Ad, f.UrunId, f.CariId, f.Id, f.FisNo
 		FROM frFis f INNER JOIN frUrun u ON u.Id = f.UrunId INNER JOIN frCari c ON c.Id = f.CariId
 		WHERE f.SubeId = @subeId AND f.Tarih BETWEEN @bas AND @bit AND f.CariId > 0 AND f.Iptal = 0 AND f.Ikram = 0
 		UNION ALL
