@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
@@ -37,20 +38,28 @@ namespace Tests
             ((Control)typeof(frmAyar).GetField(kutu, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form)).Text = metin;
 
         [Fact]
-        public void TabletMutfak_PrintsTheTicketAndMarksItPrinted()
+        public void TabletMutfak_PrintsTheKitchenTicketAndTheBillAndMarksThemPrinted()
         {
             using (new ScriptVeritabani(fixture, "KonsolMutfak", false))
             using (var form = new frmAyar())
             {
                 Reg.KaydetYazici("MUTFAK", "Mutfak");
+                Reg.KaydetYazici("Pos", "Pos");
+                Assert.True(AY.TopluOku());
                 db.con().Execute("insert into frTabletMutfak (FisId, Miktar, Aciklama, SalonMasa, UrunAdi, Garson, FisNo, Yazici, YaziciId, Onaylandi) values (7, 2, '', 'Teras 4', 'Kuru Fasulye K20M', 'Ali', 55, 'MUTFAK', 1, 1)");
+                // A bill asked for from the tablet for a sale of two.
+                int fisNo = VT.YeniFis(db.con());
+                VT.Sat(db.con(), new { UrunId = Urun(db.con(), "Pilav K20A", 17.5m), Fiyat = 17.5m, FisNo = fisNo, MasaId = 0, KullaniciId = 1, Ikram = false, Miktar = 2m, Aciklama = "", SubeId = 1 });
+                db.con().Execute("insert into frTabletAdisyon (FisNo) values (@fisNo)", new { fisNo });
 
                 Assert.True((bool)Cagir(form, "TabletMutfakYaz", db.con()));
 
                 var pdf = Basilan("K20M");
                 Assert.Matches(@"(?m)^2 +Kuru Fasulye K20M", pdf);
                 Assert.Contains("Teras 4", pdf);
+                Assert.Matches(@"Ürün Pilav K20A +35[.,]00", Basilan("Pilav K20A"));
                 Assert.True(db.con().ExecuteScalar<bool>("select Yazdirildi from frTabletMutfak where FisId = 7"));
+                Assert.True(db.con().ExecuteScalar<bool>("select Yazdirildi from frTabletAdisyon"));
             }
         }
 
@@ -153,7 +162,7 @@ namespace Tests
             {
                 Assert.True(AY.TopluOku());
                 int musteri = DB.EkleCari(db.con(), new frCari { Ad = "MÜŞTERİ K20E", Kod = "K20E", Tip = 2, Aktif = true });
-                int urun = Urun(db.con(), "U22", 40);
+                int urun = Urun(db.con(), "K20E", 40);
                 DB.EkleFis(db.con(), new frFis { UrunId = urun, FisNo = 30, Miktar = 3, SatisFiyat = 40, KasiyerId = 1, SubeId = 1, CariId = musteri, Tarih = DateTime.Now.AddHours(-1) });
                 DB.EkleKasaHareket(db.con(), new frKasaHareket { Tarih = DateTime.Now, Tutar = 50, Aciklama = "nakit", FisTipiId = 2, KaynakId = musteri, IsGiris = true, SubeId = 1 });
                 // An old statement row goes away.
@@ -167,7 +176,50 @@ namespace Tests
                 Cagir(form, "btnFaturaliEkstreCek_Click", null, EventArgs.Empty);
 
                 var faturali = db.con().Query<frCariFaturaliEkstre>("select * from frCariFaturaliEkstre where CariId = @musteri and SubeId = 1 order by Id", new { musteri }).ToList();
-                Assert.Equal(120m, faturali.Single().SatisTutari);
+                Assert.Equal(new[] { (120m, 0m, 120m), (0m, 50m, 70m) }, faturali.Select(e => (e.SatisTutari, e.Tahsilat, e.Bakiye)));
+            }
+        }
+
+        [Fact]
+        public void ZCek_OfADayWithSalesGivesTheDaysTotals()
+        {
+            using (new ScriptVeritabani(fixture, "KonsolZ", false))
+            {
+                Assert.True(AY.TopluOku());
+                Login.KullaniciId = 1;
+                int kategori = DB.EkleKategori(db.con(), new frKategori { Kategori = "YEMEK", Aktif = true, SiraNo = 1 });
+                int urun = DB.EkleUrun(db.con(), new frUrun { UrunAdi = "Çorba K20Z", TezgahFiyat = 30, KategoriId = kategori, BirimId = 1, KdvId = 3, Aktif = true, Pos = true });
+                foreach (var (miktar, odemeTipi) in new[] { (2m, 0), (1m, 2) })
+                {
+                    int fisNo = VT.YeniFis(db.con());
+                    VT.Sat(db.con(), new { UrunId = urun, Fiyat = 30m, FisNo = fisNo, MasaId = 0, KullaniciId = 1, Ikram = false, Miktar = miktar, Aciklama = "", SubeId = 1 });
+                    Assert.True(VT.OdemeAl(db.con(), fisNo, odemeTipi, 1, 0, miktar * 30, 0, new List<int>(), 1, false));
+                }
+
+                // As MobilGonder builds each day's report.
+                Ayar.ZStokIslemleri = true;
+                var z = Z.ZCek(db.con(), DateTime.Today, Tarih.GunSonu(DateTime.Today), Ayar.SubeId, false);
+
+                Assert.Equal((90m, 2, 0), (z.Toplam, z.FisSay, z.AcikFisSayisi));
+                Assert.Equal(new[] { 30m, 60m }, z.Gelirler.Select(g => g.Tutar).OrderBy(t => t));
+                Assert.Equal((3m, 90m), (z.UrunSatislari.Single().Miktar, z.UrunSatislari.Single().Tutar));
+                Assert.Empty(db.con().Query<string>("select Exc from frLog where Exc like '%procedure%' or Exc like '%UNION%'"));
+            }
+        }
+
+        [Fact]
+        public void MobilGonder_StopsWhenTheReportServiceCantBeReached()
+        {
+            using (new ScriptVeritabani(fixture, "KonsolMobil", false))
+            using (var form = new frmAyar())
+            {
+                Assert.True(AY.TopluOku());
+                Log.Yzdb(db.con(), new Exception("K20L"), "KonsolTests", "Mobil");
+
+                Assert.True((bool)Cagir(form, "MobilGonder"));
+
+                // Nothing went out, so the log row waits for the next upload.
+                Assert.False(db.con().ExecuteScalar<bool>("select Gon from frLog where Exc = 'K20L'"));
             }
         }
 
