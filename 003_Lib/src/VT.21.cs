@@ -149,10 +149,16 @@ namespace Lib
         /// </summary>
         public static frUrun BarkodCek(SqlConnection con, string barkod)
         {
-            return Bul<frUrun>(con, @"select u.*, b.Birim from frUrun u
+            const string sql = @"select u.*, b.Birim from frUrun u
                                     inner join frBarkod bk on bk.UrunId = u.Id
                                     left join frBirim b on b.Id = u.BirimId
-                                    where bk.Barkod = @Barkod", new { Barkod = barkod });
+                                    where bk.Barkod = @Barkod";
+            var urun = Bul<frUrun>(con, sql, new { Barkod = barkod });
+            // A scale label (a 13-digit special barcode) names its product in its first seven
+            // characters; the weight or count after them is read by the sale (frmSatis.UrunSat).
+            if (urun == null && Ayar.OzelBarkodKullanimi && barkod.Length == 13 && barkod.StartsWith(Ayar.OzelBarkodBaslangic ?? ""))
+                urun = Bul<frUrun>(con, sql, new { Barkod = barkod.Substring(0, 7) });
+            return urun;
         }
 
         public static frTepsi BarkodCekTepsi(SqlConnection con, string barkod)
