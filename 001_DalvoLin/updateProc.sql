@@ -320,3 +320,107 @@ BEGIN
 	WHERE f.Id = @SatisId
 END
 GO
+IF OBJECT_ID(N'dbo.sp_ListUrun', N'P') IS NOT NULL DROP PROCEDURE [dbo].[sp_ListUrun]
+GO
+CREATE PROCEDURE [dbo].[sp_ListUrun] @UrunModuleTip int, @ApTip int
+AS
+BEGIN
+	SET NOCOUNT ON
+	-- Products (@UrunModuleTip 1) or materials (2), 0 both; @ApTip 1 active, 2 passive, 0 all.
+	-- Stock as SP_ListeleUrun counts it.
+	SELECT u.*, b.Birim, k.Kategori, a.AltKategori, kd.Oran AS KdvOran, y.YaziciAdi AS Yazici, d.DepoAdi AS SatisDepo,
+		(SELECT count(Id) FROM frReceteDetay WHERE OrjUrunId = u.Id) AS ReceteSayisi,
+		isnull((SELECT sum(CASE WHEN f.Tip = 1 THEN fd.Miktar ELSE -fd.Miktar END) FROM frFaturaDetay fd INNER JOIN frFatura f ON f.Id = fd.FaturaId WHERE fd.UrunId = u.Id), 0)
+		- isnull((SELECT sum(s.Miktar) FROM frFis s WHERE s.UrunId = u.Id AND s.Iptal = 0), 0) AS Stok
+	FROM frUrun u
+	LEFT JOIN frBirim b ON b.Id = u.BirimId
+	LEFT JOIN frKategori k ON k.Id = u.KategoriId
+	LEFT JOIN frAltKategori a ON a.Id = u.AltKategoriId
+	LEFT JOIN frKdv kd ON kd.Id = u.KdvId
+	LEFT JOIN frYazici y ON y.Id = u.YaziciId
+	LEFT JOIN frDepo d ON d.Id = u.SatisDepoId
+	WHERE (@UrunModuleTip = 0 OR u.Tipi = @UrunModuleTip)
+	AND (@ApTip = 0 OR (@ApTip = 1 AND u.Aktif = 1) OR (@ApTip = 2 AND u.Aktif = 0))
+	ORDER BY u.UrunAdi
+END
+GO
+IF OBJECT_ID(N'dbo.sp_ListBarkodAll', N'P') IS NOT NULL DROP PROCEDURE [dbo].[sp_ListBarkodAll]
+GO
+CREATE PROCEDURE [dbo].[sp_ListBarkodAll] @umTip int, @apTip int
+AS
+BEGIN
+	SET NOCOUNT ON
+	-- One row for each barcode of a product (a product without one once, with an empty barcode);
+	-- @umTip and @apTip as in sp_ListUrun.
+	SELECT u.Id, u.UrunAdi, b.Birim, k.Kategori, isnull(br.Barkod, '') AS Barkod, u.TezgahFiyat,
+		isnull((SELECT sum(CASE WHEN f.Tip = 1 THEN fd.Miktar ELSE -fd.Miktar END) FROM frFaturaDetay fd INNER JOIN frFatura f ON f.Id = fd.FaturaId WHERE fd.UrunId = u.Id), 0)
+		- isnull((SELECT sum(s.Miktar) FROM frFis s WHERE s.UrunId = u.Id AND s.Iptal = 0), 0) AS Stok
+	FROM frUrun u
+	LEFT JOIN frBarkod br ON br.UrunId = u.Id
+	LEFT JOIN frBirim b ON b.Id = u.BirimId
+	LEFT JOIN frKategori k ON k.Id = u.KategoriId
+	WHERE (@umTip = 0 OR u.Tipi = @umTip)
+	AND (@apTip = 0 OR (@apTip = 1 AND u.Aktif = 1) OR (@apTip = 2 AND u.Aktif = 0))
+	ORDER BY u.UrunAdi
+END
+GO
+IF OBJECT_ID(N'dbo.sp_ListReceteDetay', N'P') IS NOT NULL DROP PROCEDURE [dbo].[sp_ListReceteDetay]
+GO
+CREATE PROCEDURE [dbo].[sp_ListReceteDetay] @OrjUrunId int, @SubeId int, @MasaId int = 0, @Tarih datetime
+AS
+BEGIN
+	SET NOCOUNT ON
+	-- The recipe lines of a product with each ingredient's last purchase price in the branch up to
+	-- @Tarih (the price dbo.getMaliyet costs the line with).
+	SELECT rd.Id, rd.OrjUrunId, rd.OrjBirimId, rd.OrjMiktar, rd.KullanilanUrunId, rd.KullanilanBirimId, rd.KullanilanMiktar,
+		m.UrunAdi AS Malzeme, mb.Birim, o.UrunAdi AS OrjUrun, ob.Birim AS OrjBirim, m.OzelFiyat1,
+		isnull((SELECT TOP(1) fd.Fiyat FROM frFaturaDetay fd INNER JOIN frFatura f ON f.Id = fd.FaturaId
+			WHERE fd.UrunId = rd.KullanilanUrunId AND f.Tip = 1 AND f.SubeId = @SubeId AND f.Tarih <= @Tarih
+			AND fd.Fiyat > 0 AND fd.Miktar > 0 ORDER BY f.Tarih DESC, fd.Id DESC), 0) AS SonAlis
+	FROM frReceteDetay rd
+	LEFT JOIN frUrun m ON m.Id = rd.KullanilanUrunId
+	LEFT JOIN frBirim mb ON mb.Id = rd.KullanilanBirimId
+	LEFT JOIN frUrun o ON o.Id = rd.OrjUrunId
+	LEFT JOIN frBirim ob ON ob.Id = rd.OrjBirimId
+	WHERE rd.OrjUrunId = @OrjUrunId
+	ORDER BY rd.Id
+END
+GO
+IF OBJECT_ID(N'dbo.sp_SonAlisBulForFatura', N'P') IS NOT NULL DROP PROCEDURE [dbo].[sp_SonAlisBulForFatura]
+GO
+CREATE PROCEDURE [dbo].[sp_SonAlisBulForFatura] @P1 int, @P2 int
+AS
+BEGIN
+	SET NOCOUNT ON
+	-- The purchase invoice lines of product @P1 in branch @P2, oldest first: the caller takes the
+	-- last row as the last purchase price.
+	SELECT fd.*, u.UrunAdi, b.Birim, f.KdvDahil, fd.Miktar * fd.Fiyat AS Toplam FROM frFaturaDetay fd
+	INNER JOIN frFatura f ON f.Id = fd.FaturaId
+	LEFT JOIN frUrun u ON u.Id = fd.UrunId
+	LEFT JOIN frBirim b ON b.Id = fd.BirimId
+	WHERE fd.UrunId = @P1 AND f.SubeId = @P2 AND f.Tip = 1 AND fd.Fiyat > 0 AND fd.Miktar > 0
+	ORDER BY f.Tarih, fd.Id
+END
+GO
+IF OBJECT_ID(N'dbo.sp_ListMaliyet', N'P') IS NOT NULL DROP PROCEDURE [dbo].[sp_ListMaliyet]
+GO
+CREATE PROCEDURE [dbo].[sp_ListMaliyet] @Aktiflik int, @UrunModuleTip int, @SubeId int, @StokModuleTip int = 0
+AS
+BEGIN
+	SET NOCOUNT ON
+	-- Prices and cost of each product: the purchase price is OzelFiyat1, the cost the last purchase
+	-- price in the branch (the caller costs a product without one from its recipe).
+	-- @Aktiflik and @UrunModuleTip as in sp_ListUrun.
+	SELECT T.*, T.SonAlis AS Maliyet, T.SonAlis AS NetMaliyet FROM (
+		SELECT u.Id, u.UrunAdi, k.Kategori, u.TezgahFiyat, u.MasaFiyat, u.PaketFiyat, u.OzelFiyat1 AS AlisFiyati, u.OzelFiyat2, u.OzelFiyat3,
+			u.EkFiyat1, u.EkFiyat2, u.EkFiyat3, u.EkFiyat4, u.EkFiyat5, u.EkFiyat6,
+			isnull((SELECT TOP(1) fd.Fiyat FROM frFaturaDetay fd INNER JOIN frFatura f ON f.Id = fd.FaturaId
+				WHERE fd.UrunId = u.Id AND f.Tip = 1 AND f.SubeId = @SubeId AND fd.Fiyat > 0 AND fd.Miktar > 0
+				ORDER BY f.Tarih DESC, fd.Id DESC), 0) AS SonAlis
+		FROM frUrun u
+		LEFT JOIN frKategori k ON k.Id = u.KategoriId
+		WHERE (@UrunModuleTip = 0 OR u.Tipi = @UrunModuleTip)
+		AND (@Aktiflik = 0 OR (@Aktiflik = 1 AND u.Aktif = 1) OR (@Aktiflik = 2 AND u.Aktif = 0))) AS T
+	ORDER BY T.UrunAdi
+END
+GO

@@ -1,5 +1,6 @@
 using DevExpress.XtraGrid.Columns;
 using Lib;
+using DalvoLin.Classes;
 using System;
 using System.Data;
 using System.Drawing;

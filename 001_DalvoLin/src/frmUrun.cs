@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using System.Data;
 using System.Reflection;
 using DalvoLin.Classes;
+using Lib;
 
 namespace DalvoLin
 {
