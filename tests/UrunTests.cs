@@ -130,6 +130,28 @@ namespace Tests
             }
         }
 
+        [Fact]
+        public void RafEtiketi_PrintsTheProductsNamePriceAndBarcode()
+        {
+            using (new ScriptVeritabani(fixture, "UrunRaf", false))
+            {
+                Yazicilar();
+                int urun = DB.EkleUrun(db.con(), new frUrun { UrunAdi = "AYRAN H17R", BirimId = 1, Tipi = 1, Aktif = true, TezgahFiyat = 17.5m });
+                DB.EkleBarkod(db.con(), new frBarkod { UrunId = urun, Barkod = "8690000001712" });
+                var md = new TepsiBarkodModel { UrunAdi = "AYRAN H17R", Birim = "Adet" };
+                using (var f = new frmBarkodMiktarSor("Adet", md, true, urun, 1, 17.5m, BarkodTipi.Tepsi))
+                {
+                    Alan<DevExpress.XtraEditors.CheckEdit>(f, "chbRaf").Checked = true;
+                    Assert.True(f.Bas());
+                }
+                var pdf = Basilan("H17R");
+                Assert.Contains("17,50 TL", pdf);
+                Assert.Contains("8690000001712", pdf);
+                // A shelf label is no tray.
+                Assert.Empty(VT.ListTepsi(db.con()));
+            }
+        }
+
         static frmUrun Ac(frmUrun kart)
         {
             Assert.Empty(Kutular.Calistir(() => Cagir(kart, "frmUrun_Load", null, null)));
