@@ -80,6 +80,32 @@ namespace Tests
         }
 
         [Fact]
+        public void EkstraEkle_UnitIsChosenOnTheCard_BarcodeOfAnotherProductIsRefused()
+        {
+            using (new ScriptVeritabani(fixture, "UrunEkstra", false))
+            {
+                int ayran = DB.EkleUrun(db.con(), new frUrun { UrunAdi = "AYRAN", BirimId = 1, Tipi = 1, Aktif = true });
+                DB.EkleBarkod(db.con(), new frBarkod { UrunId = ayran, Barkod = "8690000001712" });
+                int cay = DB.EkleUrun(db.con(), new frUrun { UrunAdi = "ÇAY", BirimId = 1, Tipi = 1, Aktif = true });
+                using (var kart = Ac(new frmUrun(cay, "ÇAY", 1, false, 0)))
+                {
+                    // The editors find the card among the open forms.
+                    kart.Show();
+                    var birim = new frmEkstraEkle(EkstraEkle.Birim, 0);
+                    Alan<TextBox>(birim, "txtAd").Text = "Porsiyon";
+                    Assert.True(birim.Kaydet());
+                    Assert.Equal(VT.BirimBilgi(db.con(), "Porsiyon").Id, Alan<ComboBox>(kart, "cbbBirim").SelectedValue);
+
+                    var barkod = new frmEkstraEkle(EkstraEkle.Barkod, cay);
+                    Alan<TextBox>(barkod, "txtAd").Text = "8690000001712";
+                    Assert.Equal(new[] { "Bu barkod AYRAN ürününde kayıtlı!" }, Kutular.Calistir(() => Assert.False(barkod.Kaydet())));
+                    Assert.Equal(ayran, VT.BarkodCek(db.con(), "8690000001712").Id);
+                    kart.Close();
+                }
+            }
+        }
+
+        [Fact]
         public void Recete_CostIsTheLinesShareOfTheLastPurchasePrices()
         {
             using (new ScriptVeritabani(fixture, "UrunRecete", false))

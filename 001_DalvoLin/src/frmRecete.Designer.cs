@@ -33,7 +33,7 @@ namespace DalvoLin
             this.lblSonAlis = new Label { Location = new Point(270, 70), AutoSize = true };
             this.pnlAlt = new Panel { Dock = DockStyle.Bottom, Height = 44 };
             this.lblMaliyet = new Label { Location = new Point(12, 14), AutoSize = true, Font = new Font("Tahoma", 10F, FontStyle.Bold) };
-            this.btnKapat = new SimpleButton { Text = "Kapat", Anchor = AnchorStyles.Top | AnchorStyles.Right, Location = new Point(670, 8), Size = new Size(80, 28) };
+            this.btnKapat = new SimpleButton { Text = "Kapat", Location = new Point(670, 8), Size = new Size(80, 28) };
             this.gridControl1 = new GridControl { Dock = DockStyle.Fill };
             this.gridView1 = new GridView();
             this.rpSil = new RepositoryItemButtonEdit { TextEditStyle = TextEditStyles.HideTextEditor };
@@ -55,8 +55,8 @@ namespace DalvoLin
                 new GridColumn { FieldName = "Malzeme", Caption = "Malzeme", Visible = true, Width = 220 },
                 new GridColumn { FieldName = "KullanilanMiktar", Caption = "Miktar", Visible = true, Width = 80 },
                 new GridColumn { FieldName = "Birim", Caption = "Birim", Visible = true, Width = 60 },
-                new GridColumn { FieldName = "SonAlis", Caption = "Son Alış", Visible = true, Width = 90 },
-                new GridColumn { FieldName = "BirimMaliyet", Caption = "Maliyet", Visible = true, Width = 90 },
+                new GridColumn { FieldName = "SonAlis", Caption = "Son Alış", Visible = true, Width = 90, DisplayFormat = { FormatType = DevExpress.Utils.FormatType.Numeric, FormatString = "n2" } },
+                new GridColumn { FieldName = "BirimMaliyet", Caption = "Maliyet", Visible = true, Width = 90, DisplayFormat = { FormatType = DevExpress.Utils.FormatType.Numeric, FormatString = "n2" } },
                 new GridColumn { Name = "colSil", Caption = " ", ColumnEdit = this.rpSil, Visible = true, Width = 50 } });
             this.ClientSize = new Size(770, 460);
             this.Controls.Add(this.gridControl1);

@@ -102,7 +102,7 @@ namespace DalvoLin
             this.txtEk5 = Satir(new TextBox(), this.label18 = new Label(), "Ek Fiyat 5");
             this.txtEk6 = Satir(new TextBox(), this.label17 = new Label(), "Ek Fiyat 6");
             this.gridControl2 = Izgara(this.gridView2 = new GridView(), null, out _,
-                this.colAd = Sutun("Ad", "Cari", false), this.colUnvan = Sutun("Unvan", "Ünvan", false),
+                this.colAd = Sutun("Ad", "Cari"), this.colUnvan = Sutun("Unvan", "Ünvan"),
                 this.colFiyat1 = Sutun("Fiyat", "Fiyat"), this.colKdvDahil = Sutun("KdvDahil", "KDV Dahil"),
                 this.colCariId = Sutun("CariId", null), this.colUrunId1 = Sutun("UrunId", null), this.colId1 = Sutun("Id", null));
             this.colKdvDahil.ColumnEdit = this.repositoryItemCheckEdit1 = new RepositoryItemCheckEdit();
@@ -227,7 +227,7 @@ namespace DalvoLin
             this.panel7.Height = 120;
             this.label33 = new Label { Text = "QR menü opsiyonları", Location = new Point(10, 95), AutoSize = true };
             Sayfa(panel7, 130);
-            this.txtQrAciklama = Satir(Cok(), this.label32 = new Label(), "QR Açıklama", 400);
+            this.txtQrAciklama = Satir(Cok(), this.label32 = new Label(), "QR Açıklama", 320);
             this.txtQrAciklama.Height = 44;
             this.chbQRGorunmesin = Kutu("QR menüde görünmesin");
             this.panel7.Controls.Add(this.label33);
