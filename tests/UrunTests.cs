@@ -43,12 +43,17 @@ namespace Tests
                 using (var kart = Ac(new frmUrun(0, "", 1, false, 0)))
                 {
                     Doldur(kart, "mercimek çorbası", "C01", "85,5", kateg);
+                    // A picture chosen before the first save is stored with it.
+                    string resim = Path.Combine(Path.GetTempPath(), "h17-urun.jpg");
+                    using (var b = new System.Drawing.Bitmap(8, 8)) b.Save(resim, System.Drawing.Imaging.ImageFormat.Jpeg);
+                    kart.GetType().GetField("basilacakResimYol", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(kart, resim);
                     Assert.Equal(new[] { Dil.Urun + " " + Dil.BasariylaKaydedildi }, Kutular.Calistir(() => Cagir(kart, "KaydetBas", false)));
                 }
 
                 int id = VT.UrunBilgi(db.con(), "MERCİMEK ÇORBASI").Id;
                 frUrun urun = DalvoLin.Classes.Doldur.Urun(id);
                 Assert.Equal(("C01", 85.5m, kateg, "Adet", 1, true, true), (urun.UrunKodu, urun.TezgahFiyat, urun.KategoriId, urun.Birim, urun.Tipi, urun.Aktif, urun.Pos));
+                Assert.NotNull(Genel.ByteToImage(urun.Resim));
                 var satista = VT.KategUrunDoldur(db.con(), kateg, false).Single();
                 Assert.Equal((id, "MERCİMEK ÇORBASI", 85.5m), (satista.Id, satista.UrunAdi, satista.TezgahFiyat));
 
