@@ -60,14 +60,13 @@ namespace DalvoLin
         }
 
         /// <summary>
-        /// Opens a delivery order for the caller: the matched customer, or the bare number for an
-        /// unknown one.
+        /// Opens a delivery order for the caller; the order form finds the customer by the number.
         /// </summary>
         private void btnSiparis_Click(object sender, EventArgs e)
         {
             var c = Secili();
             if (c == null) return;
-            frmPaketSiparis f = new frmPaketSiparis(c.CariId, 0, 0, c.Telefon);
+            frmPaketSiparis f = new frmPaketSiparis(0, 0, 0, c.Telefon);
             f.Show();
             Close();
         }
