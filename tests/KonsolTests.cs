@@ -54,10 +54,10 @@ namespace Tests
 
                 Assert.True((bool)Cagir(form, "TabletMutfakYaz", db.con()));
 
-                var pdf = Basilan("K20M");
+                var pdf = Basilan.Metin("K20M");
                 Assert.Matches(@"(?m)^2 +Kuru Fasulye K20M", pdf);
                 Assert.Contains("Teras 4", pdf);
-                Assert.Matches(@"Ürün Pilav K20A +35[.,]00", Basilan("Pilav K20A"));
+                Assert.Matches(@"Ürün Pilav K20A +35[.,]00", Basilan.Metin("Pilav K20A"));
                 Assert.True(db.con().ExecuteScalar<bool>("select Yazdirildi from frTabletMutfak where FisId = 7"));
                 Assert.True(db.con().ExecuteScalar<bool>("select Yazdirildi from frTabletAdisyon"));
             }
@@ -223,22 +223,5 @@ namespace Tests
             }
         }
 
-        /// <summary>The text of the newest PDF in ~/PDF (of root, whose cups-pdf writes them) that holds metin, waiting for it.</summary>
-        static string Basilan(string metin)
-        {
-            var klasor = new DirectoryInfo("/root/PDF");
-            for (int i = 0; i < 60; i++, Thread.Sleep(500))
-            {
-                if (!klasor.Exists) { klasor.Refresh(); continue; }
-                foreach (var f in klasor.GetFiles("*.pdf").Where(f => f.LastWriteTime > DateTime.Now.AddMinutes(-2)).OrderByDescending(f => f.LastWriteTime))
-                {
-                    var p = Process.Start(new ProcessStartInfo("pdftotext", "-layout \"" + f.FullName + "\" -") { RedirectStandardOutput = true, UseShellExecute = false });
-                    string text = p.StandardOutput.ReadToEnd();
-                    p.WaitForExit();
-                    if (text.Contains(metin)) return text;
-                }
-            }
-            throw new Exception("No printed page holds " + metin);
-        }
     }
 }

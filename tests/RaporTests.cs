@@ -49,7 +49,7 @@ namespace Tests
                 var satir = new MutfakFisModel { Miktar = 2, UrunAdi = "Mercimek H13M", Aciklama = "", SalonMasa = "Bahçe 7", Garson = "Ayşe", FisNo = 41, Yazici = "MUTFAK", YaziciId = 1 };
                 Yazdir.Mutfak(new List<MutfakFisModel> { satir });
 
-                var pdf = Basilan("H13M");
+                var pdf = Basilan.Metin("H13M");
                 Assert.Matches(@"(?m)^2 +Mercimek H13M", pdf);
                 Assert.Contains("Bahçe 7", pdf);
             }
@@ -73,7 +73,7 @@ namespace Tests
 
                 Assert.True(Yazdir.PaketGonderimRaporu(DateTime.Today, DateTime.Today.AddDays(1), false));
 
-                var pdf = Basilan("H13P");
+                var pdf = Basilan.Metin("H13P");
                 // The delivery section and the totals each hold the product once, with both receipts' 5.
                 Assert.Equal(2, Regex.Matches(pdf, @"(?m)^5 +Lahmacun H13P").Count);
             }
@@ -85,28 +85,11 @@ namespace Tests
             var etiket = new RafEtiketBaski { UrunAdi = "Ayran H13R", Birim = "Adet", Barkod = "8690000000012", Fiyat = 12.5m, EskiFiyatString = "15,00 TL", Kampanya = true };
             Assert.True(Yazdir.RafEtiketi(etiket));
 
-            var pdf = Basilan("H13R");
+            var pdf = Basilan.Metin("H13R");
             Assert.Contains("12,50 TL", pdf);
             Assert.Contains("15,00 TL", pdf);
             Assert.Contains("8690000000012", pdf);
         }
 
-        /// <summary>The text of the newest PDF in ~/PDF (of root, whose cups-pdf writes them) that holds metin, waiting for it.</summary>
-        static string Basilan(string metin)
-        {
-            var klasor = new DirectoryInfo("/root/PDF");
-            for (int i = 0; i < 60; i++, Thread.Sleep(500))
-            {
-                if (!klasor.Exists) { klasor.Refresh(); continue; }
-                foreach (var f in klasor.GetFiles("*.pdf").Where(f => f.LastWriteTime > DateTime.Now.AddMinutes(-2)).OrderByDescending(f => f.LastWriteTime))
-                {
-                    var p = Process.Start(new ProcessStartInfo("pdftotext", "-layout \"" + f.FullName + "\" -") { RedirectStandardOutput = true, UseShellExecute = false });
-                    string text = p.StandardOutput.ReadToEnd();
-                    p.WaitForExit();
-                    if (text.Contains(metin)) return text;
-                }
-            }
-            throw new Exception("No printed page holds " + metin);
-        }
     }
 }

@@ -2,6 +2,7 @@ using System;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using Dapper;
 using DalvoLin;
 using DevExpress.XtraGrid.Views.Grid;
 using Lib;
@@ -127,6 +128,33 @@ namespace Tests
                     typeof(frmSatis).GetMethod("GridTetikle", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(f, new object[] { GridIslemTipi.MiktarArttir });
                     Assert.Equal(new[] { 3m }, Miktarlar(f));
                 });
+            }
+        }
+
+        [Fact]
+        public void CashButton_ClosesTheTicketWithItsPaymentAndPrintsTheBill()
+        {
+            using (new ScriptVeritabani(fixture, "SatisNakit", false))
+            {
+                DalvoLin.Reg.KaydetYazici(Yazici.PosFisi.ToString(), "Pos");
+                DalvoLin.Reg.KaydetAyar("SatisOtomatikYazdir", true);
+                try
+                {
+                    int kola = Urun("KOLA N12", 12.5m, 1, "8690003");
+                    Ekranda(f =>
+                    {
+                        f.UrunSat(kola, "KOLA N12", 12.5m, false, 2);
+                        int fisNo = f.fisNo;
+                        typeof(frmSatis).GetMethod("btnNakit_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(f, new object[] { null, EventArgs.Empty });
+                        // The payment closes the ticket and the screen starts a new one.
+                        var odeme = db.con().Query<frOdeme>("select * from frOdeme where FisNo = @fisNo", new { fisNo }).Single();
+                        Assert.Equal(25m, odeme.Tutar);
+                        Assert.All(VT.SatisBilgi(db.con(), fisNo, 0, Ayar.SubeId), s => Assert.Equal(odeme.Id, s.OdemeId));
+                        Assert.Empty(Miktarlar(f));
+                        Assert.Matches(@"KOLA N12[\s\S]*25,00", Basilan.Metin("KOLA N12"));
+                    });
+                }
+                finally { DalvoLin.Reg.KaydetAyar("SatisOtomatikYazdir", false); }
             }
         }
     }

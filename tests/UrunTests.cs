@@ -155,7 +155,7 @@ namespace Tests
                 }
                 var tepsi = VT.BarkodCekTepsi(db.con(), "660000000001");
                 Assert.Equal((urun, 6m), (tepsi.UrunId, tepsi.Miktar));
-                var pdf = Basilan("H17T");
+                var pdf = Basilan.Metin("H17T");
                 Assert.Contains("6 ADET", pdf);
                 Assert.Contains("660000000001", pdf);
             }
@@ -175,7 +175,7 @@ namespace Tests
                     Alan<DevExpress.XtraEditors.CheckEdit>(f, "chbRaf").Checked = true;
                     Assert.True(f.Bas());
                 }
-                var pdf = Basilan("H17R");
+                var pdf = Basilan.Metin("H17R");
                 Assert.Contains("17,50 TL", pdf);
                 Assert.Contains("8690000001712", pdf);
                 // A shelf label is no tray.
@@ -218,23 +218,6 @@ namespace Tests
             Ayar.BarkodYazici = Reg.OkuYazici(Yazici.Barkod.ToString());
         }
 
-        /// <summary>The text of the newest PDF in /root/PDF that holds metin, waiting for it.</summary>
-        static string Basilan(string metin)
-        {
-            var klasor = new DirectoryInfo("/root/PDF");
-            for (int i = 0; i < 60; i++, Thread.Sleep(500))
-            {
-                if (!klasor.Exists) { klasor.Refresh(); continue; }
-                foreach (var f in klasor.GetFiles("*.pdf").Where(f => f.LastWriteTime > DateTime.Now.AddMinutes(-2)).OrderByDescending(f => f.LastWriteTime))
-                {
-                    var p = Process.Start(new ProcessStartInfo("pdftotext", "-layout \"" + f.FullName + "\" -") { RedirectStandardOutput = true, UseShellExecute = false });
-                    string text = p.StandardOutput.ReadToEnd();
-                    p.WaitForExit();
-                    if (text.Contains(metin)) return text;
-                }
-            }
-            throw new Exception("No printed page holds " + metin);
-        }
 
         static object Cagir(object form, string ad, params object[] p) => form.GetType().GetMethod(ad, BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Public).Invoke(form, p);
 
