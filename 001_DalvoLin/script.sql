@@ -1352,3 +1352,241 @@ BEGIN
 	WHERE f.Id = @SatisId
 END
 GO
+CREATE PROCEDURE [dbo].[sp_ListCariYeni]
+	@CariTip int, @AktifPasif int = 1, @SubeId int, @SubeKodu nvarchar(250) = ''
+AS
+BEGIN
+	SET NOCOUNT ON
+	-- The accounts of one type with their balance in the branch (positive: the account owes).
+	-- @AktifPasif 1 lists the active accounts only, 0 every account. Bank and payment accounts
+	-- (Tip 5) are those of the branch (SubeKodu).
+	SELECT T.*, CASE WHEN T.Bakiye > 0 THEN T.Bakiye ELSE 0 END AS BorcBakiye,
+		CASE WHEN T.Bakiye < 0 THEN 0 - T.Bakiye ELSE 0 END AS AlacakBakiye FROM (
+		SELECT c.*, dbo.getCariBakiye(c.Id, '1900-01-01', '9999-12-31', @SubeId, @SubeKodu, 1) AS Bakiye,
+			isnull(u.Ad, '') AS UstCariAdi
+		FROM frCari c LEFT JOIN frCari u ON u.Id = c.UstCari
+		WHERE c.Tip = @CariTip AND (@AktifPasif = 0 OR c.Aktif = 1)
+		AND (c.Tip <> 5 OR isnull(c.SubeKodu, '') = isnull(@SubeKodu, ''))) AS T
+	ORDER BY T.SiraNo, T.Ad
+END
+GO
+CREATE PROCEDURE [dbo].[sp_EkleCari]
+	@Id int = 0, @Secili bit = 0, @Ad nvarchar(250) = '', @Kod nvarchar(250) = '', @Unvan nvarchar(250) = '', @VD nvarchar(250) = '',
+	@VN nvarchar(250) = '', @FaturaAdresi nvarchar(MAX) = '', @IrsaliyeAdresi nvarchar(MAX) = '', @Il nvarchar(250) = '',
+	@Ilce nvarchar(250) = '', @Gsm1 nvarchar(250) = '', @Gsm2 nvarchar(250) = '', @Gsm3 nvarchar(250) = '', @Tel1 nvarchar(250) = '',
+	@Tel2 nvarchar(250) = '', @Tel3 nvarchar(250) = '', @Mail1 nvarchar(250) = '', @Mail2 nvarchar(250) = '', @Mail3 nvarchar(250) = '',
+	@Web nvarchar(250) = '', @Iban nvarchar(250) = '', @SubeKodu nvarchar(250) = '', @SubeAdi nvarchar(250) = '',
+	@HesapNo nvarchar(250) = '', @Yetkili nvarchar(250) = '', @KullaniciAdi nvarchar(250) = '', @Parola nvarchar(250) = '',
+	@Tip int = 0, @Aktif bit = 1, @Adres nvarchar(MAX) = '', @RiskLimiti decimal(18, 4) = 0, @SubeId int = 0,
+	@WebSifre nvarchar(250) = '', @YazarkasayaGonderme bit = 0, @SiraNo int = 0, @UstCari int = 0, @PosOdemeTipi bit = 0,
+	@EkFiyatTipi int = 0, @TicaretSicilNo nvarchar(250) = '', @MersisNo nvarchar(250) = '', @VergiTipi int = 0,
+	@Maas decimal(18, 4) = 0, @MaasHesabi bit = 0, @Plaka nvarchar(250) = '', @MasterSube bit = 0,
+	@Bakiye decimal(18, 4) = 0, @BorcBakiye decimal(18, 4) = 0, @AlacakBakiye decimal(18, 4) = 0, @DevirBakiye decimal(18, 4) = 0,
+	@SiparisNot nvarchar(MAX) = '', @OdemeTipi nvarchar(250) = '', @Tarih datetime = NULL, @UstCariAdi nvarchar(250) = '',
+	@TipAciklama nvarchar(250) = '', @AA decimal(18, 4) = 0, @AB decimal(18, 4) = 0, @BakiyeString nvarchar(250) = '',
+	@BaDurum nvarchar(250) = ''
+AS
+BEGIN
+	SET NOCOUNT ON
+	-- Saves an account (frCari) as the card holds it: an update when @Id is given, else a new row.
+	-- It receives every property of the model; the computed ones (balances, names) are not stored.
+	-- Returns the account's Id.
+	IF @Id > 0
+	BEGIN
+		UPDATE frCari SET Ad = @Ad, Kod = @Kod, Unvan = @Unvan, VD = @VD, VN = @VN, FaturaAdresi = @FaturaAdresi,
+			IrsaliyeAdresi = @IrsaliyeAdresi, Il = @Il, Ilce = @Ilce, Gsm1 = @Gsm1, Gsm2 = @Gsm2, Gsm3 = @Gsm3, Tel1 = @Tel1,
+			Tel2 = @Tel2, Tel3 = @Tel3, Mail1 = @Mail1, Mail2 = @Mail2, Mail3 = @Mail3, Web = @Web, Iban = @Iban,
+			SubeKodu = @SubeKodu, SubeAdi = @SubeAdi, HesapNo = @HesapNo, Yetkili = @Yetkili, KullaniciAdi = @KullaniciAdi,
+			Parola = @Parola, Tip = @Tip, Aktif = @Aktif, Adres = @Adres, RiskLimiti = @RiskLimiti, SubeId = @SubeId,
+			WebSifre = isnull(@WebSifre, ''), YazarkasayaGonderme = @YazarkasayaGonderme, SiraNo = @SiraNo, UstCari = @UstCari,
+			PosOdemeTipi = @PosOdemeTipi, EkFiyatTipi = @EkFiyatTipi, TicaretSicilNo = @TicaretSicilNo, MersisNo = @MersisNo,
+			VergiTipi = @VergiTipi, Maas = @Maas, MaasHesabi = @MaasHesabi, Plaka = @Plaka, MasterSube = @MasterSube
+		WHERE Id = @Id
+		SELECT @Id
+	END
+	ELSE
+	BEGIN
+		INSERT INTO frCari (Ad, Kod, Unvan, VD, VN, FaturaAdresi, IrsaliyeAdresi, Il, Ilce, Gsm1, Gsm2, Gsm3, Tel1, Tel2, Tel3,
+			Mail1, Mail2, Mail3, Web, Iban, SubeKodu, SubeAdi, HesapNo, Yetkili, KullaniciAdi, Parola, Tip, Aktif, Adres,
+			RiskLimiti, SubeId, WebSifre, YazarkasayaGonderme, SiraNo, UstCari, PosOdemeTipi, EkFiyatTipi, TicaretSicilNo,
+			MersisNo, VergiTipi, Maas, MaasHesabi, Plaka, MasterSube)
+		VALUES (@Ad, @Kod, @Unvan, @VD, @VN, @FaturaAdresi, @IrsaliyeAdresi, @Il, @Ilce, @Gsm1, @Gsm2, @Gsm3, @Tel1, @Tel2, @Tel3,
+			@Mail1, @Mail2, @Mail3, @Web, @Iban, @SubeKodu, @SubeAdi, @HesapNo, @Yetkili, @KullaniciAdi, @Parola, @Tip, @Aktif, @Adres,
+			@RiskLimiti, @SubeId, isnull(@WebSifre, ''), @YazarkasayaGonderme, @SiraNo, @UstCari, @PosOdemeTipi, @EkFiyatTipi,
+			@TicaretSicilNo, @MersisNo, @VergiTipi, @Maas, @MaasHesabi, @Plaka, @MasterSube)
+		SELECT CAST(SCOPE_IDENTITY() AS int)
+	END
+END
+GO
+CREATE PROCEDURE [dbo].[sp_CariFaturaModel]
+	@bas datetime, @bit datetime, @subeId int, @cariId int = 0
+AS
+BEGIN
+	SET NOCOUNT ON
+	-- The dispatches (frSevkiyat) of the period not yet invoiced, as invoice lines: one line per
+	-- account, product and price, quantity less returns. @cariId 0 gives every account.
+	SELECT s.CariId, s.UrunId, isnull(s.Fiyat, 0) AS SatisFiyat, sum(s.Miktar - isnull(s.Iade, 0)) AS Miktar,
+		sum((s.Miktar - isnull(s.Iade, 0)) * isnull(s.Fiyat, 0)) AS Tutar, 0 AS FisNo, u.UrunAdi, b.Birim,
+		c.Ad AS CariAd, c.Unvan AS CariUnvan, c.VD, c.VN, c.FaturaAdresi, c.Il, c.Ilce
+	FROM frSevkiyat s
+	INNER JOIN frCari c ON c.Id = s.CariId
+	LEFT JOIN frUrun u ON u.Id = s.UrunId
+	LEFT JOIN frBirim b ON b.Id = u.BirimId
+	WHERE s.SubeId = @subeId AND s.Tarih BETWEEN @bas AND @bit AND (@cariId = 0 OR s.CariId = @cariId)
+	AND isnull(s.FaturaSeri, '') = '' AND isnull(s.FaturaSira, '') = ''
+	GROUP BY s.CariId, s.UrunId, s.Fiyat, u.UrunAdi, b.Birim, c.Ad, c.Unvan, c.VD, c.VN, c.FaturaAdresi, c.Il, c.Ilce
+	HAVING sum(s.Miktar - isnull(s.Iade, 0)) > 0
+	ORDER BY c.Ad, u.UrunAdi
+END
+GO
+CREATE PROCEDURE [dbo].[sp_ListCariGunlukSatis]
+	@bas datetime, @bit datetime, @subeId int, @tip int
+AS
+BEGIN
+	SET NOCOUNT ON
+	-- What each account bought (@tip 2: receipts on account and sale invoices) or sold to us
+	-- (@tip 1: purchase invoices) per day and product, net of returns.
+	SELECT T.Tarih, c.Ad AS CariAdi, T.CariId, sum(T.Miktar) AS Miktar, b.Birim, T.UrunId, u.UrunAdi, sum(T.Tutar) AS Tutar FROM (
+		SELECT CAST(CAST(f.Tarih AS date) AS datetime) AS Tarih, f.CariId, f.UrunId, f.Miktar, f.Miktar * f.SatisFiyat AS Tutar
+		FROM frFis f WHERE @tip = 2 AND f.CariId > 0 AND f.Iptal = 0 AND f.SubeId = @subeId AND f.Tarih BETWEEN @bas AND @bit
+		UNION ALL
+		SELECT CAST(CAST(fa.Tarih AS date) AS datetime), fa.CariId, fd.UrunId,
+			CASE WHEN fa.Iade = 1 THEN 0 - fd.Miktar ELSE fd.Miktar END,
+			CASE WHEN fa.Iade = 1 THEN -1 ELSE 1 END * fd.Miktar * fd.Fiyat * (1 - isnull(fd.Isk1, 0) / 100) * (1 - isnull(fd.Isk2, 0) / 100) * (1 - isnull(fd.Isk3, 0) / 100)
+		FROM frFaturaDetay fd INNER JOIN frFatura fa ON fa.Id = fd.FaturaId
+		WHERE fa.SubeId = @subeId AND fa.Tarih BETWEEN @bas AND @bit AND ((@tip = 1 AND fa.Tip = 1) OR (@tip = 2 AND fa.Tip <> 1))) AS T
+	INNER JOIN frCari c ON c.Id = T.CariId
+	LEFT JOIN frUrun u ON u.Id = T.UrunId
+	LEFT JOIN frBirim b ON b.Id = u.BirimId
+	GROUP BY T.Tarih, c.Ad, T.CariId, b.Birim, T.UrunId, u.UrunAdi
+	ORDER BY T.Tarih, c.Ad, u.UrunAdi
+END
+GO
+CREATE PROCEDURE [dbo].[sp_ListCariSatisRaporu]
+	@Bas datetime, @Bit datetime, @SubeId int
+AS
+BEGIN
+	SET NOCOUNT ON
+	-- Per account over the period: sales (receipts on account, sale invoices net of returns),
+	-- purchases (purchase invoices), the number of documents, cash taken from it (Gelir), paid to it
+	-- (Gider) and expenses booked to it (Masraf).
+	SELECT c.Id AS CariId, c.Tip, c.Ad AS CariAdi, CAST(isnull(c.UstCari, 0) AS nvarchar(50)) AS UstCari, isnull(u.Ad, '') AS UstCariAdi,
+		CASE c.Tip WHEN 1 THEN N'Tedarikçi' WHEN 2 THEN N'Müşteri' WHEN 4 THEN N'Bayi' WHEN 5 THEN N'Banka' WHEN 6 THEN N'Ana Bayi'
+			WHEN 7 THEN N'Şube' WHEN 8 THEN N'Personel' ELSE N'' END AS CariTipi,
+		isnull((SELECT sum(f.Miktar * f.SatisFiyat) FROM frFis f WHERE f.CariId = c.Id AND f.SubeId = @SubeId AND f.Iptal = 0
+			AND f.Tarih BETWEEN @Bas AND @Bit), 0)
+		+ isnull((SELECT sum(CASE WHEN fa.Iade = 1 THEN -1 ELSE 1 END * fd.Miktar * fd.Fiyat * (1 - isnull(fd.Isk1, 0) / 100) * (1 - isnull(fd.Isk2, 0) / 100) * (1 - isnull(fd.Isk3, 0) / 100))
+			FROM frFaturaDetay fd INNER JOIN frFatura fa ON fa.Id = fd.FaturaId WHERE fa.CariId = c.Id AND fa.SubeId = @SubeId AND fa.Tip <> 1
+			AND fa.Tarih BETWEEN @Bas AND @Bit), 0) AS SatisTutari,
+		isnull((SELECT sum(CASE WHEN fa.Iade = 1 THEN -1 ELSE 1 END * fd.Miktar * fd.Fiyat * (1 - isnull(fd.Isk1, 0) / 100) * (1 - isnull(fd.Isk2, 0) / 100) * (1 - isnull(fd.Isk3, 0) / 100))
+			FROM frFaturaDetay fd INNER JOIN frFatura fa ON fa.Id = fd.FaturaId WHERE fa.CariId = c.Id AND fa.SubeId = @SubeId AND fa.Tip = 1
+			AND fa.Tarih BETWEEN @Bas AND @Bit), 0) AS AlisTutari,
+		(SELECT count(DISTINCT f.FisNo) FROM frFis f WHERE f.CariId = c.Id AND f.SubeId = @SubeId AND f.Iptal = 0 AND f.Tarih BETWEEN @Bas AND @Bit)
+		+ (SELECT count(*) FROM frFatura fa WHERE fa.CariId = c.Id AND fa.SubeId = @SubeId AND fa.Tarih BETWEEN @Bas AND @Bit) AS IslemSayisi,
+		isnull((SELECT sum(Tutar) FROM frKasaHareket WHERE KaynakId = c.Id AND SubeId = @SubeId AND FisTipiId IN (2, 3, 8) AND IsGiris = 1
+			AND Tarih BETWEEN @Bas AND @Bit), 0) AS Gelir,
+		isnull((SELECT sum(Tutar) FROM frKasaHareket WHERE KaynakId = c.Id AND SubeId = @SubeId AND FisTipiId IN (2, 3, 8) AND IsGiris = 0
+			AND Tarih BETWEEN @Bas AND @Bit), 0) AS Gider,
+		isnull((SELECT sum(Tutar) FROM frKasaHareket WHERE KaynakId = c.Id AND SubeId = @SubeId AND FisTipiId = 1
+			AND Tarih BETWEEN @Bas AND @Bit), 0) AS Masraf,
+		CAST(0 AS decimal(18, 4)) AS PosNakit
+	FROM frCari c LEFT JOIN frCari u ON u.Id = c.UstCari
+	WHERE c.Aktif = 1
+	ORDER BY c.Tip, c.Ad
+END
+GO
+CREATE PROCEDURE [dbo].[sp_StokHareket]
+	@Bas datetime = NULL, @Bit datetime = NULL, @d1 datetime = NULL, @d2 datetime = NULL, @s int = NULL, @u int = NULL
+AS
+BEGIN
+	SET NOCOUNT ON
+	-- Called two ways. With @d1, @d2, @s, @u: the invoice movements of product @u in branch @s, as
+	-- the stock statement reads them. With @Bas, @Bit: every invoice line of the period, purchases
+	-- (Tip 1) in and sales out.
+	IF @u IS NOT NULL
+		SELECT CASE WHEN fa.Tip = 1 THEN CASE WHEN fa.Iade = 1 THEN N'Alış İade' ELSE N'Alış' END
+			ELSE CASE WHEN fa.Iade = 1 THEN N'Satış İade' ELSE N'Satış' END END AS Islem,
+			CASE WHEN (fa.Tip = 1 AND fa.Iade = 0) OR (fa.Tip <> 1 AND fa.Iade = 1) THEN fd.Miktar ELSE 0 - fd.Miktar END AS Miktar,
+			isnull(fd.Parca, 0) AS Parca, fd.Fiyat, fd.Miktar * fd.Fiyat AS Tutar,
+			CASE WHEN fa.Tip = 1 THEN N'Depo' ELSE c.Ad END AS Hedef, CASE WHEN fa.Tip = 1 THEN c.Ad ELSE N'Depo' END AS Kaynak,
+			fa.SeriNo AS Seri, fa.SiraNo AS Sira, fa.Tarih,
+			CASE WHEN fa.Tip = 1 THEN fa.CariId ELSE 0 END AS KaynakCariId, CASE WHEN fa.Tip = 1 THEN 0 ELSE fa.CariId END AS HedefCariId
+		FROM frFaturaDetay fd INNER JOIN frFatura fa ON fa.Id = fd.FaturaId
+		LEFT JOIN frCari c ON c.Id = fa.CariId
+		WHERE fd.UrunId = @u AND fa.SubeId = @s AND fa.Tarih BETWEEN @d1 AND @d2
+		ORDER BY fa.Tarih
+	ELSE
+		SELECT fd.Id, fa.Tarih, c.Ad AS CariAdi, fa.Id AS FaturaId, fa.CariId, fd.UrunId, isnull(fd.BirimId, u.BirimId) AS BirimId,
+			fd.Miktar, fd.Fiyat, isnull(fa.EvrakTipi, 3) AS EvrakTipi, fa.SeriNo, fa.SiraNo,
+			CASE WHEN (fa.Tip = 1 AND fa.Iade = 0) OR (fa.Tip <> 1 AND fa.Iade = 1) THEN 1 ELSE 2 END AS Tip,
+			isnull(fa.OlusturanId, 0) AS OlusturanId, u.UrunAdi, b.Birim, fd.Miktar * fd.Fiyat AS Tutar, fd.Aciklama,
+			isnull(fd.DepoId, 0) AS DepoId, isnull(fd.RafId, 0) AS RafId, isnull(d.DepoAdi, '') AS Depo, '' AS Raf
+		FROM frFaturaDetay fd INNER JOIN frFatura fa ON fa.Id = fd.FaturaId
+		LEFT JOIN frCari c ON c.Id = fa.CariId
+		LEFT JOIN frUrun u ON u.Id = fd.UrunId
+		LEFT JOIN frBirim b ON b.Id = isnull(fd.BirimId, u.BirimId)
+		LEFT JOIN frDepo d ON d.Id = fd.DepoId
+		WHERE fa.Tarih BETWEEN @Bas AND @Bit
+		ORDER BY fa.Tarih
+END
+GO
+CREATE PROCEDURE [dbo].[sp_getKullanilanForStokEkstre]
+	@d1 datetime, @d2 datetime, @s int, @u int
+AS
+BEGIN
+	SET NOCOUNT ON
+	-- The stock statement's usage lines of ingredient @u: what each production (frUretim) and tray
+	-- (frTepsi) of a product whose recipe holds it used, as getKullanilan sums it.
+	SELECT N'Kullanım' AS Islem, 0 - T.Uretilen * rd.KullanilanMiktar / rd.OrjMiktar AS Miktar, 0 AS Parca,
+		CAST(0 AS decimal(18, 4)) AS Fiyat, CAST(0 AS decimal(18, 4)) AS Tutar, u.UrunAdi AS Hedef, N'Depo' AS Kaynak, '' AS Seri, '' AS Sira,
+		T.Tarih, 0 AS KaynakCariId, 0 AS HedefCariId
+	FROM frReceteDetay rd
+	INNER JOIN (SELECT UrunId, Tarih, Miktar AS Uretilen FROM frUretim WHERE SubeId = @s AND Tarih BETWEEN @d1 AND @d2
+		UNION ALL SELECT UrunId, Tarih, Miktar FROM frTepsi WHERE SubeId = @s AND Tarih BETWEEN @d1 AND @d2) AS T ON T.UrunId = rd.OrjUrunId
+	LEFT JOIN frUrun u ON u.Id = rd.OrjUrunId
+	WHERE rd.KullanilanUrunId = @u AND rd.OrjMiktar > 0
+	ORDER BY T.Tarih
+END
+GO
+CREATE PROCEDURE [dbo].[sp_ListStokHareket]
+	@BasTarih datetime, @BitTarih datetime, @UrunMiktarTip int = 0, @SubeId int
+AS
+BEGIN
+	SET NOCOUNT ON
+	-- Each product's movements over the period by kind: in (purchases, returns to us, production,
+	-- trays) and out (invoiced and retail sales, ingredients used, staff, waste); @UrunMiktarTip 0
+	-- lists every product type. Amounts at the counter price.
+	SELECT H.*, H.GirisToplam - H.CikisToplam AS GCFark, H.GirisToplam * H.Fiyat AS GirisTutar, H.CikisToplam * H.Fiyat AS CikisTutar FROM (
+		SELECT G.*, G.Satinalma + G.IadeFatura + G.PosIade + G.Uretim + G.TepsiUretim AS GirisToplam,
+			G.SatisFatura + G.PerakendeSatis + G.Kullanilan + G.Personel + G.Fire AS CikisToplam FROM (
+			SELECT u.UrunAdi, u.UrunKodu, b.Birim, k.Kategori, a.AltKategori, isnull(u.SiraNo, 0) AS SiraNo, isnull(u.TezgahFiyat, 0) AS Fiyat,
+				isnull((SELECT sum(fd.Miktar) FROM frFaturaDetay fd INNER JOIN frFatura fa ON fa.Id = fd.FaturaId WHERE fd.UrunId = u.Id
+					AND fa.SubeId = @SubeId AND fa.Tip = 1 AND fa.Iade = 0 AND fa.Tarih BETWEEN @BasTarih AND @BitTarih), 0)
+				- isnull((SELECT sum(fd.Miktar) FROM frFaturaDetay fd INNER JOIN frFatura fa ON fa.Id = fd.FaturaId WHERE fd.UrunId = u.Id
+					AND fa.SubeId = @SubeId AND fa.Tip = 1 AND fa.Iade = 1 AND fa.Tarih BETWEEN @BasTarih AND @BitTarih), 0) AS Satinalma,
+				isnull((SELECT sum(fd.Miktar) FROM frFaturaDetay fd INNER JOIN frFatura fa ON fa.Id = fd.FaturaId WHERE fd.UrunId = u.Id
+					AND fa.SubeId = @SubeId AND fa.Tip <> 1 AND fa.Iade = 1 AND fa.Tarih BETWEEN @BasTarih AND @BitTarih), 0) AS IadeFatura,
+				isnull((SELECT 0 - sum(f.Miktar) FROM frFis f WHERE f.UrunId = u.Id AND f.SubeId = @SubeId AND f.Iptal = 0 AND f.Miktar < 0
+					AND f.Tarih BETWEEN @BasTarih AND @BitTarih), 0) AS PosIade,
+				CAST(0 AS decimal(18, 4)) AS PlasiyerIade,
+				isnull((SELECT sum(Miktar) FROM frUretim WHERE UrunId = u.Id AND SubeId = @SubeId AND Tarih BETWEEN @BasTarih AND @BitTarih), 0) AS Uretim,
+				CAST(0 AS decimal(18, 4)) AS Subeden,
+				isnull((SELECT sum(Miktar) FROM frTepsi WHERE UrunId = u.Id AND SubeId = @SubeId AND Tarih BETWEEN @BasTarih AND @BitTarih), 0) AS TepsiUretim,
+				CAST(0 AS decimal(18, 4)) AS KoliUretim,
+				isnull((SELECT sum(fd.Miktar) FROM frFaturaDetay fd INNER JOIN frFatura fa ON fa.Id = fd.FaturaId WHERE fd.UrunId = u.Id
+					AND fa.SubeId = @SubeId AND fa.Tip <> 1 AND fa.Iade = 0 AND fa.Tarih BETWEEN @BasTarih AND @BitTarih), 0) AS SatisFatura,
+				isnull((SELECT sum(f.Miktar) FROM frFis f WHERE f.UrunId = u.Id AND f.SubeId = @SubeId AND f.Iptal = 0 AND f.Miktar > 0
+					AND f.Tarih BETWEEN @BasTarih AND @BitTarih), 0) AS PerakendeSatis,
+				CAST(0 AS decimal(18, 4)) AS PlasiyerSatis, CAST(0 AS decimal(18, 4)) AS Subeye,
+				dbo.getKullanilan(@BasTarih, @BitTarih, @SubeId, u.Id, 1) AS Kullanilan,
+				isnull((SELECT sum(Personel) FROM frUretim WHERE UrunId = u.Id AND SubeId = @SubeId AND Tarih BETWEEN @BasTarih AND @BitTarih), 0) AS Personel,
+				isnull((SELECT sum(Fire) FROM frUretim WHERE UrunId = u.Id AND SubeId = @SubeId AND Tarih BETWEEN @BasTarih AND @BitTarih), 0) AS Fire,
+				CAST(0 AS decimal(18, 4)) AS PisirmeFiresi, CAST(0 AS decimal(18, 4)) AS TepsiSatis, CAST(0 AS decimal(18, 4)) AS KoliSatis
+			FROM frUrun u
+			LEFT JOIN frBirim b ON b.Id = u.BirimId
+			LEFT JOIN frKategori k ON k.Id = u.KategoriId
+			LEFT JOIN frAltKategori a ON a.Id = u.AltKategoriId
+			WHERE u.Aktif = 1 AND (@UrunMiktarTip = 0 OR u.Tipi = @UrunMiktarTip)) AS G) AS H
+	ORDER BY H.SiraNo, H.UrunAdi
+END
+GO

@@ -1,4 +1,6 @@
 using DevExpress.XtraPrinting;
+using Lib;
+using System;
 using System.Drawing;
 using System.Windows.Forms;
 
@@ -58,6 +60,45 @@ namespace DalvoLin
             // Red oval image with the localized "delete" text.
             Button vResult = BaseButton(DalvoLin.Properties.Resources.ovalKirmiziYatay, Lib.Dil.Sil);
             return vResult;
+        }
+
+        /// <summary>
+        /// A read-only grid for the back-office lists; each column is "FieldName" or
+        /// "FieldName:Caption".
+        /// </summary>
+        public static DevExpress.XtraGrid.GridControl Izgara(out DevExpress.XtraGrid.Views.Grid.GridView view, params string[] sutunlar)
+        {
+            var grid = new DevExpress.XtraGrid.GridControl { Dock = DockStyle.Fill };
+            view = new DevExpress.XtraGrid.Views.Grid.GridView { GridControl = grid };
+            for (int i = 0; i < sutunlar.Length; i++)
+            {
+                string[] p = sutunlar[i].Split(':');
+                var c = new DevExpress.XtraGrid.Columns.GridColumn { FieldName = p[0], Visible = true, VisibleIndex = i, Width = 120 };
+                if (p.Length > 1) c.Caption = p[1];
+                c.OptionsColumn.AllowEdit = false;
+                view.Columns.Add(c);
+            }
+            view.OptionsView.ShowGroupPanel = false;
+            grid.MainView = view;
+            grid.ViewCollection.Add(view);
+            return grid;
+        }
+
+        /// <summary>
+        /// A strip with the New / Edit / Delete buttons of a list screen and, before them, the
+        /// screen's own entry boxes.
+        /// </summary>
+        public static FlowLayoutPanel IslemPaneli(EventHandler yeni, EventHandler duzenle, EventHandler sil, params Control[] alanlar)
+        {
+            var panel = new FlowLayoutPanel { Dock = DockStyle.Top, Height = 50, Padding = new Padding(3), BackColor = Color.FromArgb(35, 52, 71) };
+            panel.Controls.AddRange(alanlar);
+            foreach (var (b, olay) in new[] { (YeniButton(), yeni), (DuzenleButton(), duzenle), (SilButton(), sil) })
+            {
+                if (olay == null) continue;
+                b.Click += olay;
+                panel.Controls.Add(b);
+            }
+            return panel;
         }
     }
 }

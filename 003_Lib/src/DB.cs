@@ -3507,6 +3507,28 @@ namespace Lib
 
 
 
+        /// <summary>
+        /// Saves a currency and its rate (the constants screen); returns its Id.
+        /// </summary>
+        public static int EkleDoviz(SqlConnection con, frDoviz t)
+        {
+            try
+            {
+                if (t.Id > 0)
+                {
+                    con.Execute("update frDoviz set Tipi = @Tipi, Kur = @Kur, Aktif = @Aktif, SiraNo = @SiraNo, VarsayilanKur = @VarsayilanKur, Simge = @Simge where Id = @Id",
+                        new { t.Tipi, t.Kur, t.Aktif, t.SiraNo, t.VarsayilanKur, Simge = t.Simge ?? "", t.Id });
+                    return t.Id;
+                }
+                return con.Query<int>("insert into frDoviz (Tipi, Kur, Aktif, SiraNo, VarsayilanKur, Simge) values (@Tipi, @Kur, 1, @SiraNo, 0, @Simge) select cast(scope_identity() as int)",
+                    new { t.Tipi, t.Kur, t.SiraNo, Simge = t.Simge ?? "" }).FirstOrDefault();
+            }
+            catch (Exception ex)
+            {
+                Log.Yzdb(con, ex, MethodBase.GetCurrentMethod().DeclaringType.Name, MethodBase.GetCurrentMethod().Name);
+                return 0;
+            }
+        }
     }
 
 
