@@ -52,12 +52,22 @@ namespace DalvoLin
         }
 
         /// <summary>
-        /// Opens a sub-button's screen. The product buttons are wired by the product screens.
+        /// Opens a sub-button's screen: a list in the window, a card or a sales-side screen as a
+        /// dialog of its own.
         /// </summary>
         public void AltMenuAc(AltMenuTipi tip)
         {
             switch (tip)
             {
+                case AltMenuTipi.UrunYeni:
+                    Pencere(new frmUrun(0, "", 1, false, 0));
+                    break;
+                case AltMenuTipi.UrunList:
+                    Goster(new frmListUrun(1));
+                    break;
+                case AltMenuTipi.UrunBilesenler:
+                    Goster(new frmListUrun(2));
+                    break;
                 case AltMenuTipi.KullaniciYeni:
                     Pencere(new frmGarson());
                     break;
