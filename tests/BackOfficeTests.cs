@@ -184,7 +184,7 @@ namespace Tests
 
         /// <summary>
         /// Runs code that shows a report preview and prints from it as the user would: the
-        /// preview's print button, then OK on the print dialog.
+        /// preview's print button, then the receipt printer chosen and OK on the print dialog.
         /// </summary>
         static void Onizlemeden(Action is_)
         {
@@ -192,17 +192,27 @@ namespace Tests
             {
                 zamanlayici.Tick += (s, e) =>
                 {
-                    foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
+                    foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Visible && f.Tag == null).ToList())
                     {
                         var yazdir = f.Controls.OfType<ToolStrip>().SelectMany(t => t.Items.Cast<ToolStripItem>()).FirstOrDefault(i => i.Text == "Yazdır");
-                        if (yazdir != null && f.Tag == null) { f.Tag = 1; yazdir.PerformClick(); f.Close(); }
-                        else if (f.AcceptButton != null && f.GetType().Namespace == "System.Windows.Forms") f.AcceptButton.PerformClick();
+                        var ok = Altlar(f).OfType<Button>().FirstOrDefault(b => b.Text == "OK");
+                        if (yazdir == null && ok == null) continue;
+                        f.Tag = 1;
+                        // Posted, so the tick returns and the next one finds the dialog it opens.
+                        if (yazdir != null) f.BeginInvoke((Action)(() => { yazdir.PerformClick(); f.Close(); }));
+                        else
+                        {
+                            foreach (var c in Altlar(f).OfType<ComboBox>().Where(c => c.Items.Contains(Ayar.PosYazici))) c.SelectedItem = Ayar.PosYazici;
+                            ok.PerformClick();
+                        }
                     }
                 };
                 zamanlayici.Start();
                 is_();
             }
         }
+
+        static System.Collections.Generic.IEnumerable<Control> Altlar(Control c) => c.Controls.Cast<Control>().SelectMany(a => new[] { a }.Concat(Altlar(a)));
 
         /// <summary>The text of the newest PDF in /root/PDF that holds metin, waiting for it.</summary>
         static string Basilan(string metin)
