@@ -180,7 +180,7 @@ namespace DalvoLin
 
         private void InitializeComponent()
         {
-            pnlMenu = new FlowLayoutPanel { Dock = DockStyle.Left, Width = 116, FlowDirection = FlowDirection.TopDown, WrapContents = false, AutoScroll = true,
+            pnlMenu = new FlowLayoutPanel { Dock = DockStyle.Left, Width = 136, FlowDirection = FlowDirection.TopDown, WrapContents = false, AutoScroll = true,
                 Padding = new Padding(5), BackColor = Color.FromArgb(35, 52, 71) };
             pnlAltMenu = new FlowLayoutPanel { Dock = DockStyle.Left, Width = 116, FlowDirection = FlowDirection.TopDown, WrapContents = false, AutoScroll = true,
                 Padding = new Padding(5), BackColor = Color.FromArgb(52, 73, 94) };

@@ -59,6 +59,8 @@ namespace DalvoLin
         private ComboBox cbbUrun;
         private TextBox txtMiktar;
 
+        static Label Baslik(string metin) => new Label { Text = metin, AutoSize = true, ForeColor = Color.WhiteSmoke, Margin = new Padding(8, 14, 3, 3) };
+
         private void InitializeComponent()
         {
             Font = new Font("Calibri", 11F);
@@ -72,7 +74,7 @@ namespace DalvoLin
             txtMiktar = new TextBox { Width = 90, Margin = new Padding(3, 10, 3, 3) };
             txtMiktar.KeyPress += Devex.Dec_KeyPress;
             txtMiktar.Click += (s, e) => Devex.TxtSec(s, e, txtMiktar);
-            var pnlUst = BackElement.IslemPaneli(btnSayimGir_Click, null, null, dtTarih, cbbUrun, txtMiktar);
+            var pnlUst = BackElement.IslemPaneli(btnSayimGir_Click, null, null, dtTarih, Baslik("Ürün"), cbbUrun, Baslik("Sayılan"), txtMiktar);
 
             Controls.Add(gridControl1);
             Controls.Add(pnlUst);

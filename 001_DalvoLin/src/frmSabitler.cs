@@ -389,7 +389,7 @@ namespace DalvoLin
             var sayfa = new TabNavigationPage { Caption = baslik, Text = baslik };
             if (liste2 != null)
             {
-                var sag = new Panel { Dock = DockStyle.Right, Width = 480 };
+                var sag = new Panel { Dock = DockStyle.Right, Width = 500 };
                 sag.Controls.Add(liste2);
                 sag.Controls.Add(panel2);
                 sayfa.Controls.Add(sag);
@@ -404,9 +404,9 @@ namespace DalvoLin
         {
             txtDoviz = Kutu("Döviz", 90); txtSimge = Kutu("Simge", 50); txtKur = Kutu("Kur", 90);
             txtKur.KeyPress += Devex.Dec_KeyPress;
-            txtKategori = Kutu("Kategori", 200); txtAltKategori = Kutu("Alt Kategori", 160);
+            txtKategori = Kutu("Kategori", 200); txtAltKategori = Kutu("Alt Kategori", 120);
             txtBirim = Kutu("Birim", 200); txtOdeme = Kutu("Ödeme Tipi", 200);
-            txtSalon = Kutu("Salon", 160); txtMasa = Kutu("Masa", 160);
+            txtSalon = Kutu("Salon", 160); txtMasa = Kutu("Masa", 120);
             cbbSalonTip = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList, Width = 90, Font = new Font("Calibri", 14F), Margin = new Padding(3, 6, 3, 3) };
             cbbSalonTip.Items.AddRange(new object[] { "Masa", "Paket", "Beklet" });
             cbbSalonTip.SelectedIndex = 0;
