@@ -34,6 +34,28 @@ namespace Tests
             }
         }
 
+        [Fact]
+        public void UpdateData_UpgradesADatabaseWithTheUpdateScripts()
+        {
+            using (var veritabani = new ScriptVeritabani(fixture, "BaglantiGuncelle", false))
+            using (var form = new frmBaglanti())
+            {
+                Alan<ComboBox>(form, "cbbServer").Text = "127.0.0.1," + fixture.Port;
+                Alan<ComboBox>(form, "cbbDatabase").Text = veritabani.Ad;
+                foreach (var (alan, dosya) in new[] { ("txtUpdateTablo", "updateTablo"), ("txtUpdateSutun", "updateSutun"), ("txtUpdateProc", "updateProc"),
+                    ("txtUpdateRelation", "updateRelation"), ("txtUpdateView", "updateSabit"), ("txtUpdateTrigger", "updateTrigger") })
+                    Alan<TextBox>(form, alan).Text = ScriptVeritabani.Yol(dosya + ".sql");
+                Ayar.CariTriggerKullanma = true;
+                try
+                {
+                    var kutular = Kutular.Calistir(() => typeof(frmBaglanti).GetMethod("VeritabaniUpdate", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, null));
+                    // Every batch ran: the only box is the closing one.
+                    Assert.Equal(new[] { "Güncelleme başarılı" }, kutular);
+                }
+                finally { Ayar.CariTriggerKullanma = false; }
+            }
+        }
+
         static T Alan<T>(object form, string ad) => (T)form.GetType().GetField(ad, BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Public).GetValue(form);
     }
 }

@@ -48,11 +48,14 @@ namespace Tests
                     new SqlCommand(komut, con).ExecuteNonQuery();
         }
 
-        static string Dosya(string ad)
+        static string Dosya(string ad) => File.ReadAllText(Yol(ad));
+
+        /// <summary>Where one of 001_DalvoLin's database scripts is.</summary>
+        public static string Yol(string ad)
         {
             var kok = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory);
             while (!File.Exists(Path.Combine(kok.FullName, "001_DalvoLin", ad))) kok = kok.Parent;
-            return File.ReadAllText(Path.Combine(kok.FullName, "001_DalvoLin", ad));
+            return Path.Combine(kok.FullName, "001_DalvoLin", ad);
         }
 
         public void Dispose()
