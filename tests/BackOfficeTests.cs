@@ -1,6 +1,4 @@
 using System;
-using System.Diagnostics;
-using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Threading;
@@ -177,7 +175,7 @@ namespace Tests
                 Alan<NumericUpDown>(raporlar, "nmMinBakiye").Value = 100;
                 Onizlemeden(() => Cagir(raporlar, "btnCariBakiyeList_Click"));
 
-                string pdf = Basilan("Yüksek H16B");
+                string pdf = Basilan.Metin("Yüksek H16B");
                 Assert.DoesNotContain("Düşük H16B", pdf);
             }
         }
@@ -213,24 +211,6 @@ namespace Tests
         }
 
         static System.Collections.Generic.IEnumerable<Control> Altlar(Control c) => c.Controls.Cast<Control>().SelectMany(a => new[] { a }.Concat(Altlar(a)));
-
-        /// <summary>The text of the newest PDF in /root/PDF that holds metin, waiting for it.</summary>
-        static string Basilan(string metin)
-        {
-            var klasor = new DirectoryInfo("/root/PDF");
-            for (int i = 0; i < 60; i++, Thread.Sleep(500))
-            {
-                if (!klasor.Exists) { klasor.Refresh(); continue; }
-                foreach (var f in klasor.GetFiles("*.pdf").Where(f => f.LastWriteTime > DateTime.Now.AddMinutes(-2)).OrderByDescending(f => f.LastWriteTime))
-                {
-                    var p = Process.Start(new ProcessStartInfo("pdftotext", "-layout \"" + f.FullName + "\" -") { RedirectStandardOutput = true, UseShellExecute = false });
-                    string text = p.StandardOutput.ReadToEnd();
-                    p.WaitForExit();
-                    if (text.Contains(metin)) return text;
-                }
-            }
-            throw new Exception("No printed page holds " + metin);
-        }
     }
 
     static class Dugmeler
