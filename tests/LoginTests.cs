@@ -63,6 +63,30 @@ namespace Tests
         }
 
         [Fact]
+        public void Yonetim_OpensTheBackOfficeOnlyWithTheSettingsRight()
+        {
+            using (new ScriptVeritabani(fixture, "LoginYonetim", false))
+            using (var form = new frmLogin())
+            {
+                var db = new dbHelper();
+                var parola = (System.Windows.Forms.TextBox)typeof(frmLogin).GetField("txtParola", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+                var yonetim = typeof(frmLogin).GetMethod("btnYonetim_Click", BindingFlags.NonPublic | BindingFlags.Instance);
+                Assert.True(form.GirisYap("1234"));
+                db.con().Execute("update frKullaniciYetki set Yazma = 0 where YetkiAdi = N'Ayarlara Giriş'");
+                parola.Text = "1234";
+                Assert.Single(Kutular.Calistir(() => yonetim.Invoke(form, new object[] { null, null })));
+                Assert.Null(System.Windows.Forms.Application.OpenForms["frmBackMain"]);
+
+                db.con().Execute("update frKullaniciYetki set Yazma = 1 where YetkiAdi = N'Ayarlara Giriş'");
+                parola.Text = "1234";
+                yonetim.Invoke(form, new object[] { null, null });
+                var arka = System.Windows.Forms.Application.OpenForms["frmBackMain"];
+                Assert.NotNull(arka);
+                arka.Close();
+            }
+        }
+
+        [Fact]
         public void Lisans_WithoutTheServerIsRefusedAndNothingIsWritten()
         {
             Assert.False(Lisans.Kontrol());

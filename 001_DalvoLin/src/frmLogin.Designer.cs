@@ -21,6 +21,7 @@ namespace DalvoLin
             this.txtParola = new System.Windows.Forms.TextBox();
             this.tlpTuslar = new System.Windows.Forms.TableLayoutPanel();
             this.btnCikis = new DevExpress.XtraEditors.SimpleButton();
+            this.btnYonetim = new DevExpress.XtraEditors.SimpleButton();
             ((System.ComponentModel.ISupportInitialize)(this.pbLogo)).BeginInit();
             this.pnlGiris.SuspendLayout();
             this.SuspendLayout();
@@ -33,6 +34,7 @@ namespace DalvoLin
             this.pnlGiris.Controls.Add(this.txtParola);
             this.pnlGiris.Controls.Add(this.tlpTuslar);
             this.pnlGiris.Controls.Add(this.btnCikis);
+            this.pnlGiris.Controls.Add(this.btnYonetim);
             this.pnlGiris.Dock = System.Windows.Forms.DockStyle.Left;
             this.pnlGiris.Name = "pnlGiris";
             this.pnlGiris.Size = new System.Drawing.Size(380, 640);
@@ -92,9 +94,20 @@ namespace DalvoLin
             this.btnCikis.Appearance.Options.UseForeColor = true;
             this.btnCikis.Location = new System.Drawing.Point(23, 560);
             this.btnCikis.Name = "btnCikis";
-            this.btnCikis.Size = new System.Drawing.Size(334, 56);
+            this.btnCikis.Size = new System.Drawing.Size(164, 56);
             this.btnCikis.Text = "ÇIKIŞ";
             this.btnCikis.Click += new System.EventHandler(this.btnCikis_Click);
+            // 
+            // btnYonetim
+            // 
+            this.btnYonetim.AllowFocus = false;
+            this.btnYonetim.Appearance.Font = new System.Drawing.Font("Calibri", 18F);
+            this.btnYonetim.Appearance.Options.UseFont = true;
+            this.btnYonetim.Location = new System.Drawing.Point(193, 560);
+            this.btnYonetim.Name = "btnYonetim";
+            this.btnYonetim.Size = new System.Drawing.Size(164, 56);
+            this.btnYonetim.Text = "YÖNETİM";
+            this.btnYonetim.Click += new System.EventHandler(this.btnYonetim_Click);
             // 
             // frmLogin
             // 
@@ -119,5 +132,6 @@ namespace DalvoLin
         private System.Windows.Forms.TextBox txtParola;
         private System.Windows.Forms.TableLayoutPanel tlpTuslar;
         private DevExpress.XtraEditors.SimpleButton btnCikis;
+        private DevExpress.XtraEditors.SimpleButton btnYonetim;
     }
 }

@@ -112,8 +112,28 @@ namespace DalvoLin
         void Giris()
         {
             if (!GirisYap(txtParola.Text.Trim())) return;
+            Ac(Login.Kullanicim.AcilisForm == 1 || Login.Kullanicim.YetkiTipi == 4 ? (Form)new frmMasaTakibi() : new frmSatis());
+        }
+
+        /// <summary>
+        /// The back office instead of the sales screen, for a user whose rights let him into the
+        /// settings.
+        /// </summary>
+        private void btnYonetim_Click(object sender, EventArgs e)
+        {
+            if (!GirisYap(txtParola.Text.Trim())) return;
+            if (!Yetki.AyarlaraGiris)
+            {
+                txtParola.Clear();
+                Msj.UyariGoster(Dil.BuIslemYetkiGerektirir);
+                return;
+            }
+            Ac(new frmBackMain());
+        }
+
+        void Ac(Form sonraki)
+        {
             txtParola.Clear();
-            Form sonraki = Login.Kullanicim.AcilisForm == 1 || Login.Kullanicim.YetkiTipi == 4 ? (Form)new frmMasaTakibi() : new frmSatis();
             sonraki.FormClosed += SonrakiKapandi;
             sonraki.Show();
             Hide();
