@@ -46,7 +46,10 @@ namespace Tests
                 Ayar.BktsUrl = $"http://127.0.0.1:{port}/";
                 Ayar.BktsKullaniciAdi = "eczane"; Ayar.BktsParola = "parola"; Ayar.BktsGln = "8680000000011"; Ayar.BktsKey = "ANAHTAR";
 
-                using (var form = Ac())
+                Ayar.BktsAktif = true;
+                var arka = new frmBackMain();
+                arka.Show();
+                using (var form = Ac(arka))
                 {
                     // Only the notice to this GLN within the window is listed, with its sender's name.
                     var liste = (List<frBktsGelenBildirim>)Alan<DevExpress.XtraGrid.GridControl>(form, "gridControl1").DataSource;
@@ -74,19 +77,22 @@ namespace Tests
                         Kutular.Calistir(() => Tikla(form, "kabulEtToolStripMenuItem_Click")));
                 }
                 // Opened again, the stored notice is not stored twice.
-                using (var form = Ac())
+                using (var form = Ac(arka))
                     Assert.Single((List<frBktsGelenBildirim>)Alan<DevExpress.XtraGrid.GridControl>(form, "gridControl1").DataSource);
                 Assert.Equal(1, db.con().ExecuteScalar<int>("select count(*) from frUrun where UrunAdi = 'Aşı H19'"));
+                arka.Close();
+
+                // Without the service's account the screen does not open.
+                Ayar.BktsParola = "yanlış";
+                Assert.Equal(new[] { "BKTS'ye bağlanılamadı!" }, Kutular.Calistir(() => new frmBackMain().BktsBildirimleri()));
             }
         }
 
-        static frmBktsGelenBildirimler Ac()
+        /// <summary>The notifications screen as the back office's bar button opens it.</summary>
+        static frmBktsGelenBildirimler Ac(frmBackMain arka)
         {
-            Assert.NotEqual("", BKTS.GetToken(new dbHelper().con()));
-            BKTS.GetFirmaAdi(new dbHelper().con());
-            var form = new frmBktsGelenBildirimler();
-            Tikla(form, "frmBktsGelenBildirimler_Load");
-            return form;
+            arka.BktsBildirimleri();
+            return Assert.IsType<frmBktsGelenBildirimler>(arka.Ekran);
         }
 
         static void Tikla(object form, string ad) =>

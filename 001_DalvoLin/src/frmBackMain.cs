@@ -171,12 +171,36 @@ namespace DalvoLin
             Pencere(new frmListPosKasa());
         }
 
+        /// <summary>
+        /// The incoming e-invoices.
+        /// </summary>
+        public void GelenEFatura()
+        {
+            Goster(new frmGelenEFAT());
+        }
+
+        /// <summary>
+        /// The notifications received from BKTS; its calls need a token, and the account's name comes
+        /// with it.
+        /// </summary>
+        public void BktsBildirimleri()
+        {
+            var con = new dbHelper().con();
+            if (BKTS.GetToken(con) == "")
+            {
+                Msj.UyariGoster("BKTS'ye bağlanılamadı!");
+                return;
+            }
+            BKTS.GetFirmaAdi(con);
+            Goster(new frmBktsGelenBildirimler { Text = "BKTS Gelen Bildirimler - " + Ayar.BktsFirmaAdi });
+        }
+
         #region Tasarım
         private FlowLayoutPanel pnlMenu, pnlAltMenu;
         private Panel pnlEkran;
         private BarManager barManager1;
         private Bar bar1;
-        private BarButtonItem bbtnKasa, bbtnSevkiyatFaturasi, bbtnKapat;
+        private BarButtonItem bbtnKasa, bbtnSevkiyatFaturasi, bbtnGelenEFatura, bbtnBkts, bbtnKapat;
 
         private void InitializeComponent()
         {
@@ -193,11 +217,17 @@ namespace DalvoLin
             bbtnKasa.ItemClick += (s, e) => Kasa();
             bbtnSevkiyatFaturasi = new BarButtonItem(barManager1, "Sevkiyat Faturası");
             bbtnSevkiyatFaturasi.ItemClick += (s, e) => SevkiyatFaturasi();
+            bbtnGelenEFatura = new BarButtonItem(barManager1, "Gelen e-Faturalar");
+            bbtnGelenEFatura.ItemClick += (s, e) => GelenEFatura();
+            bbtnBkts = new BarButtonItem(barManager1, "BKTS Bildirimleri");
+            bbtnBkts.ItemClick += (s, e) => BktsBildirimleri();
             bbtnKapat = new BarButtonItem(barManager1, "Kapat");
             bbtnKapat.ItemClick += (s, e) => Close();
             // Each screen is on the bar where its module is on.
             bar1.LinksPersistInfo.Add(new LinkPersistInfo(bbtnKasa));
             if (Modul.Sevkiyat) bar1.LinksPersistInfo.Add(new LinkPersistInfo(bbtnSevkiyatFaturasi));
+            if (Modul.EDonusum) bar1.LinksPersistInfo.Add(new LinkPersistInfo(bbtnGelenEFatura));
+            if (Ayar.BktsAktif) bar1.LinksPersistInfo.Add(new LinkPersistInfo(bbtnBkts));
             bar1.LinksPersistInfo.Add(new LinkPersistInfo(bbtnKapat, true));
             barManager1.Bars.Add(bar1);
             barManager1.MainMenu = bar1;

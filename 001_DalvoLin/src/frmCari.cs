@@ -160,6 +160,12 @@ namespace DalvoLin
             Yazdir.CariGunlukEkstre(cariId, dtBas.Value.Date, dtBit.Value.Date);
         }
 
+        // A supplier's invoice from an .xls sheet, on this account.
+        private void btnExcelFatura_Click(object sender, EventArgs e)
+        {
+            if (cariId > 0) Aktar.ExcelMst1(cariId);
+        }
+
         #region Tasarım
         private TextBox txtAd, txtKod, txtUnvan, txtVD, txtVN, txtYetkili, txtGsm, txtTel, txtMail, txtIl, txtIlce, txtAdres,
             txtFaturaAdresi, txtIrsaliyeAdresi, txtIban, txtPlaka, txtTicaretSicilNo, txtMersisNo, txtRiskLimiti;
@@ -232,7 +238,7 @@ namespace DalvoLin
             btnKaydet = Dugme("Kaydet", btnKaydet_Click);
             btnVazgec = Dugme("Vazgeç", btnVazgec_Click);
             btnVazgec.DialogResult = DialogResult.Cancel;
-            pnlAlt.Controls.AddRange(new Control[] { btnKaydet, btnVazgec });
+            pnlAlt.Controls.AddRange(new Control[] { btnKaydet, btnVazgec, Dugme("Excel Fatura Aktar", btnExcelFatura_Click) });
 
             Controls.Add(tlpAlanlar);
             Controls.Add(pnlEkstre);

@@ -29,6 +29,7 @@ namespace DalvoLin
         {
             dtBas.Value = new DateTime(DateTime.Today.Year, DateTime.Today.Month, 1);
             dtBit.Value = DateTime.Today;
+            btnPaketCariAktar.Visible = tip == 2;
             Devex.DevexDuzenYukle(gridView1, "ListCari");
             Listele();
         }
@@ -89,12 +90,25 @@ namespace DalvoLin
             if (SeciliId() > 0) Yazdir.CariGunlukEkstre(SeciliId(), dtBas.Value.Date, dtBit.Value.Date);
         }
 
+        // Accounts of this list's type from an .xls sheet; the import lists them again.
+        private void btnExcelAktar_Click(object sender, EventArgs e)
+        {
+            Aktar.ExcelCari(tip);
+        }
+
+        // Delivery customers (type 2) by phone from an .xls sheet.
+        private void btnPaketCariAktar_Click(object sender, EventArgs e)
+        {
+            Aktar.ExcelPaketCari();
+        }
+
         #region Tasarım
         private DevExpress.XtraGrid.GridControl gridControl1;
         private GridView gridView1;
         private CheckBox chbPasif;
         private DateTimePicker dtBas, dtBit;
         private Label lblToplam;
+        private DevExpress.XtraEditors.SimpleButton btnPaketCariAktar;
 
         static DevExpress.XtraEditors.SimpleButton Dugme(string metin, EventHandler olay)
         {
@@ -117,6 +131,8 @@ namespace DalvoLin
             chbPasif = new CheckBox { Text = "Pasifler de", ForeColor = Color.WhiteSmoke, AutoSize = true, Margin = new Padding(10, 14, 3, 3) };
             chbPasif.CheckedChanged += (s, e) => Listele();
             var pnlUst = BackElement.IslemPaneli(btnYeni_Click, btnDuzenle_Click, btnSil_Click, chbPasif);
+            btnPaketCariAktar = Dugme("Paket Müşterisi Aktar", btnPaketCariAktar_Click);
+            pnlUst.Controls.AddRange(new Control[] { Dugme("Excel'den Aktar", btnExcelAktar_Click), btnPaketCariAktar });
 
             dtBas = new DateTimePicker { Width = 130, Format = DateTimePickerFormat.Short, Margin = new Padding(3, 10, 3, 3) };
             dtBit = new DateTimePicker { Width = 130, Format = DateTimePickerFormat.Short, Margin = new Padding(3, 10, 3, 3) };

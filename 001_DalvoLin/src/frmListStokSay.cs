@@ -52,6 +52,12 @@ namespace DalvoLin
             ListeyiCek(dtTarih.Value);
         }
 
+        // The chosen day's sales from another POS's .xls sheet; the import lists the day again.
+        private void btnObnetix_Click(object sender, EventArgs e)
+        {
+            Aktar.ExcelObnetix(dtTarih.Value.Date);
+        }
+
         #region Tasarım
         private DevExpress.XtraGrid.GridControl gridControl1;
         private GridView gridView1;
@@ -75,6 +81,9 @@ namespace DalvoLin
             txtMiktar.KeyPress += Devex.Dec_KeyPress;
             txtMiktar.Click += (s, e) => Devex.TxtSec(s, e, txtMiktar);
             var pnlUst = BackElement.IslemPaneli(btnSayimGir_Click, null, null, dtTarih, Baslik("Ürün"), cbbUrun, Baslik("Sayılan"), txtMiktar);
+            var btnObnetix = new DevExpress.XtraEditors.SimpleButton { Text = "Günün Satışlarını Aktar", Size = new Size(180, 40) };
+            btnObnetix.Click += btnObnetix_Click;
+            pnlUst.Controls.Add(btnObnetix);
 
             Controls.Add(gridControl1);
             Controls.Add(pnlUst);

@@ -28,6 +28,8 @@ namespace DalvoLin
             this.btnDuzenle = new SimpleButton { Text = "Düzenle", Location = new Point(106, 8), Size = new Size(90, 28) };
             this.btnSil = new SimpleButton { Text = "Sil", Location = new Point(202, 8), Size = new Size(90, 28) };
             this.rgAktif = new RadioGroup { Location = new Point(310, 8), Size = new Size(260, 28) };
+            this.btnExcelAktar = new SimpleButton { Text = "Excel'den Aktar", Location = new Point(580, 8), Size = new Size(120, 28) };
+            this.btnFiyatListesi = new SimpleButton { Text = "Fiyat Listesi Aktar", Location = new Point(706, 8), Size = new Size(130, 28) };
             this.gridControl1 = new GridControl { Dock = DockStyle.Fill };
             this.gridView1 = new GridView();
             this.colId = new GridColumn { FieldName = "Id", Name = "colId", Visible = false };
@@ -48,7 +50,9 @@ namespace DalvoLin
             this.btnYeni.Click += new System.EventHandler(this.btnYeni_Click);
             this.btnDuzenle.Click += new System.EventHandler(this.btnDuzenle_Click);
             this.btnSil.Click += new System.EventHandler(this.btnSil_Click);
-            this.pnlUst.Controls.AddRange(new Control[] { this.btnYeni, this.btnDuzenle, this.btnSil, this.rgAktif });
+            this.btnExcelAktar.Click += new System.EventHandler(this.btnExcelAktar_Click);
+            this.btnFiyatListesi.Click += new System.EventHandler(this.btnFiyatListesi_Click);
+            this.pnlUst.Controls.AddRange(new Control[] { this.btnYeni, this.btnDuzenle, this.btnSil, this.rgAktif, this.btnExcelAktar, this.btnFiyatListesi });
             foreach (var c in new[] { this.colTezgahFiyat, this.colMasaFiyat, this.colPaketFiyat, this.colStok })
             {
                 c.DisplayFormat.FormatType = DevExpress.Utils.FormatType.Numeric;
@@ -71,7 +75,7 @@ namespace DalvoLin
         }
 
         private Panel pnlUst;
-        private SimpleButton btnYeni, btnDuzenle, btnSil;
+        private SimpleButton btnYeni, btnDuzenle, btnSil, btnExcelAktar, btnFiyatListesi;
         private RadioGroup rgAktif;
         private GridControl gridControl1;
         private GridView gridView1;

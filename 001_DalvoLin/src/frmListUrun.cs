@@ -82,6 +82,18 @@ namespace DalvoLin
             }
         }
 
+        // Products from an .xls sheet; the import lists them again here.
+        private void btnExcelAktar_Click(object sender, EventArgs e)
+        {
+            Aktar.ExcelUrun();
+        }
+
+        // A supplier's price list (.xls): new products and their barcodes.
+        private void btnFiyatListesi_Click(object sender, EventArgs e)
+        {
+            if (Aktar.ExcelWeltatro() > 0) Listele(0);
+        }
+
         private void gridView1_DoubleClick(object sender, EventArgs e)
         {
             btnDuzenle_Click(sender, e);

@@ -363,6 +363,32 @@ namespace DalvoLin
             frMasa m = Secili(gvMasa, masalar);
             if (m != null) txtMasa.Text = m.Masa;
         }
+
+        // A run of numbered tables in the focused hall; the dialog lists the halls again.
+        private void btnTopluMasa_Click(object sender, EventArgs e)
+        {
+            frSalon s = Secili(gvSalon, salonlar);
+            if (s == null) return;
+            using (frmTopluMasaAc f = new frmTopluMasaAc(s.Id, s.Salon))
+                f.ShowDialog();
+        }
+
+        /// <summary>
+        /// Prints a QR card for each table of the focused hall, its code the table's QR menu address.
+        /// </summary>
+        private void btnMasaQR_Click(object sender, EventArgs e)
+        {
+            frSalon s = Secili(gvSalon, salonlar);
+            if (s == null || masalar.Count == 0) return;
+            List<frMasa> kartlar = VT.ListMasa(db.con(), s.Id);
+            foreach (frMasa m in kartlar)
+            {
+                m.SalonAdi = s.Salon;
+                m.QR = QRProje.QrCodeImage.QROlustur(QR.MasaAdres(m.Id));
+            }
+            Yazdir.QRMasa(new QRMasaModel { Masalar = kartlar });
+            foreach (frMasa m in kartlar) m.QR?.Dispose();
+        }
         #endregion
 
         #region Tasarım
@@ -432,7 +458,13 @@ namespace DalvoLin
                 gridAltKategori, BackElement.IslemPaneli(btnAltKategoriYeni_Click, btnAltKategoriDuzenle_Click, btnAltKategoriSil_Click, txtAltKategori));
             pgBirim = Sayfa("Birimler", gridBirim, BackElement.IslemPaneli(btnBirimYeni_Click, btnBirimDuzenle_Click, btnBirimSil_Click, Baslik("Birim"), txtBirim));
             pgOdeme = Sayfa("Ödeme Yöntemleri", gridOdeme, BackElement.IslemPaneli(btnOdemeYeni_Click, btnOdemeDuzenle_Click, btnOdemeSil_Click, Baslik("Ödeme Tipi"), txtOdeme));
-            pgSalon = Sayfa("Salonlar ve Masalar", gridSalon, BackElement.IslemPaneli(btnSalonYeni_Click, btnSalonDuzenle_Click, btnSalonSil_Click, txtSalon, cbbSalonTip),
+            var btnTopluMasa = new DevExpress.XtraEditors.SimpleButton { Text = "Toplu Masa", Size = new Size(100, 40) };
+            btnTopluMasa.Click += btnTopluMasa_Click;
+            var btnMasaQR = new DevExpress.XtraEditors.SimpleButton { Text = "QR Kartları", Size = new Size(100, 40) };
+            btnMasaQR.Click += btnMasaQR_Click;
+            var pnlSalon = BackElement.IslemPaneli(btnSalonYeni_Click, btnSalonDuzenle_Click, btnSalonSil_Click, txtSalon, cbbSalonTip);
+            pnlSalon.Controls.AddRange(new Control[] { btnTopluMasa, btnMasaQR });
+            pgSalon = Sayfa("Salonlar ve Masalar", gridSalon, pnlSalon,
                 gridMasa, BackElement.IslemPaneli(btnMasaYeni_Click, btnMasaDuzenle_Click, btnMasaSil_Click, txtMasa));
 
             tabSabitler = new TabPane { Dock = DockStyle.Fill, Font = new Font("Calibri", 12F) };
