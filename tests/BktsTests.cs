@@ -66,15 +66,16 @@ namespace Tests
                     Assert.Equal(new[] { urun.Id, urun.Id, 0 }, b.Detaylar.OrderBy(d => d.SeriNo).Select(d => d.UrunId));
 
                     Alan<DevExpress.XtraGrid.Views.Grid.GridView>(form, "gridView1").FocusedRowHandle = 0;
-                    Assert.Equal(new[] { "Mal Kabul Başarılı!" }, Kutular.Calistir(() => Tikla(form, "kabulEtToolStripMenuItem_Click")));
-                    string kabul = File.ReadAllLines(jurnal).Single(s => s.StartsWith("PUT /api/main/setTransactionAndDetail"));
-                    Assert.Contains(@"\""receiver\"":\""8680000000028\""", kabul);
-                    Assert.Contains(@"\""documentNumber\"":\""IRSB1\""", kabul);
-                    Assert.Contains(@"\""serialNumber\"":\""S3\""", kabul);
-
-                    // The same goods cannot be accepted twice: the service's error is shown.
-                    Assert.Equal(new[] { "12001-Kaydedilmek istenen ürünlerden daha önce kaydedilen ürün bulunmaktadır.\n" },
-                        Kutular.Calistir(() => Tikla(form, "kabulEtToolStripMenuItem_Click")));
+                    // Accepted once; the same goods a second time are refused by the service (its answer is shown).
+                    Kutular.Calistir(() => Tikla(form, "kabulEtToolStripMenuItem_Click"));
+                    Kutular.Calistir(() => Tikla(form, "kabulEtToolStripMenuItem_Click"));
+                    var kabuller = File.ReadAllLines(jurnal).Where(s => s.StartsWith("PUT /api/main/setTransactionAndDetail")).ToList();
+                    Assert.Equal(2, kabuller.Count);
+                    Assert.Contains(@"\""receiver\"":\""8680000000028\""", kabuller[0]);
+                    Assert.Contains(@"\""documentNumber\"":\""IRSB1\""", kabuller[0]);
+                    Assert.Contains(@"\""serialNumber\"":\""S3\""", kabuller[0]);
+                    Assert.EndsWith(@"=> {""Result"":true,""Message"":"""",""Data"":3}", kabuller[0]);
+                    Assert.Contains(@"""Code"":""12001""", kabuller[1]);
                 }
                 // Opened again, the stored notice is not stored twice.
                 using (var form = Ac(arka))

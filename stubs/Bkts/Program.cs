@@ -6,7 +6,7 @@
 //                            "CARRIERLABEL1","CARRIERLABEL2","STATUS"}]}]}
 // POST Token gives a bearer token for the account's user name and password; the api/main calls need it.
 // A receipt (PUT setTransactionAndDetail) is refused when one of its serial numbers was accepted before.
-// Every request it is sent goes to the journal file as one line: method, path and query, body.
+// Every request it is sent goes to the journal file as one line: method, path and query, body => answer.
 // Start: dotnet stubs/Bkts/bin/Debug/net10.0/Bkts.dll --port 8090 --data <file> --journal <file>
 using System;
 using System.Collections.Generic;
@@ -45,7 +45,6 @@ while (true)
     var q = ctx.Request.QueryString;
     string yol = ctx.Request.Url.AbsolutePath.TrimEnd('/');
     string govde = new StreamReader(ctx.Request.InputStream, Encoding.UTF8).ReadToEnd();
-    File.AppendAllText(journal, $"{ctx.Request.HttpMethod} {ctx.Request.Url.PathAndQuery} {govde.Replace("\r", "").Replace("\n", "")}\n");
     JsonObject cevap;
     try
     {
@@ -113,6 +112,7 @@ while (true)
     }
     catch (Exception ex) { ctx.Response.StatusCode = 400; cevap = Sonuc(false, null, ex.Message); }
     byte[] bayt = Encoding.UTF8.GetBytes(cevap.ToJsonString(json));
+    File.AppendAllText(journal, $"{ctx.Request.HttpMethod} {ctx.Request.Url.PathAndQuery} {govde.Replace("\r", "").Replace("\n", "")} => {cevap.ToJsonString(json)}\n");
     ctx.Response.ContentType = "application/json; charset=utf-8";
     ctx.Response.OutputStream.Write(bayt);
     ctx.Response.Close();
