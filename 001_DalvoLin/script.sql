@@ -1458,3 +1458,53 @@ BEGIN
 	ORDER BY k.Id DESC, t.Id
 END
 GO
+CREATE PROCEDURE [dbo].[iu_frSevkiyat]
+	@Id int, @Tarih datetime, @CariId int, @PlasiyerId int, @ServisId int, @UrunId int, @KdvDurumu bit,
+	@Fiyat decimal(18, 4), @Miktar decimal(18, 4), @Iade decimal(18, 4), @Tahsilat decimal(18, 4),
+	@IrsaliyeSeri nvarchar(250), @IrsaliyeSira nvarchar(250), @FaturaSeri nvarchar(250), @FaturaSira nvarchar(250),
+	@CekTahsilat decimal(18, 4), @BankaTahsilat decimal(18, 4), @SubeId int
+AS
+BEGIN
+	-- Saves a route-book line: a new one when @Id is 0, else the stored one. Returns its Id.
+	-- Empty document numbers are stored as '' (the callers test for '').
+	IF @Id > 0
+	BEGIN
+		UPDATE frSevkiyat SET Tarih = @Tarih, CariId = @CariId, PlasiyerId = @PlasiyerId, ServisId = @ServisId,
+			UrunId = @UrunId, KdvDurumu = @KdvDurumu, Fiyat = @Fiyat, Miktar = @Miktar, Iade = @Iade,
+			Tahsilat = @Tahsilat, IrsaliyeSeri = isnull(@IrsaliyeSeri, ''), IrsaliyeSira = isnull(@IrsaliyeSira, ''),
+			FaturaSeri = isnull(@FaturaSeri, ''), FaturaSira = isnull(@FaturaSira, ''), CekTahsilat = @CekTahsilat,
+			BankaTahsilat = @BankaTahsilat, SubeId = @SubeId, Gon = 0
+		WHERE Id = @Id
+		SELECT @Id
+	END
+	ELSE
+	BEGIN
+		INSERT INTO frSevkiyat (Tarih, CariId, PlasiyerId, ServisId, UrunId, KdvDurumu, Fiyat, Miktar, Iade, Tahsilat,
+			IrsaliyeSeri, IrsaliyeSira, FaturaSeri, FaturaSira, CekTahsilat, BankaTahsilat, SubeId, Gon)
+		VALUES (@Tarih, @CariId, @PlasiyerId, @ServisId, @UrunId, @KdvDurumu, @Fiyat, @Miktar, @Iade, @Tahsilat,
+			isnull(@IrsaliyeSeri, ''), isnull(@IrsaliyeSira, ''), isnull(@FaturaSeri, ''), isnull(@FaturaSira, ''),
+			@CekTahsilat, @BankaTahsilat, @SubeId, 0)
+		SELECT CAST(SCOPE_IDENTITY() AS int)
+	END
+END
+GO
+CREATE PROCEDURE [dbo].[sp_ListSevkiyat]
+	@bas datetime, @bit datetime, @subeId int
+AS
+BEGIN
+	-- The branch's stored route-book lines between @bas and @bit, with the account, product, unit,
+	-- VAT rate, service and salesman names and the account's place on the salesman's route.
+	SELECT s.*, c.Ad AS Cari, u.UrunAdi AS Urun, b.Birim, isnull(kd.Oran, 0) AS KdvOran, ps.Servis,
+		k.Ad AS PlasiyerAdi, u.SiraNo AS UrunSiraNo, u.TezgahFiyat, u.BirimId,
+		isnull((SELECT TOP(1) r.SiraNo FROM frPlasiyerSira r WHERE r.PlasiyerId = s.PlasiyerId AND r.CariId = s.CariId), 0) AS SiraNo
+	FROM frSevkiyat s
+	INNER JOIN frCari c ON c.Id = s.CariId
+	INNER JOIN frUrun u ON u.Id = s.UrunId
+	LEFT JOIN frBirim b ON b.Id = u.BirimId
+	LEFT JOIN frKdv kd ON kd.Id = u.KdvId
+	LEFT JOIN frPlasiyerServis ps ON ps.Id = s.ServisId
+	LEFT JOIN frKullanici k ON k.Id = s.PlasiyerId
+	WHERE s.Tarih BETWEEN @bas AND @bit AND s.SubeId = @subeId
+	ORDER BY s.Id
+END
+GO

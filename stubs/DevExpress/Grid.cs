@@ -444,6 +444,7 @@ namespace DevExpress.XtraGrid.Views.Base
         public void SelectAll() { if (Grid != null) { Grid.MultiSelect = true; Grid.SelectAll(); } }
 
         public void HideEditor() { hideEditor = true; Grid?.CancelEdit(); Grid?.EndEdit(); }
+        public void CloseEditor() { Grid?.EndEdit(); }
         public void BestFitColumns()
         {
             if (Grid == null) return;
