@@ -161,7 +161,8 @@ namespace DevExpress.XtraBars
             if (string.IsNullOrEmpty(Caption)) return host;
             // The caption goes before the editor, as a label sharing the link's place.
             var label = new ToolStripLabel(Caption, Glyph);
-            host.OwnerChanged += (s, e) => { var o = host.Owner; if (o != null && !o.Items.Contains(label)) o.Items.Insert(o.Items.IndexOf(host), label); };
+            // Mono sets the owner before the host is in the owner's items: then the label goes last, just before it.
+            host.OwnerChanged += (s, e) => { var o = host.Owner; if (o != null && !o.Items.Contains(label)) { int i = o.Items.IndexOf(host); o.Items.Insert(i < 0 ? o.Items.Count : i, label); } };
             return host;
         }
     }
