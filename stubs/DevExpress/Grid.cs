@@ -9,6 +9,7 @@ using System.ComponentModel;
 using System.Data;
 using System.Drawing;
 using System.Linq;
+using System.Reflection;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using DevExpress.Data;
@@ -201,7 +202,8 @@ namespace DevExpress.XtraGrid.Views.Base
         bool attached, building, hideEditor; int lastCount = -1;
         protected ColumnView() { Columns = new GridColumnCollection(this); }
         public GridColumnCollection Columns { get; }
-        internal DataGridView Grid => GridControl?.Grid;
+        // Only the grid's main view shows rows; another view in its ViewCollection leaves the grid alone.
+        internal DataGridView Grid => GridControl?.MainView == this ? GridControl.Grid : null;
 
         public event CellValueChangedEventHandler CellValueChanged;
         public event BaseContainerValidateEditorEventHandler ValidatingEditor;
@@ -210,10 +212,11 @@ namespace DevExpress.XtraGrid.Views.Base
         public event EventHandler Click;
         public event KeyEventHandler KeyDown;
         public event EventHandler RowCountChanged;
+        public event MouseEventHandler MouseDown, MouseMove, MouseUp;
 
         internal override void Attach()
         {
-            if (GridControl == null) return;
+            if (Grid == null) return;
             if (!attached)
             {
                 attached = true;
@@ -221,6 +224,9 @@ namespace DevExpress.XtraGrid.Views.Base
                 g.DoubleClick += (s, e) => { if (HitRow(g)) DoubleClick?.Invoke(this, e); };
                 g.Click += (s, e) => Click?.Invoke(this, e);
                 g.KeyDown += (s, e) => KeyDown?.Invoke(this, e);
+                g.MouseDown += (s, e) => MouseDown?.Invoke(this, DXMouseEventArgs.GetMouseArgs(e));
+                g.MouseMove += (s, e) => MouseMove?.Invoke(this, DXMouseEventArgs.GetMouseArgs(e));
+                g.MouseUp += (s, e) => { var a = DXMouseEventArgs.GetMouseArgs(e); MouseUp?.Invoke(this, a); OnMouseUp(a); };
                 g.CellValueChanged += (s, e) => { if (!building && e.RowIndex >= 0) CellValueChanged?.Invoke(this, new CellValueChangedEventArgs(e.RowIndex, ColumnOf(g.Columns[e.ColumnIndex]), g[e.ColumnIndex, e.RowIndex].Value)); };
                 g.CurrentCellDirtyStateChanged += (s, e) => { if (g.CurrentCell is DataGridViewCheckBoxCell || g.CurrentCell is DataGridViewComboBoxCell) g.CommitEdit(DataGridViewDataErrorContexts.Commit); };
                 g.CellValidating += OnCellValidating;
@@ -339,6 +345,7 @@ namespace DevExpress.XtraGrid.Views.Base
         }
 
         internal virtual void OnRowCellStyle(int row, GridColumn c, DataGridViewCellStyle style) { }
+        internal virtual void OnMouseUp(DXMouseEventArgs e) { }
 
         void OnCellContentClick(object sender, DataGridViewCellEventArgs e)
         {
@@ -411,6 +418,8 @@ namespace DevExpress.XtraGrid.Views.Base
             if (column?.ColumnEdit is RepositoryItemLookUpEdit lu && !string.IsNullOrEmpty(lu.ValueMember))
                 foreach (var o in Values.List(lu.DataSource))
                     if (Equals(Values.Get(o, lu.ValueMember), v)) return Convert.ToString(Values.Get(o, lu.DisplayMember));
+            // A bool shows through a check editor (its own or the default one), whose text is Checked/Unchecked.
+            if (v is bool b && (column.ColumnEdit == null || column.ColumnEdit is RepositoryItemCheckEdit)) return b ? "Checked" : "Unchecked";
             return column == null ? "" : column.DisplayFormat.Format(v);
         }
         public string GetRowCellDisplayText(int rowHandle, string fieldName) => GetRowCellDisplayText(rowHandle, Columns[fieldName] ?? new GridColumn { FieldName = fieldName });
@@ -586,9 +595,49 @@ namespace DevExpress.XtraGrid.Views.Grid
             if (!first) return;
             hooked = true;
             Grid.Resize += (s, e) => FitColumns();
-            Grid.CellMouseClick += (s, e) => { if (e.RowIndex >= 0 && e.ColumnIndex >= 0) RowCellClick?.Invoke(this, new RowCellClickEventArgs(e, e.RowIndex, ColumnOf(Grid.Columns[e.ColumnIndex]))); };
+            Grid.MouseDown += (s, e) => { var h = Grid.HitTest(e.X, e.Y); downCell = new Point(h.ColumnIndex, h.RowIndex); };
         }
         bool hooked;
+        Point downCell = new Point(-1, -1);
+
+        /// <summary>A press and release on the same cell is a cell click, unless a MouseUp handler set Handled.</summary>
+        internal override void OnMouseUp(DXMouseEventArgs e)
+        {
+            var h = Grid.HitTest(e.X, e.Y);
+            if (e.Handled || h.RowIndex < 0 || h.ColumnIndex < 0 || downCell != new Point(h.ColumnIndex, h.RowIndex)) return;
+            RowCellClick?.Invoke(this, new RowCellClickEventArgs(e, h.RowIndex, ColumnOf(Grid.Columns[h.ColumnIndex])));
+        }
+
+        /// <summary>The first row shown at the top of the view.</summary>
+        public int TopRowIndex
+        {
+            get
+            {
+                var g = Grid; if (g == null) return 0;
+                int y = 0;
+                foreach (DataGridViewRow r in g.Rows) { if (!r.Visible) continue; if (y + r.Height > g.VerticalScrollingOffset) return r.Index; y += r.Height; }
+                return 0;
+            }
+            set
+            {
+                // Mono's grid keeps FirstDisplayedScrollingRowIndex without scrolling: it scrolls when its
+                // vertical scroll bar raises Scroll, as the .NET grid does too, so the bar is moved and raises it.
+                var g = Grid; if (g == null || g.RowCount == 0) return;
+                var bar = (ScrollBar)typeof(DataGridView).GetProperty("VerticalScrollBar", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(g);
+                int y = g.Rows.Cast<DataGridViewRow>().Take(Math.Max(0, value)).Where(r => r.Visible).Sum(r => r.Height);
+                y = Math.Max(0, Math.Min(y, bar.Maximum - bar.LargeChange + 1));
+                if (!bar.Visible || y == bar.Value) return;
+                bar.Value = y;
+                typeof(ScrollBar).GetMethod("OnScroll", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(bar, new object[] { new ScrollEventArgs(ScrollEventType.ThumbPosition, y) });
+            }
+        }
+
+        /// <summary>What lies at a point of the view (client coordinates, as in its mouse events).</summary>
+        public ViewInfo.GridHitInfo CalcHitInfo(Point pt)
+        {
+            var h = Grid?.HitTest(pt.X, pt.Y);
+            return new ViewInfo.GridHitInfo(h == null || h.Type != DataGridViewHitTestType.Cell ? GridControl.InvalidRowHandle : h.RowIndex, h == null || h.ColumnIndex < 0 ? null : ColumnOf(Grid.Columns[h.ColumnIndex]));
+        }
         protected override bool Editable => OptionsBehavior.Editable && !OptionsBehavior.ReadOnly;
 
         internal override void ApplyView(DataGridView g)
@@ -703,6 +752,18 @@ namespace DevExpress.XtraGrid.Views.Grid
                 r.Visible = filters.All(f => !g.Columns.Contains(f.Key) || (Convert.ToString(g[f.Key, r.Index].FormattedValue) ?? "").IndexOf(f.Value, StringComparison.CurrentCultureIgnoreCase) >= 0);
             GridControl.Footer.Invalidate();
         }
+    }
+}
+
+namespace DevExpress.XtraGrid.Views.Grid.ViewInfo
+{
+    public class GridHitInfo
+    {
+        public GridHitInfo(int rowHandle, GridColumn column) { RowHandle = rowHandle; Column = column; }
+        public int RowHandle { get; }
+        public GridColumn Column { get; }
+        public bool InRow => RowHandle >= 0;
+        public bool InRowCell => InRow && Column != null;
     }
 }
 
