@@ -39,7 +39,9 @@ namespace DalvoLin
             this.txtNumara.Name = "txtNumara";
             this.txtTutar.Name = "txtTutar";
             this.dtpAlinanTarih.Name = "dtpAlinanTarih";
+            this.dtpAlinanTarih.Properties.DisplayFormat.FormatString = "dd.MM.yyyy";
             this.dtpVadeTarih.Name = "dtpVadeTarih";
+            this.dtpVadeTarih.Properties.DisplayFormat.FormatString = "dd.MM.yyyy";
             this.txtAlinanBanka.Name = "txtAlinanBanka";
             this.txtAlinanSube.Name = "txtAlinanSube";
             this.txtKeside.Name = "txtKeside";

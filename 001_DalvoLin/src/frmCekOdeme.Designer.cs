@@ -38,6 +38,7 @@ namespace DalvoLin
             this.txtTutar.Name = "txtTutar";
             Satir("Tutar", this.txtTutar, 44);
             this.dtpTarih.Name = "dtpTarih";
+            this.dtpTarih.Properties.DisplayFormat.FormatString = "dd.MM.yyyy";
             Satir("Tarih", this.dtpTarih, 74);
             // 
             // btnKaydet, btnVazgec

@@ -36,6 +36,7 @@ namespace DalvoLin
             Satir("Tutar", this.txtTutar, 42);
             this.txtTutar.ReadOnly = true;
             this.dtpTarih.Name = "dtpTarih";
+            this.dtpTarih.Properties.DisplayFormat.FormatString = "dd.MM.yyyy";
             Satir("Tarih", this.dtpTarih, 72);
             // 
             // btnKaydet, btnVazgec

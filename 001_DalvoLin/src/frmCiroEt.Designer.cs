@@ -38,6 +38,7 @@ namespace DalvoLin
             this.cbbCari.Name = "cbbCari";
             Satir("Cari", this.cbbCari, 44);
             this.dtpTarih.Name = "dtpTarih";
+            this.dtpTarih.Properties.DisplayFormat.FormatString = "dd.MM.yyyy";
             Satir("Ciro Tarihi", this.dtpTarih, 74);
             // 
             // btnKaydet, btnVazgec

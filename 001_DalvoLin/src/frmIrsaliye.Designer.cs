@@ -68,6 +68,7 @@ namespace DalvoLin
             // 
             this.dtpTarih.Location = new System.Drawing.Point(12, 52);
             this.dtpTarih.Name = "dtpTarih";
+            this.dtpTarih.Properties.DisplayFormat.FormatString = "dd.MM.yyyy";
             this.dtpTarih.Size = new System.Drawing.Size(120, 24);
             this.dtpTarih.EditValueChanged += new System.EventHandler(this.dtpTarih_EditValueChanged);
             // 

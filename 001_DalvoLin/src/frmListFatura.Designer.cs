@@ -46,9 +46,11 @@ namespace DalvoLin
             // 
             this.dtpBas.Location = new System.Drawing.Point(12, 15);
             this.dtpBas.Name = "dtpBas";
+            this.dtpBas.Properties.DisplayFormat.FormatString = "dd.MM.yyyy";
             this.dtpBas.Size = new System.Drawing.Size(110, 22);
             this.dtpBit.Location = new System.Drawing.Point(128, 15);
             this.dtpBit.Name = "dtpBit";
+            this.dtpBit.Properties.DisplayFormat.FormatString = "dd.MM.yyyy";
             this.dtpBit.Size = new System.Drawing.Size(110, 22);
             this.rgTip.Location = new System.Drawing.Point(244, 10);
             this.rgTip.Name = "rgTip";

@@ -66,7 +66,12 @@ namespace DalvoLin
                 cari.OptionsColumn.AllowEdit = false;
                 gridView1.Columns.Add(cari);
                 foreach (var u in urunler)
-                    gridView1.Columns.Add(new DevExpress.XtraGrid.Columns.GridColumn { FieldName = "U" + u.UrunId, Caption = u.Urun, Name = "colU" + u.UrunId, Visible = true, Width = 90 });
+                {
+                    var k = new DevExpress.XtraGrid.Columns.GridColumn { FieldName = "U" + u.UrunId, Caption = u.Urun, Name = "colU" + u.UrunId, Visible = true, Width = 90 };
+                    k.DisplayFormat.FormatType = DevExpress.Utils.FormatType.Numeric;
+                    k.DisplayFormat.FormatString = "n2";
+                    gridView1.Columns.Add(k);
+                }
                 gridControl1.DataSource = tablo;
                 oynama = false;
                 return true;
