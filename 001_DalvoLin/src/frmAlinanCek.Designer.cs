@@ -39,9 +39,13 @@ namespace DalvoLin
             this.txtNumara.Name = "txtNumara";
             this.txtTutar.Name = "txtTutar";
             this.dtpAlinanTarih.Name = "dtpAlinanTarih";
+            ((System.ComponentModel.ISupportInitialize)(this.dtpAlinanTarih.Properties)).BeginInit();
             this.dtpAlinanTarih.Properties.DisplayFormat.FormatString = "dd.MM.yyyy";
+            ((System.ComponentModel.ISupportInitialize)(this.dtpAlinanTarih.Properties)).EndInit();
             this.dtpVadeTarih.Name = "dtpVadeTarih";
+            ((System.ComponentModel.ISupportInitialize)(this.dtpVadeTarih.Properties)).BeginInit();
             this.dtpVadeTarih.Properties.DisplayFormat.FormatString = "dd.MM.yyyy";
+            ((System.ComponentModel.ISupportInitialize)(this.dtpVadeTarih.Properties)).EndInit();
             this.txtAlinanBanka.Name = "txtAlinanBanka";
             this.txtAlinanSube.Name = "txtAlinanSube";
             this.txtKeside.Name = "txtKeside";

@@ -38,7 +38,9 @@ namespace DalvoLin
             this.txtTutar.Name = "txtTutar";
             Satir("Tutar", this.txtTutar, 44);
             this.dtpTarih.Name = "dtpTarih";
+            ((System.ComponentModel.ISupportInitialize)(this.dtpTarih.Properties)).BeginInit();
             this.dtpTarih.Properties.DisplayFormat.FormatString = "dd.MM.yyyy";
+            ((System.ComponentModel.ISupportInitialize)(this.dtpTarih.Properties)).EndInit();
             Satir("Tarih", this.dtpTarih, 74);
             // 
             // btnKaydet, btnVazgec

@@ -36,7 +36,9 @@ namespace DalvoLin
             Satir("Tutar", this.txtTutar, 42);
             this.txtTutar.ReadOnly = true;
             this.dtpTarih.Name = "dtpTarih";
+            ((System.ComponentModel.ISupportInitialize)(this.dtpTarih.Properties)).BeginInit();
             this.dtpTarih.Properties.DisplayFormat.FormatString = "dd.MM.yyyy";
+            ((System.ComponentModel.ISupportInitialize)(this.dtpTarih.Properties)).EndInit();
             Satir("Tarih", this.dtpTarih, 72);
             // 
             // btnKaydet, btnVazgec

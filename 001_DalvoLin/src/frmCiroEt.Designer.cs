@@ -38,7 +38,9 @@ namespace DalvoLin
             this.cbbCari.Name = "cbbCari";
             Satir("Cari", this.cbbCari, 44);
             this.dtpTarih.Name = "dtpTarih";
+            ((System.ComponentModel.ISupportInitialize)(this.dtpTarih.Properties)).BeginInit();
             this.dtpTarih.Properties.DisplayFormat.FormatString = "dd.MM.yyyy";
+            ((System.ComponentModel.ISupportInitialize)(this.dtpTarih.Properties)).EndInit();
             Satir("Ciro Tarihi", this.dtpTarih, 74);
             // 
             // btnKaydet, btnVazgec

@@ -45,11 +45,15 @@ namespace DalvoLin
             // 
             this.dtpBas.Location = new System.Drawing.Point(12, 14);
             this.dtpBas.Name = "dtpBas";
+            ((System.ComponentModel.ISupportInitialize)(this.dtpBas.Properties)).BeginInit();
             this.dtpBas.Properties.DisplayFormat.FormatString = "dd.MM.yyyy";
+            ((System.ComponentModel.ISupportInitialize)(this.dtpBas.Properties)).EndInit();
             this.dtpBas.Size = new System.Drawing.Size(110, 22);
             this.dtpBit.Location = new System.Drawing.Point(128, 14);
             this.dtpBit.Name = "dtpBit";
+            ((System.ComponentModel.ISupportInitialize)(this.dtpBit.Properties)).BeginInit();
             this.dtpBit.Properties.DisplayFormat.FormatString = "dd.MM.yyyy";
+            ((System.ComponentModel.ISupportInitialize)(this.dtpBit.Properties)).EndInit();
             this.dtpBit.Size = new System.Drawing.Size(110, 22);
             this.btnListele.Location = new System.Drawing.Point(244, 10);
             this.btnListele.Name = "btnListele";

@@ -68,7 +68,9 @@ namespace DalvoLin
             // 
             this.dtpTarih.Location = new System.Drawing.Point(12, 52);
             this.dtpTarih.Name = "dtpTarih";
+            ((System.ComponentModel.ISupportInitialize)(this.dtpTarih.Properties)).BeginInit();
             this.dtpTarih.Properties.DisplayFormat.FormatString = "dd.MM.yyyy";
+            ((System.ComponentModel.ISupportInitialize)(this.dtpTarih.Properties)).EndInit();
             this.dtpTarih.Size = new System.Drawing.Size(120, 24);
             this.dtpTarih.EditValueChanged += new System.EventHandler(this.dtpTarih_EditValueChanged);
             // 
