@@ -155,6 +155,10 @@ namespace Tests
                 Assert.Empty(Alan<FlowLayoutPanel>(arka, "pnlAltMenu").Controls);
                 Assert.IsType<frmRaporlar>(arka.Ekran);
                 Assert.True(liste.IsDisposed);
+
+                // An invoice screen that saves asks the back office for its invoice list.
+                arka.FaturaListesi();
+                Assert.IsType<frmListFatura>(arka.Ekran);
             }
         }
 

@@ -152,6 +152,8 @@ namespace DalvoLin
         /// </summary>
         public void FaturaListesi()
         {
+            if (Ekran is frmListFatura liste) liste.Doldur();
+            else Goster(new frmListFatura());
             Activate();
         }
 
@@ -176,7 +178,7 @@ namespace DalvoLin
         private Panel pnlEkran;
         private BarManager barManager1;
         private Bar bar1;
-        private BarButtonItem bbtnKasa, bbtnSevkiyatFaturasi, bbtnKapat;
+        private BarButtonItem bbtnKasa, bbtnSevkiyatFaturasi, bbtnFaturalar, bbtnCekler, bbtnFiyatListesi, bbtnPlasiyerDefteri, bbtnKapat;
 
         private void InitializeComponent()
         {
@@ -193,10 +195,22 @@ namespace DalvoLin
             bbtnKasa.ItemClick += (s, e) => Kasa();
             bbtnSevkiyatFaturasi = new BarButtonItem(barManager1, "Sevkiyat Faturası");
             bbtnSevkiyatFaturasi.ItemClick += (s, e) => SevkiyatFaturasi();
+            bbtnFaturalar = new BarButtonItem(barManager1, "Faturalar");
+            bbtnFaturalar.ItemClick += (s, e) => FaturaListesi();
+            bbtnCekler = new BarButtonItem(barManager1, "Çek / Senet");
+            bbtnCekler.ItemClick += (s, e) => Goster(new frmListCek());
+            bbtnFiyatListesi = new BarButtonItem(barManager1, "Fiyat Listesi");
+            bbtnFiyatListesi.ItemClick += (s, e) => Goster(new frmListFiyat());
+            bbtnPlasiyerDefteri = new BarButtonItem(barManager1, "Plasiyer Defteri");
+            bbtnPlasiyerDefteri.ItemClick += (s, e) => Pencere(new frmPlasiyerDefteri(DateTime.Today));
             bbtnKapat = new BarButtonItem(barManager1, "Kapat");
             bbtnKapat.ItemClick += (s, e) => Close();
             // Each screen is on the bar where its module is on.
             bar1.LinksPersistInfo.Add(new LinkPersistInfo(bbtnKasa));
+            bar1.LinksPersistInfo.Add(new LinkPersistInfo(bbtnFaturalar));
+            if (Modul.CekSenet) bar1.LinksPersistInfo.Add(new LinkPersistInfo(bbtnCekler));
+            bar1.LinksPersistInfo.Add(new LinkPersistInfo(bbtnFiyatListesi));
+            if (Modul.Sevkiyat) bar1.LinksPersistInfo.Add(new LinkPersistInfo(bbtnPlasiyerDefteri));
             if (Modul.Sevkiyat) bar1.LinksPersistInfo.Add(new LinkPersistInfo(bbtnSevkiyatFaturasi));
             bar1.LinksPersistInfo.Add(new LinkPersistInfo(bbtnKapat, true));
             barManager1.Bars.Add(bar1);

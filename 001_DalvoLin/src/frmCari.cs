@@ -128,6 +128,8 @@ namespace DalvoLin
             if (Kaydet() == 0) return;
             if (sec)
             {
+                // The invoice screen that opened the card takes the new account.
+                if (Application.OpenForms["frmFaturaIrsaliye"] is frmFaturaIrsaliye fatura) fatura.cariSecTetikle(cariId);
                 DialogResult = DialogResult.OK;
                 Close();
             }
