@@ -7,6 +7,7 @@ using Lib;
 using Microsoft.Win32;
 using Xunit;
 using Reg = DalvoLin.Reg;
+using static Tests.Yansima;
 
 namespace Tests
 {
@@ -114,7 +115,5 @@ namespace Tests
         }
 
         static object Cagir(object form, string ad, params object[] p) => form.GetType().GetMethod(ad, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, p);
-
-        static T Alan<T>(object form, string ad) => (T)form.GetType().GetField(ad, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
     }
 }

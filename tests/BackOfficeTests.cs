@@ -8,6 +8,7 @@ using DalvoLin;
 using Lib;
 using Xunit;
 using Reg = DalvoLin.Reg;
+using static Tests.Yansima;
 
 namespace Tests
 {
@@ -29,8 +30,6 @@ namespace Tests
             Ayar.Subem = null;
             Login.KullaniciId = 1;
         }
-
-        static T Alan<T>(object form, string ad) => (T)form.GetType().GetField(ad, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
 
         static void Cagir(object form, string ad) =>
             form.GetType().GetMethod(ad, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { form, EventArgs.Empty });

@@ -2,6 +2,7 @@ using System.Reflection;
 using System.Windows.Forms;
 using Lib;
 using Xunit;
+using static Tests.Yansima;
 
 namespace Tests
 {
@@ -55,7 +56,5 @@ namespace Tests
                 finally { Ayar.CariTriggerKullanma = false; }
             }
         }
-
-        static T Alan<T>(object form, string ad) => (T)form.GetType().GetField(ad, BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Public).GetValue(form);
     }
 }

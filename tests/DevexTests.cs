@@ -7,6 +7,7 @@ using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Views.Grid;
 using Lib;
 using Xunit;
+using static Tests.Yansima;
 
 namespace Tests
 {
@@ -73,7 +74,5 @@ namespace Tests
                 Assert.IsType<int>(Alan<ComboBox>(form, "cbbBirim").SelectedValue);
             }
         }
-
-        static T Alan<T>(object form, string ad) => (T)form.GetType().GetField(ad, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
     }
 }

@@ -9,6 +9,7 @@ using Dapper;
 using DalvoLin;
 using Lib;
 using Xunit;
+using static Tests.Yansima;
 
 namespace Tests
 {
@@ -43,8 +44,6 @@ namespace Tests
 
         static object Cagir(object form, string ad, params object[] a) =>
             form.GetType().GetMethod(ad, BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Public).Invoke(form, a);
-
-        static T Alan<T>(object form, string ad) => (T)form.GetType().GetField(ad, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
 
         [Fact]
         public void Invoice_LinesTotalsAndVatAreWhatTheListAndTheBalanceShow()

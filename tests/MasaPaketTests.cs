@@ -7,6 +7,7 @@ using Dapper;
 using DalvoLin;
 using Lib;
 using Xunit;
+using static Tests.Yansima;
 
 namespace Tests
 {
@@ -183,8 +184,6 @@ namespace Tests
 
         static void Yukle(Form f) =>
             f.GetType().GetMethod(f.GetType().Name + "_Load", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(f, new object[] { f, EventArgs.Empty });
-
-        static T Alan<T>(object o, string ad) => (T)o.GetType().GetField(ad, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
 
         static Control MasaButonu(frmMasaTakibi f, int masaId) =>
             Alan<FlowLayoutPanel>(f, "flpMasalar").Controls.Cast<Control>().Single(c => (int)c.Tag == masaId);

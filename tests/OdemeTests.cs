@@ -6,6 +6,7 @@ using Dapper;
 using DalvoLin;
 using Lib;
 using Xunit;
+using static Tests.Yansima;
 
 namespace Tests
 {
@@ -43,8 +44,6 @@ namespace Tests
 
         static void Yukle(System.Windows.Forms.Form f) =>
             f.GetType().GetMethod(f.GetType().Name + "_Load", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(f, new object[] { f, EventArgs.Empty });
-
-        static T Alan<T>(object f, string ad) => (T)f.GetType().GetField(ad, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f);
 
         [Fact]
         public void CashPayment_ClosesTheReceiptWithTheAmountAndShowsTheChange()

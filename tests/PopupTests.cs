@@ -7,6 +7,7 @@ using Dapper;
 using DalvoLin;
 using Lib;
 using Xunit;
+using static Tests.Yansima;
 
 namespace Tests
 {
@@ -184,7 +185,5 @@ namespace Tests
 
         static void Calistir(object form, string metod) =>
             form.GetType().GetMethod(metod, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { null, EventArgs.Empty });
-
-        static T Alan<T>(object form, string ad) => (T)form.GetType().GetField(ad, BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Public).GetValue(form);
     }
 }

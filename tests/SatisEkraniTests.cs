@@ -4,6 +4,7 @@ using System.Windows.Forms;
 using DevExpress.XtraGrid.Views.Grid;
 using Lib;
 using Xunit;
+using static Tests.Yansima;
 
 namespace Tests
 {
@@ -19,9 +20,6 @@ namespace Tests
         readonly dbHelper db = new dbHelper();
 
         public SatisEkraniTests(SqlServerFixture fixture) { this.fixture = fixture; }
-
-        static T Alan<T>(DalvoLin.frmSatis f, string ad) =>
-            (T)typeof(DalvoLin.frmSatis).GetField(ad, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f);
 
         [Fact]
         public void Shown_LoadFillsCategoriesProductsAndTheReceipt()

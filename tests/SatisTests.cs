@@ -7,6 +7,7 @@ using DalvoLin;
 using DevExpress.XtraGrid.Views.Grid;
 using Lib;
 using Xunit;
+using static Tests.Yansima;
 
 namespace Tests
 {
@@ -22,8 +23,6 @@ namespace Tests
         readonly dbHelper db = new dbHelper();
 
         public SatisTests(SqlServerFixture fixture) { this.fixture = fixture; }
-
-        static T Alan<T>(frmSatis f, string ad) => (T)typeof(frmSatis).GetField(ad, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f);
 
         int Urun(string ad, decimal fiyat, int birimId, string barkod)
         {

@@ -11,6 +11,7 @@ using DalvoLin.Classes;
 using Lib;
 using Xunit;
 using Reg = DalvoLin.Reg;
+using static Tests.Yansima;
 
 namespace Tests
 {
@@ -220,7 +221,5 @@ namespace Tests
 
 
         static object Cagir(object form, string ad, params object[] p) => form.GetType().GetMethod(ad, BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Public).Invoke(form, p);
-
-        static T Alan<T>(object form, string ad) => (T)form.GetType().GetField(ad, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
     }
 }
