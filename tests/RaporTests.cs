@@ -65,7 +65,7 @@ namespace Tests
                 int paketci = DB.EkleMasa(db.con(), new frMasa { Masa = "Kurye", SubeId = 1, Aktif = true });
                 foreach (var (fisNo, miktar) in new[] { (901, 2m), (902, 3m) })
                 {
-                    // DB.EklePaketFis calls SP_EklePaketFis, which no script holds yet.
+                    // A delivery order with its ticket attached, as the order screen leaves it.
                     db.con().Execute("insert into frPaketFis (FisNo, CariId, PaketciId, SubeId, GonderimTarihi, GelAl) values (@fisNo, @cari, @paketci, 1, @tarih, 0)",
                         new { fisNo, cari, paketci, tarih = DateTime.Now });
                     DB.EkleFis(db.con(), new frFis { FisNo = fisNo, UrunId = urun, Miktar = miktar, SatisFiyat = 50, SubeId = 1, Tarih = DateTime.Now });
@@ -76,6 +76,26 @@ namespace Tests
                 var pdf = Basilan.Metin("H13P");
                 // The delivery section and the totals each hold the product once, with both receipts' 5.
                 Assert.Equal(2, Regex.Matches(pdf, @"(?m)^5 +Lahmacun H13P").Count);
+            }
+        }
+
+        [Fact]
+        public void ZReportBas_PrintsTheDaysSalesByCategoryAndPayment()
+        {
+            using (new ScriptVeritabani(fixture, "RaporZ", false))
+            {
+                Assert.True(AY.TopluOku());
+                Login.KullaniciId = 1;
+                int kateg = DB.EkleKategori(db.con(), new frKategori { Kategori = "KATZ13", Aktif = true, SiraNo = 1 });
+                int urun = DB.EkleUrun(db.con(), new frUrun { UrunAdi = "Simit Z13", TezgahFiyat = 12.5m, KategoriId = kateg, BirimId = 1, KdvId = 3, Aktif = true, Pos = true });
+                int fisNo = VT.YeniFis(db.con());
+                VT.Sat(db.con(), new { urunId = urun, urunFiyat = 12.5m, fisNo, masaId = 0, kullaniciId = 1, ustuneEkle = false, miktar = 3m, tkbarkod = "", subeId = 1 });
+                Assert.True(VT.OdemeAl(db.con(), fisNo, 0, 1, 0, 37.5m, 0, null, 1, false));
+
+                Assert.True(Yazdir.ZReportBas(DateTime.Today, DateTime.Today.AddDays(1).AddSeconds(-1), true));
+
+                var pdf = Basilan.Metin("KATZ13");
+                Assert.Matches(@"KATZ13.*37,50", pdf);
             }
         }
 
