@@ -11,6 +11,7 @@ using Dapper;
 using DalvoLin;
 using Lib;
 using Xunit;
+using static Tests.Yansima;
 
 namespace Tests
 {
@@ -130,7 +131,5 @@ namespace Tests
             public Durdur(Process p) { this.p = p; }
             public void Dispose() { p.Kill(); p.WaitForExit(); p.Dispose(); }
         }
-
-        static T Alan<T>(object o, string ad) => (T)o.GetType().GetField(ad, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
     }
 }
