@@ -127,7 +127,7 @@ namespace Tests
                 Sat(f2, kola, 20m, 1, masa);
                 Sat(f2, su, 6m, 1, masa, true);
                 int iptal = Sat(f2, cay, 15m, 1, masa);
-                VT.Exec(db.con(), $"update frFis set Yazdirildi = 1 where Id = {iptal}");
+                db.con().Execute("update frFis set Yazdirildi = 1 where Id = @iptal", new { iptal });
                 Assert.True(VT.FisMiktar(db.con(), iptal, "Azalt", 1));
                 Assert.True(VT.OdemeAl(db.con(), f2, KrediKarti, 1, 0, 20m, 0, null, 1, false));
                 // On the customer's account, as the cash button does with a customer chosen.
