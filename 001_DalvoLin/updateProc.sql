@@ -103,8 +103,11 @@ CREATE FUNCTION [dbo].[getFisKalan](@FisNo int, @SubeId int)
 RETURNS decimal(18, 4)
 AS
 BEGIN
-	-- Unpaid rest of a receipt: its lines (cancelled ones left out) minus its discounts and payments.
+	-- Unpaid rest of a receipt: its lines (cancelled ones left out) and the priced extras that add to
+	-- them, minus its discounts and payments.
 	RETURN isnull((SELECT sum(SatisFiyat * Miktar) FROM frFis WHERE FisNo = @FisNo AND SubeId = @SubeId AND Iptal = 0), 0)
+		+ isnull((SELECT sum(i.Fiyat * g.Miktar) FROM frFisIlave fi INNER JOIN frIlave i ON i.Id = fi.IlaveId INNER JOIN frFis g ON g.Id = fi.FisId
+			WHERE g.FisNo = @FisNo AND g.SubeId = @SubeId AND isnull(g.Iptal, 0) = 0 AND isnull(g.Ikram, 0) = 0 AND i.Arti = 1 AND i.Fiyat > 0), 0)
 		- isnull((SELECT sum(Tutar) FROM frFisIskonto WHERE FisNo = @FisNo AND SubeId = @SubeId AND Tutar > 0), 0)
 		- isnull((SELECT sum(Tutar) FROM frOdeme WHERE FisNo = @FisNo AND SubeId = @SubeId), 0)
 END

@@ -154,6 +154,10 @@ namespace Tests
                 var line = VT.SatisBilgi(db.con(), 81, 0, 1).Single();
                 Assert.Equal(28m, line.Tutar);
                 Assert.Contains("Kaşar", line.UrunAdi);
+                // Paying the line without its extra leaves the receipt open in the receipt list.
+                Login.KullaniciId = 1;
+                Assert.True(VT.OdemeAl(db.con(), 81, 0, 1, 0, 20m, 0, null, 1, false));
+                Assert.True(VT.ListeleFis(db.con(), DateTime.Today, DateTime.Today.AddDays(1), 1, 0).Single(f => f.FisNo == 81).Acik);
             }
         }
 
