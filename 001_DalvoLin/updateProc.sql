@@ -235,17 +235,9 @@ CREATE PROCEDURE [dbo].[sp_BakiyeCekDetayli]
 	@CariId int, @SubeId int, @Kod nvarchar(250), @Baslangic datetime, @Bitis datetime
 AS
 BEGIN
-	-- As sp_BakiyeCek, with the debit and credit balances the account list (frListCari) keeps.
-	DECLARE @Bakiye decimal(18, 4)
-	DECLARE @Devir decimal(18, 4)
-	SET @Bakiye = dbo.getCariBakiye(@CariId, @Baslangic, @Bitis, @SubeId, @Kod, 1)
-	SET @Devir = dbo.getCariBakiye(@CariId, '1900-01-01', DATEADD(second, -1, @Baslangic), @SubeId, @Kod, 1)
-	SELECT c.*, @Bakiye AS Bakiye,
-		CASE WHEN @Bakiye > 0 THEN @Bakiye ELSE 0 END AS BorcBakiye,
-		CASE WHEN @Bakiye < 0 THEN -@Bakiye ELSE 0 END AS AlacakBakiye,
-		CASE WHEN @Devir > 0 THEN @Devir ELSE 0 END AS AB,
-		CASE WHEN @Devir < 0 THEN -@Devir ELSE 0 END AS AA
-	FROM frCari c WHERE c.Id = @CariId
+	-- As sp_BakiyeCek: the debit and credit balances the account list (frListCari) keeps are the
+	-- ones it gives.
+	EXEC sp_BakiyeCek @CariId, @SubeId, @Kod, @Baslangic, @Bitis
 END
 GO
 IF OBJECT_ID(N'dbo.sp_ListSatisFis', N'P') IS NOT NULL DROP PROCEDURE [dbo].[sp_ListSatisFis]
